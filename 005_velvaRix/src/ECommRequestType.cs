@@ -1,0 +1,40 @@
+namespace velvaRix
+{
+    public enum eCommRequestType
+    {
+        Unknown,
+        StopThread,
+        SearchNetCubes,
+        SearchNetCubeModules,
+        PBMonConnect,
+        PBMonDisconnect,
+        PBMonSetBaud,
+        PBMonGetState,
+        PBMonGetChannelList,
+        PBMonGetStatistics,
+        StatisticsCompleted,
+        StartTelegramDataTransfer,
+        StopTelegramDataTransfer,
+        PBMonGetDataPtr,
+        PBMonResetStatistics,
+        StartAnalogDataTransfer,
+        StopAnalogDataTransfer,
+        PBMonSetFilter,
+        PBMonScopeControl,
+        PBMonScopeSetup,
+        PBMonGetFlashCardInfo,
+        PBMonEnumFlashFiles,
+        StartFlashFileDataTransfer,
+        StopFlashFileDataTransfer,
+        PBMonStartRecording,
+        PBMonStopRecording,
+        PBMonStartEventLog,
+        PBMonStopEventLog,
+        PBMonInitializeEventLog,
+        PBMonAddStatisticsEventDef,
+        StartEventLogTransfer,
+        StopEventLogTransfer,
+        ApiTypeChanged,
+        PBMonSelectTrigger
+    };
+}
