@@ -25,7 +25,7 @@ namespace isOsziControl.PA
         /// </summary>
         public override string ToString()
         {
-            return EnumDescriptionConverter.GetEnumDescription(Value);
+            return velvaRix.EnumDescrConverter.GetEnumDescr(Value);
         }
     }
 }

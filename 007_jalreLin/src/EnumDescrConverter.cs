@@ -4,7 +4,7 @@ using System.Reflection;
 
 namespace velvaRix
 {
-    class EnumDescrConverter
+    public class EnumDescrConverter
     {
         #region GetEnumDescr
         public static string GetEnumDescr(Enum en) 
