@@ -18,7 +18,7 @@ namespace ISOBJECTMODELLib
 		void ParameterColl([MarshalAs(UnmanagedType.Interface)] ref ParamCollection ppPars);
 
 		[DispId(7)]
-		void ObjectColl([MarshalAs(UnmanagedType.Interface)] out ObjectCollection ppObjs);
+		void ObjectColl([MarshalAs(UnmanagedType.Interface)] ref ObjectCollection ppObjs);
 
 		/// <summary>
 		/// The new parameter comes back as a raw IUnknown; cast it to ISParameter or another
@@ -31,13 +31,13 @@ namespace ISOBJECTMODELLib
 		void RemoveParameter([In][MarshalAs(UnmanagedType.BStr)] string PathName);
 
 		[DispId(10)]
-		void Parameter([In][MarshalAs(UnmanagedType.BStr)] string PathName, [MarshalAs(UnmanagedType.IUnknown)] out object ppPar);
+		void Parameter([In][MarshalAs(UnmanagedType.BStr)] string PathName, [MarshalAs(UnmanagedType.IUnknown)] ref object ppPar);
 
 		[DispId(11)]
 		void InsertObject([In][MarshalAs(UnmanagedType.BStr)] string PathName, [In][MarshalAs(UnmanagedType.BStr)] string bstrClsid, [MarshalAs(UnmanagedType.IUnknown)] out object ppObj);
 
 		[DispId(12)]
-		void Object([In][MarshalAs(UnmanagedType.BStr)] string PathName, [MarshalAs(UnmanagedType.IUnknown)] out object ppObj);
+		void Object([In][MarshalAs(UnmanagedType.BStr)] string PathName, [MarshalAs(UnmanagedType.IUnknown)] ref object ppObj);
 
 		[DispId(13)]
 		void PathName([MarshalAs(UnmanagedType.BStr)] out string pPathName);

@@ -84,7 +84,7 @@ namespace ISOBJECTMODELLib
 		new void ParameterColl([MarshalAs(UnmanagedType.Interface)] ref ParamCollection ppPars);
 
 		[DispId(7)]
-		new void ObjectColl([MarshalAs(UnmanagedType.Interface)] out ObjectCollection ppObjs);
+		new void ObjectColl([MarshalAs(UnmanagedType.Interface)] ref ObjectCollection ppObjs);
 
 		[DispId(8)]
 		new void InsertParameter([In][MarshalAs(UnmanagedType.BStr)] string PathName, [In][MarshalAs(UnmanagedType.BStr)] string bstrClsid, [MarshalAs(UnmanagedType.IUnknown)] out object ppPar);
@@ -93,13 +93,13 @@ namespace ISOBJECTMODELLib
 		new void RemoveParameter([In][MarshalAs(UnmanagedType.BStr)] string PathName);
 
 		[DispId(10)]
-		new void Parameter([In][MarshalAs(UnmanagedType.BStr)] string PathName, [MarshalAs(UnmanagedType.IUnknown)] out object ppPar);
+		new void Parameter([In][MarshalAs(UnmanagedType.BStr)] string PathName, [MarshalAs(UnmanagedType.IUnknown)] ref object ppPar);
 
 		[DispId(11)]
 		new void InsertObject([In][MarshalAs(UnmanagedType.BStr)] string PathName, [In][MarshalAs(UnmanagedType.BStr)] string bstrClsid, [MarshalAs(UnmanagedType.IUnknown)] out object ppObj);
 
 		[DispId(12)]
-		new void Object([In][MarshalAs(UnmanagedType.BStr)] string PathName, [MarshalAs(UnmanagedType.IUnknown)] out object ppObj);
+		new void Object([In][MarshalAs(UnmanagedType.BStr)] string PathName, [MarshalAs(UnmanagedType.IUnknown)] ref object ppObj);
 
 		[DispId(13)]
 		new void PathName([MarshalAs(UnmanagedType.BStr)] out string pPathName);

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 namespace ISOBJECTMODELLib
 {
 	/// <summary>
-	/// DispIds skip 2, 3, 9 and 10; keep the gaps, because late-bound callers dispatch by these
+	/// DispIds skip 3, 9 and 10; keep the gaps, because late-bound callers dispatch by these
 	/// numbers.
 	/// </summary>
 	[ComImport, InterfaceType(ComInterfaceType.InterfaceIsDual), Guid("AB96C8C6-6780-11D3-BD5F-00105A3185C3"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
@@ -13,6 +13,9 @@ namespace ISOBJECTMODELLib
 		[DispId(1)]
 		[return: MarshalAs(UnmanagedType.IUnknown)]
 		object Item([In] int Index);
+
+		[DispId(2)]
+		int Count { get; }
 
 		/// <summary>
 		/// Add reports the position of the new entry through pInd, which can then be passed to

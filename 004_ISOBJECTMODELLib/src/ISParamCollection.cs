@@ -10,6 +10,9 @@ namespace ISOBJECTMODELLib
 		[return: MarshalAs(UnmanagedType.IUnknown)]
 		object Item([In] int Index);
 
+		[DispId(2)]
+		int Count { get; }
+
 		/// <summary>
 		/// The parameter passes as IUnknown; the index of the new entry comes back through pInd.
 		/// </summary>

@@ -24,5 +24,11 @@ namespace ISOBJECTMODELLib
 		/// </summary>
 		[DispId(7)]
 		void ParInfo([MarshalAs(UnmanagedType.BStr)] out string AccessPath, out int AccessRights, out ushort DataType, [MarshalAs(UnmanagedType.Struct)] out object DefaultValue);
+
+		[DispId(1)]
+		string Name { [return: MarshalAs(UnmanagedType.BStr)] get; [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+
+		[DispId(10)]
+		object Value { [return: MarshalAs(UnmanagedType.Struct)] get; [param: In, MarshalAs(UnmanagedType.Struct)] set; }
 	}
 }

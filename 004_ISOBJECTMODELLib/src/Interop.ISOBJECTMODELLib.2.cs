@@ -232,9 +232,38 @@ namespace ISOBJECTMODELLib
             this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(container));
         }
 
+        ~_IModelEvents_EventProvider()
+        {
+            this.Dispose();
+        }
+
+        /// <summary>
+        /// Detaches every sink still advised and releases the connection point; failures are
+        /// dropped, as this also runs from the finalizer.
+        /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            try
+            {
+                System.Threading.Monitor.Enter(this);
+                if ((this.m_ConnectionPoint != null))
+                {
+                    foreach (_IModelEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
             System.GC.SuppressFinalize(this);
         }
     }

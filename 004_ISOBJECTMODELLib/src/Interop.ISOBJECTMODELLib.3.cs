@@ -547,7 +547,7 @@ namespace ISOBJECTMODELLib {
         [DispId(7)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ObjectColl(
-                        [MarshalAs(UnmanagedType.Interface)] out ObjectCollection ppObjs);
+                        [MarshalAs(UnmanagedType.Interface)] ref ObjectCollection ppObjs);
         
         /// <summary>
         /// ModelObject-Klasse: InsertParameter - (Unterstützung seit Version 2.0)
@@ -574,7 +574,7 @@ namespace ISOBJECTMODELLib {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void Parameter(
                         [In()] [MarshalAs(UnmanagedType.BStr)] string PathName, 
-                        [MarshalAs(UnmanagedType.IUnknown)] out object ppPar);
+                        [MarshalAs(UnmanagedType.IUnknown)] ref object ppPar);
         
         /// <summary>
         /// ModelObject-Klasse: InsertObject - (Unterstützung seit Version 2.0)
@@ -593,7 +593,7 @@ namespace ISOBJECTMODELLib {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void Object(
                         [In()] [MarshalAs(UnmanagedType.BStr)] string PathName, 
-                        [MarshalAs(UnmanagedType.IUnknown)] out object ppObj);
+                        [MarshalAs(UnmanagedType.IUnknown)] ref object ppObj);
         
         /// <summary>
         /// ModelObject-Schnittstelle: PathName - (Unterstützung seit Version 2.0)
@@ -686,11 +686,11 @@ namespace ISOBJECTMODELLib {
         extern void ISModelObject2.ParameterColl([MarshalAs(UnmanagedType.Interface)] ref ParamCollection ppPars);
         
         /// <summary>
-        /// ObjectColl uses out, so any value held by the caller beforehand is discarded and
-        /// overwritten by the returned collection.
+        /// ObjectColl uses ref like ParameterColl, so the caller's variable must be assigned before
+        /// the call and is overwritten by the returned collection.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        extern void ISModelObject2.ObjectColl([MarshalAs(UnmanagedType.Interface)] out ObjectCollection ppObjs);
+        extern void ISModelObject2.ObjectColl([MarshalAs(UnmanagedType.Interface)] ref ObjectCollection ppObjs);
         
         /// <summary>
         /// The created parameter comes back as IUnknown. The caller casts it to ISParameter2 or
@@ -711,7 +711,7 @@ namespace ISOBJECTMODELLib {
         /// should not expect a null result in that case.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        extern void ISModelObject2.Parameter([In()] [MarshalAs(UnmanagedType.BStr)] string PathName, [MarshalAs(UnmanagedType.IUnknown)] out object ppPar);
+        extern void ISModelObject2.Parameter([In()] [MarshalAs(UnmanagedType.BStr)] string PathName, [MarshalAs(UnmanagedType.IUnknown)] ref object ppPar);
 
         /// <summary>
         /// InsertObject mirrors InsertParameter, taking a path and a CLSID string and returning
@@ -724,7 +724,7 @@ namespace ISOBJECTMODELLib {
         /// The looked-up object is returned as IUnknown. The caller is responsible for casting it.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        extern void ISModelObject2.Object([In()] [MarshalAs(UnmanagedType.BStr)] string PathName, [MarshalAs(UnmanagedType.IUnknown)] out object ppObj);
+        extern void ISModelObject2.Object([In()] [MarshalAs(UnmanagedType.BStr)] string PathName, [MarshalAs(UnmanagedType.IUnknown)] ref object ppObj);
 
         /// <summary>
         /// The path is returned through an out BSTR, which is freed once it has been copied into a

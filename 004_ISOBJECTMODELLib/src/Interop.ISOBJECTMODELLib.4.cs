@@ -30,6 +30,8 @@ namespace ISOBJECTMODELLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.IUnknown)]
         public virtual extern object Item([In] int Index);
+        [DispId(2)]
+        public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
         [DispId(7)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Insert([MarshalAs(UnmanagedType.BStr), In] string PathName, [MarshalAs(UnmanagedType.BStr), In] string bstrClsid, [MarshalAs(UnmanagedType.IUnknown)] out object ppObj);
@@ -65,6 +67,8 @@ namespace ISOBJECTMODELLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.IUnknown)]
         public virtual extern object Item([In] int Index);
+        [DispId(2)]
+        public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
         [DispId(7)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Insert([MarshalAs(UnmanagedType.BStr), In] string Name, [MarshalAs(UnmanagedType.BStr), In] string bstrClsid, [MarshalAs(UnmanagedType.IUnknown)] out object ppObj);
@@ -113,7 +117,7 @@ namespace ISOBJECTMODELLib
         extern void ISParameter2.ParInfo([MarshalAs(UnmanagedType.BStr)] out string AccessPath, out int AccessRights, out ushort DataType, [MarshalAs(UnmanagedType.Struct)] out object DefaultValue);
 
         /// <summary>
-        /// These properties are reachable only via an ISParameter2 cast.
+        /// These properties are reachable only via an ISParameter2 cast; Name and Value also via ISParameter.
         /// </summary>
         extern string ISParameter2.Name { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
         extern string ISParameter2.AccPath { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
@@ -125,6 +129,8 @@ namespace ISOBJECTMODELLib
         /// type the component returns.
         /// </summary>
         extern object ISParameter2.Value { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.Struct)] set; }
+        extern string ISParameter.Name { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        extern object ISParameter.Value { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.Struct)] set; }
         extern string ISParameter2.Format { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
         /// <summary>
         /// ID is read-only.

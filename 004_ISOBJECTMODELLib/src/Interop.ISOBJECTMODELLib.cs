@@ -38,17 +38,18 @@ namespace ISOBJECTMODELLib
         }
 
         /// _IModelEvents_NotifyEventHandler
-        public void Notify(int a, object b, object c, ref int d)
+        public void Notify(int a, object b, object c, out int d)
         {
-            // Notify and NotifyValue are declared with ref but the delegates take out, so a
-            // handler must assign d. With no handler registered, d goes back to the source exactly
-            // as it came in.
+            // Notify and NotifyValue take out like the delegates, so a handler must assign d.
+            // With no handler registered, d goes back to the source as 0.
+            d = 0;
             if (m_NotifyDelegate != null) m_NotifyDelegate(a, b, c, out d);
         }
 
         /// _IModelEvents_NotifyValueEventHandler
-        public void NotifyValue(int a, uint b, object c, ref int d)
+        public void NotifyValue(int a, uint b, object c, out int d)
         {
+            d = 0;
             if (m_NotifyValueDelegate != null) m_NotifyValueDelegate(a, b, c, out d);
         }
 
