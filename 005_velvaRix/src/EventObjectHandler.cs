@@ -126,10 +126,10 @@ namespace velvaRix
                     {
                         Dictionary<EventDefinitions.eParameter, UInt32> tempDic =
                         new Dictionary<velvaRix.EventDefinitions.eParameter, uint>(
-                        m_mainDialog.m_Statistics[i][(uint)layer]);
+                        m_mainDialog.m_Statistics[i][(int)layer]);
                         foreach (KeyValuePair<EventDefinitions.eParameter, UInt32> p in tempDic)
                         {
-                            m_mainDialog.m_Statistics[i][(uint)layer][p.Key] = 0;
+                            m_mainDialog.m_Statistics[i][(int)layer][p.Key] = 0;
                         }
                     }
                 }
@@ -137,10 +137,10 @@ namespace velvaRix
                 {
                     Dictionary<EventDefinitions.eParameter, UInt32> tempDic =
                         new Dictionary<velvaRix.EventDefinitions.eParameter, uint>(
-                        m_mainDialog.m_Statistics[(int)byAddress][(uint)layer]);
+                        m_mainDialog.m_Statistics[(int)byAddress][(int)layer]);
                     foreach (KeyValuePair<EventDefinitions.eParameter, UInt32> p in tempDic)
                     {
-                        m_mainDialog.m_Statistics[(int)byAddress][(uint)layer][p.Key] = 0;
+                        m_mainDialog.m_Statistics[(int)byAddress][(int)layer][p.Key] = 0;
                     }
                 }
             }

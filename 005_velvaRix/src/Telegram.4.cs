@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Xml.Serialization;
-using velvaRix.Controls;
 using jalreLin;
 
 

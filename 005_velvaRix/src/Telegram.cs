@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Drawing;
-using velvaRix.CommandExecution;
 using System.Threading;
 using jalreLin;
-using Resources;
 
 
 namespace velvaRix
