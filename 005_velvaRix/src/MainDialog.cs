@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Resources;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -304,6 +305,19 @@ namespace velvaRix
         int m_lOnlineAppl = 0;
         bool m_bOnline = false;
         Queue<CommRequest> m_queueRequests = new Queue<CommRequest>();
+        Thread m_threadComm;
+        object m_lockDevice = new object();
+        // Used by the communication thread only.
+        IntPtr m_hDevice = IntPtr.Zero;
+        eApiType m_eApiConnected = eApiType.PB;
+        IntPtr m_hTelegramStream = IntPtr.Zero;
+        IntPtr m_hAnalogStream = IntPtr.Zero;
+        IntPtr m_hFlashStream = IntPtr.Zero;
+        string m_sFlashFile = "";
+        FileStream m_streamDownload = null;
+        FileSelection m_dlgDownload = null;
+        uint m_dwDownloadSize = 0;
+        uint m_dwDownloaded = 0;
 
         #endregion
 
@@ -349,6 +363,9 @@ namespace velvaRix
         {
             Icon = m_eApiType == eApiType.FF ? m_icoPA2Mon : m_icoDPMon;
             OnLanguageChanged();
+            m_threadComm = new Thread(new ThreadStart(CommThreadProc));
+            m_threadComm.IsBackground = true;
+            m_threadComm.Start();
         }
 
         private void MainDialog_FormClosing(object sender, FormClosingEventArgs e)
@@ -370,6 +387,11 @@ namespace velvaRix
                 }
             }
             SaveSettings();
+            SendCommRequest(new CommRequest(eCommRequestType.StopThread));
+            if (m_threadComm != null)
+            {
+                m_threadComm.Join(2000);
+            }
         }
 
         private void buttonStatus_Click(object sender, EventArgs e)
@@ -659,7 +681,22 @@ namespace velvaRix
         /// </summary>
         public string StartEventLogging()
         {
-            return Translate("Id_NoEventLog");
+            uint dwResult = (uint)isPBmonAPI.Result.PBMON_NOT_SUPPORTED;
+            lock (m_lockDevice)
+            {
+                if (m_hDevice != IntPtr.Zero)
+                {
+                    dwResult = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_StartEventlog(m_hDevice, 1, 0xffff)
+                                                              : isPBmonAPI.isPBMON_StartEventlog(m_hDevice, 1, 0xffff);
+                }
+            }
+            if (dwResult != 0)
+            {
+                return string.Format(Translate("Id_MethodCallReturns"), "StartEventlog", EnumDescrConverter.GetEnumDescr((isPBmonAPI.Result)dwResult));
+            }
+            m_bEventLogging = true;
+            SendMessage(new GeneralMessage(eGeneralMessageType.EventLoggingChanged));
+            return "";
         }
 
         public void StopEventLogging()
@@ -681,12 +718,570 @@ namespace velvaRix
 
         #region Communication
 
+        /// <summary>
+        /// Queues the request for the communication thread, which serves the requests in order.
+        /// </summary>
         public void SendCommRequest(CommRequest request)
         {
             lock (m_queueRequests)
             {
                 m_queueRequests.Enqueue(request);
                 Monitor.Pulse(m_queueRequests);
+            }
+        }
+
+        /// <summary>
+        /// Runs an action on the UI thread, unless the window is gone.
+        /// </summary>
+        void Post(MethodInvoker action)
+        {
+            try
+            {
+                if (IsHandleCreated && !IsDisposed)
+                {
+                    BeginInvoke(action);
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+
+        void PostMessage(eGeneralMessageType type, params object[] parameters)
+        {
+            GeneralMessage message = new GeneralMessage(type);
+            message.parameters.AddRange(parameters);
+            Post(delegate { SendMessage(message); });
+        }
+
+        /// <summary>
+        /// The communication thread: serves the queued requests and, between them, reads the open
+        /// data streams.
+        /// </summary>
+        void CommThreadProc()
+        {
+            while (true)
+            {
+                CommRequest request = null;
+                lock (m_queueRequests)
+                {
+                    if (m_queueRequests.Count == 0)
+                    {
+                        bool bStreams = m_hTelegramStream != IntPtr.Zero || m_hAnalogStream != IntPtr.Zero || m_hFlashStream != IntPtr.Zero;
+                        Monitor.Wait(m_queueRequests, bStreams ? 100 : Timeout.Infinite);
+                    }
+                    if (m_queueRequests.Count > 0)
+                    {
+                        request = m_queueRequests.Dequeue();
+                    }
+                }
+                if (request != null)
+                {
+                    if (request.type == eCommRequestType.StopThread)
+                    {
+                        break;
+                    }
+                    try
+                    {
+                        lock (m_lockDevice)
+                        {
+                            HandleCommRequest(request);
+                        }
+                    }
+                    catch (Exception exc)
+                    {
+                        if (m_bLogging) System.Diagnostics.Trace.WriteLine(string.Format("isFieldDiag:  {0}: {1}", request.type, exc.Message));
+                        PostMessage(eGeneralMessageType.CommError, request.type, exc.Message);
+                    }
+                }
+                try
+                {
+                    lock (m_lockDevice)
+                    {
+                        ReadStreams();
+                    }
+                }
+                catch (Exception exc)
+                {
+                    if (m_bLogging) System.Diagnostics.Trace.WriteLine("isFieldDiag:  ReadStreams: " + exc.Message);
+                }
+            }
+            lock (m_lockDevice)
+            {
+                Disconnect();
+            }
+        }
+
+        void HandleCommRequest(CommRequest request)
+        {
+            List<object> p = request.parameters;
+            uint dwResult = 0;
+            switch (request.type)
+            {
+                case eCommRequestType.PBMonConnect:
+                    Connect();
+                    break;
+                case eCommRequestType.PBMonDisconnect:
+                    Disconnect();
+                    Post(delegate { SetOnline(false); });
+                    break;
+                case eCommRequestType.ApiTypeChanged:
+                    if (m_hDevice != IntPtr.Zero)
+                    {
+                        Disconnect();
+                        Connect();
+                    }
+                    break;
+                case eCommRequestType.SearchNetCubes:
+                    {
+                        List<NetCubeId> lstCubes = new List<NetCubeId>();
+                        if (m_NetCube.dwIP != 0)
+                        {
+                            lstCubes.Add(m_NetCube);
+                        }
+                        Post(delegate
+                        {
+                            m_lstNetCubes = lstCubes;
+                            GeneralMessage message = new GeneralMessage(eGeneralMessageType.NetCubeList);
+                            foreach (NetCubeId cube in lstCubes) message.parameters.Add(cube);
+                            SendMessage(message);
+                        });
+                    }
+                    break;
+                case eCommRequestType.SearchNetCubeModules:
+                    {
+                        GeneralMessage message = new GeneralMessage(eGeneralMessageType.NetCubeModuleList);
+                        if (m_lstNcModules.Count > 0)
+                        {
+                            foreach (NCModule module in m_lstNcModules) message.parameters.Add(module);
+                        }
+                        else
+                        {
+                            message.parameters.Add(m_NcModuleId);
+                        }
+                        Post(delegate { SendMessage(message); });
+                    }
+                    break;
+                case eCommRequestType.PBMonSetBaud:
+                    dwResult = SetBaud();
+                    break;
+                case eCommRequestType.PBMonGetState:
+                    {
+                        byte byLayer = (byte)p[0];
+                        byte[] byData;
+                        if (m_eApiConnected == eApiType.FF)
+                        {
+                            isFFmonAPI.tStateData state = new isFFmonAPI.tStateData();
+                            state.byData = new byte[256];
+                            dwResult = isFFmonAPI.isFFMON_GetState(m_hDevice, byLayer, ref state);
+                            byData = state.byData;
+                        }
+                        else
+                        {
+                            isPBmonAPI.tStateData state = new isPBmonAPI.tStateData();
+                            state.byData = new byte[127];
+                            dwResult = isPBmonAPI.isPBMON_GetState(m_hDevice, byLayer, ref state);
+                            byData = state.byData;
+                        }
+                        // The status of layers 0 and 1 comes from layer 1, of layers 3 and 4 from
+                        // layer 3.
+                        byte byReplyLayer = (byte)(byLayer <= 1 ? 1 : (byLayer >= 3 ? 3 : 2));
+                        uint dwError = dwResult;
+                        Post(delegate
+                        {
+                            GeneralMessage message = new GeneralMessage(eGeneralMessageType.GetStateResult);
+                            message.parameters.Add(dwError);
+                            message.parameters.Add(byReplyLayer);
+                            message.parameters.Add(byData);
+                            SendMessage(message);
+                            if (m_dlgStatus != null && !m_dlgStatus.IsDisposed)
+                            {
+                                m_dlgStatus.SetStatus(byReplyLayer, dwError == 0 ? byData : null);
+                            }
+                        });
+                    }
+                    break;
+                case eCommRequestType.PBMonGetChannelList:
+                    {
+                        isPBmonAPI.tChannelList list = new isPBmonAPI.tChannelList();
+                        list.byData = new byte[128];
+                        dwResult = m_eApiConnected == eApiType.PB ? isPBmonAPI.isPBMON_GetChannelList(m_hDevice, ref list) : (uint)isPBmonAPI.Result.PBMON_NOT_SUPPORTED;
+                        PostMessage(eGeneralMessageType.GetChannelListResult, dwResult, list);
+                    }
+                    break;
+                case eCommRequestType.PBMonGetStatistics:
+                    {
+                        byte byLayer = (byte)p[0];
+                        byte byAddress = (byte)p[1];
+                        tStatisticsData data = new tStatisticsData();
+                        data.byData = new byte[0x100];
+                        ushort wSize = 0x100;
+                        dwResult = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_GetStatistics(m_hDevice, byLayer, byAddress, ref data, ref wSize)
+                                                                  : isPBmonAPI.isPBMON_GetStatistics(m_hDevice, byLayer, byAddress, ref data, ref wSize);
+                        Array.Resize(ref data.byData, Math.Min((int)wSize, 0x100));
+                        PostMessage(eGeneralMessageType.GetStatisticsResult, dwResult, byLayer, byAddress, data);
+                    }
+                    break;
+                case eCommRequestType.StatisticsCompleted:
+                    PostMessage(eGeneralMessageType.StatisticsCompleted);
+                    break;
+                case eCommRequestType.PBMonResetStatistics:
+                    dwResult = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_ResetStatistics(m_hDevice) : isPBmonAPI.isPBMON_ResetStatistics(m_hDevice);
+                    break;
+                case eCommRequestType.StartTelegramDataTransfer:
+                    if (m_hTelegramStream == IntPtr.Zero && m_hDevice != IntPtr.Zero)
+                    {
+                        m_hTelegramStream = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_GetLiveProtocolData(m_hDevice, ref dwResult)
+                                                                           : isPBmonAPI.isPBMON_GetLiveProtocolData(m_hDevice, ref dwResult);
+                    }
+                    break;
+                case eCommRequestType.StopTelegramDataTransfer:
+                    CloseStream(ref m_hTelegramStream);
+                    break;
+                case eCommRequestType.StartAnalogDataTransfer:
+                    if (m_hAnalogStream == IntPtr.Zero && m_hDevice != IntPtr.Zero)
+                    {
+                        m_hAnalogStream = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_GetAnalogData(m_hDevice, ref dwResult)
+                                                                         : isPBmonAPI.isPBMON_GetAnalogData(m_hDevice, ref dwResult);
+                    }
+                    break;
+                case eCommRequestType.StopAnalogDataTransfer:
+                    CloseStream(ref m_hAnalogStream);
+                    break;
+                case eCommRequestType.PBMonSetFilter:
+                    {
+                        eFilterType eType = (eFilterType)p[0];
+                        uint dwErrorPos = 0;
+                        dwResult = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_SetFilter(m_hDevice, (byte)eType, (string)p[1], ref dwErrorPos)
+                                                                  : isPBmonAPI.isPBMON_SetFilter(m_hDevice, (byte)eType, (string)p[1], ref dwErrorPos);
+                        PostMessage(eGeneralMessageType.SetFilterResult, eType, dwResult, dwErrorPos);
+                    }
+                    break;
+                case eCommRequestType.PBMonSelectTrigger:
+                    dwResult = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_SelectTrigger(m_hDevice, (byte)p[0], (uint)p[1])
+                                                              : isPBmonAPI.isPBMON_SelectTrigger(m_hDevice, (byte)p[0], (uint)p[1]);
+                    break;
+                case eCommRequestType.PBMonScopeSetup:
+                    {
+                        byte[] byData = (byte[])p[1];
+                        IntPtr pData = Marshal.AllocHGlobal(byData.Length);
+                        Marshal.Copy(byData, 0, pData, byData.Length);
+                        dwResult = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_ScopeSetup(m_hDevice, (byte)p[0], pData)
+                                                                  : isPBmonAPI.isPBMON_ScopeSetup(m_hDevice, (byte)p[0], pData);
+                        Marshal.FreeHGlobal(pData);
+                    }
+                    break;
+                case eCommRequestType.PBMonScopeControl:
+                    {
+                        byte byAction = p.Count > 0 ? (byte)p[0] : (byte)0;
+                        dwResult = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_ScopeControl(m_hDevice, byAction)
+                                                                  : isPBmonAPI.isPBMON_ScopeControl(m_hDevice, byAction);
+                    }
+                    break;
+                case eCommRequestType.PBMonGetFlashCardInfo:
+                    {
+                        tFlashCardInfo info = new tFlashCardInfo();
+                        info.structSize = (byte)Marshal.SizeOf(typeof(tFlashCardInfo));
+                        dwResult = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_GetFlashcardInfo(m_hDevice, 0, ref info)
+                                                                  : isPBmonAPI.isPBMON_GetFlashcardInfo(m_hDevice, 0, ref info);
+                        PostMessage(eGeneralMessageType.FlashCardInfo, dwResult, info.CardErrorDetail, info.dwCardSize, info.dwVolumeSize, info.dwFreeSpace);
+                    }
+                    break;
+                case eCommRequestType.PBMonEnumFlashFiles:
+                    {
+                        // One message per file; the last one carries DATA_END or the error.
+                        for (uint ix = (uint)p[0]; ; ix++)
+                        {
+                            tFlashFileInfo info = new tFlashFileInfo();
+                            info.structSize = (byte)Marshal.SizeOf(typeof(tFlashFileInfo));
+                            info.strFileName = new byte[13];
+                            dwResult = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_EnumFlashFiles(m_hDevice, ix, ref info)
+                                                                      : isPBmonAPI.isPBMON_EnumFlashFiles(m_hDevice, ix, ref info);
+                            string sFileName = System.Text.Encoding.ASCII.GetString(info.strFileName).TrimEnd('\0');
+                            PostMessage(eGeneralMessageType.FlashFileInfo, dwResult, info.dwFileSize, sFileName);
+                            if (dwResult != 0)
+                            {
+                                break;
+                            }
+                        }
+                    }
+                    break;
+                case eCommRequestType.PBMonStartRecording:
+                    dwResult = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_StartRecording(m_hDevice, (string)p[0], 0, IntPtr.Zero, 0)
+                                                              : isPBmonAPI.isPBMON_StartRecording(m_hDevice, (string)p[0], 0, IntPtr.Zero, 0);
+                    PostMessage(eGeneralMessageType.StartRecordingResult, dwResult);
+                    break;
+                case eCommRequestType.PBMonStopRecording:
+                    dwResult = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_StopRecording(m_hDevice) : isPBmonAPI.isPBMON_StopRecording(m_hDevice);
+                    PostMessage(eGeneralMessageType.StopRecordingResult, dwResult);
+                    break;
+                case eCommRequestType.StartFlashFileDataTransfer:
+                    CloseFlashStream();
+                    m_sFlashFile = (string)p[0];
+                    m_hFlashStream = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_GetFlashFileData(m_hDevice, m_sFlashFile, ref dwResult)
+                                                                    : isPBmonAPI.isPBMON_GetFlashFileData(m_hDevice, m_sFlashFile, ref dwResult);
+                    if (p[1] != null)
+                    {
+                        object[] download = (object[])p[1];
+                        m_dlgDownload = (FileSelection)download[0];
+                        m_streamDownload = new FileStream((string)download[1], FileMode.Create, FileAccess.Write);
+                        m_dwDownloadSize = (uint)download[2];
+                        m_dwDownloaded = 0;
+                    }
+                    PostMessage(eGeneralMessageType.StartFlashFileDataResult, dwResult);
+                    if (m_hFlashStream == IntPtr.Zero)
+                    {
+                        CloseFlashStream();
+                    }
+                    break;
+                case eCommRequestType.StopFlashFileDataTransfer:
+                    CloseFlashStream();
+                    break;
+                case eCommRequestType.PBMonInitializeEventLog:
+                    {
+                        byte[] byId = m_eventLog.m_eventLogHeader.m_guidEventMappingsId.ToByteArray();
+                        IntPtr pId = Marshal.AllocHGlobal(byId.Length);
+                        Marshal.Copy(byId, 0, pId, byId.Length);
+                        dwResult = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_InitializeEventlog(m_hDevice, pId, (byte)byId.Length)
+                                                                  : isPBmonAPI.isPBMON_InitializeEventlog(m_hDevice, pId, (byte)byId.Length);
+                        Marshal.FreeHGlobal(pId);
+                    }
+                    break;
+                case eCommRequestType.PBMonStopEventLog:
+                    dwResult = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_StopEventlog(m_hDevice) : isPBmonAPI.isPBMON_StopEventlog(m_hDevice);
+                    break;
+            }
+            if (m_bLogging && dwResult != 0) System.Diagnostics.Trace.WriteLine(string.Format("isFieldDiag:  {0} returns {1}", request.type, dwResult));
+        }
+
+        /// <summary>
+        /// Connects the module chosen in the options (an empty hardware string means the first
+        /// module) and tells every window whether it is online.
+        /// </summary>
+        void Connect()
+        {
+            if (m_hDevice != IntPtr.Zero)
+            {
+                Post(delegate { SetOnline(true); });
+                return;
+            }
+            uint dwError = 0;
+            string sHardware = HardwareString();
+            m_eApiConnected = m_eApiType;
+            m_hDevice = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_Connect2Hardware(sHardware, ref dwError)
+                                                       : isPBmonAPI.isPBMON_Connect2Hardware(sHardware, ref dwError);
+            if (m_hDevice != IntPtr.Zero && m_eApiConnected == eApiType.PB)
+            {
+                SetBaud();
+            }
+            bool bOnline = m_hDevice != IntPtr.Zero;
+            if (!bOnline)
+            {
+                PostMessage(eGeneralMessageType.CommError, eCommRequestType.PBMonConnect, dwError);
+            }
+            Post(delegate { SetOnline(bOnline); });
+        }
+
+        string HardwareString()
+        {
+            if (m_NetCube.dwIP == 0)
+            {
+                return "";
+            }
+            int ip = (int)m_NetCube.dwIP;
+            return string.Format("{0}.{1}.{2}.{3}:{4}:{5}", LoByte(LoWord(ip)), HiByte(LoWord(ip)), LoByte(HiWord(ip)), HiByte(HiWord(ip)),
+                m_byNcModulePos, m_byNcModuleChannel);
+        }
+
+        /// <summary>
+        /// A fixed rate goes to the module as its index among the fixed rates (0 = 9.6 kBit/s);
+        /// with eAuto the module detects the rate itself.
+        /// </summary>
+        uint SetBaud()
+        {
+            if (m_NcBaudRate == NCBaud.eAuto || m_eApiConnected != eApiType.PB)
+            {
+                return 0;
+            }
+            byte byBaud = (byte)(Array.IndexOf(Enum.GetValues(typeof(NCBaud)), m_NcBaudRate) - 1);
+            return isPBmonAPI.isPBMON_SetBaud(m_hDevice, byBaud);
+        }
+
+        void Disconnect()
+        {
+            CloseStream(ref m_hTelegramStream);
+            CloseStream(ref m_hAnalogStream);
+            CloseFlashStream();
+            if (m_hDevice != IntPtr.Zero)
+            {
+                if (m_eApiConnected == eApiType.FF) isFFmonAPI.isFFMON_Disconnect(m_hDevice);
+                else isPBmonAPI.isPBMON_Disconnect(m_hDevice);
+                m_hDevice = IntPtr.Zero;
+            }
+        }
+
+        void CloseStream(ref IntPtr hStream)
+        {
+            if (hStream != IntPtr.Zero)
+            {
+                if (m_eApiConnected == eApiType.FF) isFFmonAPI.isFFMON_CloseStream(hStream);
+                else isPBmonAPI.isPBMON_CloseStream(hStream);
+                hStream = IntPtr.Zero;
+            }
+        }
+
+        void CloseFlashStream()
+        {
+            bool bOpen = m_hFlashStream != IntPtr.Zero || m_streamDownload != null;
+            CloseStream(ref m_hFlashStream);
+            if (m_streamDownload != null)
+            {
+                m_streamDownload.Close();
+                m_streamDownload = null;
+                FileSelection dlg = m_dlgDownload;
+                Post(delegate { if (!dlg.IsDisposed) dlg.ShowProgressValue(0, false); });
+            }
+            m_dlgDownload = null;
+            if (bOpen)
+            {
+                PostMessage(eGeneralMessageType.FlashFileDataStopped, m_sFlashFile);
+            }
+        }
+
+        /// <summary>
+        /// Next block of a stream, or null; dwResult tells NO_DATA (nothing yet) from DATA_END.
+        /// </summary>
+        byte[] ReadBlock(IntPtr hStream, ref uint dwResult)
+        {
+            IntPtr pBlock = m_eApiConnected == eApiType.FF ? isFFmonAPI.isFFMON_GetDataPtr(hStream, ref dwResult)
+                                                           : isPBmonAPI.isPBMON_GetDataPtr(hStream, ref dwResult);
+            if (pBlock == IntPtr.Zero)
+            {
+                return null;
+            }
+            byte[] byBlock = new byte[Marshal.ReadInt32(pBlock)];
+            Marshal.Copy(new IntPtr(pBlock.ToInt64() + 4), byBlock, 0, byBlock.Length);
+            return byBlock;
+        }
+
+        const uint NO_DATA = 10;
+
+        void ReadStreams()
+        {
+            uint dwResult = 0;
+            byte[] byBlock;
+            while (m_hTelegramStream != IntPtr.Zero && (byBlock = ReadBlock(m_hTelegramStream, ref dwResult)) != null)
+            {
+                Post(delegate
+                {
+                    Telegram dlg = (m_dlgStatus != null && !m_dlgStatus.IsDisposed) ? m_dlgStatus.m_telegram : null;
+                    if (dlg != null && !dlg.IsDisposed) AddTelegramBlock(dlg, byBlock);
+                });
+            }
+            if (m_hTelegramStream != IntPtr.Zero && dwResult != NO_DATA && dwResult != 0)
+            {
+                CloseStream(ref m_hTelegramStream);
+            }
+
+            while (m_hAnalogStream != IntPtr.Zero && (byBlock = ReadBlock(m_hAnalogStream, ref dwResult)) != null)
+            {
+                m_dwOsciDataCount++;
+                Post(delegate { if (m_dlgStatus != null && m_dlgStatus.m_oscilloscope != null && !m_dlgStatus.m_oscilloscope.IsDisposed) m_dlgStatus.m_oscilloscope.AddOsciData(byBlock); });
+            }
+            if (m_hAnalogStream != IntPtr.Zero && dwResult != NO_DATA && dwResult != 0)
+            {
+                CloseStream(ref m_hAnalogStream);
+                Post(delegate { if (m_dlgStatus != null && m_dlgStatus.m_oscilloscope != null && !m_dlgStatus.m_oscilloscope.IsDisposed) m_dlgStatus.m_oscilloscope.AddOsciData(null); });
+            }
+
+            while (m_hFlashStream != IntPtr.Zero && (byBlock = ReadBlock(m_hFlashStream, ref dwResult)) != null)
+            {
+                if (m_streamDownload != null)
+                {
+                    m_streamDownload.Write(byBlock, 0, byBlock.Length);
+                    m_dwDownloaded += (uint)byBlock.Length;
+                    int iProgress = m_dwDownloadSize > 0 ? (int)Math.Min(100, 100L * m_dwDownloaded / m_dwDownloadSize) : 0;
+                    FileSelection dlgDownload = m_dlgDownload;
+                    Post(delegate { if (!dlgDownload.IsDisposed) dlgDownload.ShowProgressValue(iProgress, true); });
+                }
+                else
+                {
+                    string sFile = m_sFlashFile;
+                    Post(delegate
+                    {
+                        foreach (Telegram dlg in m_lstRecordTelegramDialogs)
+                        {
+                            if (dlg.m_bFlashFileMode && dlg.m_sRecordFile == sFile && !dlg.IsDisposed) AddTelegramBlock(dlg, byBlock);
+                        }
+                    });
+                }
+            }
+            if (m_hFlashStream != IntPtr.Zero && dwResult != NO_DATA && dwResult != 0)
+            {
+                CloseFlashStream();
+            }
+        }
+
+        /// <summary>
+        /// Hands the records of a protocol block to the telegram window; the records are laid out
+        /// as in a telegram file: 0x00, length, kind and data for a meta record, else length, time
+        /// difference (UInt16) and the telegram.
+        /// </summary>
+        void AddTelegramBlock(Telegram dlg, byte[] byBlock)
+        {
+            int i = 0;
+            while (i + 2 < byBlock.Length)
+            {
+                int lLength = byBlock[i + 1];
+                if (byBlock[i] == 0)
+                {
+                    byte[] byData = new byte[Math.Min(lLength, byBlock.Length - i - 3)];
+                    Array.Copy(byBlock, i + 3, byData, 0, byData.Length);
+                    switch (byBlock[i + 2])
+                    {
+                        case 1:
+                            if (byData.Length == 6)
+                            {
+                                ulong ulBitTime = 0;
+                                for (int b = 0; b < 6; b++) ulBitTime += (ulong)byData[b] << ((b + 2) * 8);
+                                dlg.AddTimeStamp(ulBitTime, false, -1);
+                            }
+                            break;
+                        case 2:
+                            if (byData.Length == 4) dlg.AddTelegramFlag(BitConverter.ToUInt32(byData, 0), -1);
+                            break;
+                        case 3:
+                            dlg.AddTelegramExtension(byData, -1);
+                            break;
+                        case 4:
+                            if (byData.Length >= 7)
+                            {
+                                // Seconds since 1970 in bytes 0..4, counted in bit times from the
+                                // year 1.
+                                ulong ulSeconds = 0;
+                                for (int b = 0; b < 5; b++) ulSeconds += (ulong)byData[b] << (b * 8);
+                                double dMs = new DateTime(1970, 1, 1).AddSeconds(ulSeconds).Ticks / 10000.0;
+                                dlg.AddTimeStamp((ulong)(m_iBaudRate * dMs / 1000), true, -1);
+                            }
+                            break;
+                        case 5:
+                            dlg.AddTelegram(null, 0, 0, -1);
+                            break;
+                        case 21:
+                            if (byData.Length == 6) dlg.AddTelegramMarker(byData, -1);
+                            break;
+                    }
+                    i += 3 + lLength;
+                }
+                else
+                {
+                    lLength = byBlock[i];
+                    if (i + 3 + lLength > byBlock.Length) break;
+                    byte[] byTelegram = new byte[lLength];
+                    Array.Copy(byBlock, i + 3, byTelegram, 0, lLength);
+                    dlg.AddTelegram(byTelegram, 0, BitConverter.ToUInt16(byBlock, i + 1), -1);
+                    i += 3 + lLength;
+                }
             }
         }
 
