@@ -477,7 +477,6 @@ namespace velvaRix
             dlg.m_mainDialog = this;
             dlg.m_bRecordMode = true;
             dlg.m_sRecordFile = sFileName;
-            dlg.FormClosed += delegate { RefreshRecordEventDialogsList(); };
             m_lstRecordEventDialogs.Add(dlg);
             dlg.AdjustStartPosition(this);
             dlg.Show();
@@ -1254,10 +1253,14 @@ namespace velvaRix
                             dlg.AddTelegramExtension(byData, -1);
                             break;
                         case 4:
+                        case 6:
                             if (byData.Length >= 7)
                             {
-                                // Seconds since 1970 in bytes 0..4, counted in bit times from the
-                                // year 1.
+                                // The time base: bytes 5..6 the divider of 12 MHz (module escape:
+                                // 31250 baud), bytes 0..4 seconds since 1970, counted in bit times
+                                // from the year 1.
+                                ushort wDivider = BitConverter.ToUInt16(byData, 5);
+                                m_iBaudRate = dlg.m_iBaudRate = (byBlock[i + 2] == 6 || wDivider == 1023) ? 31250 : 12000000 / (wDivider + 1);
                                 ulong ulSeconds = 0;
                                 for (int b = 0; b < 5; b++) ulSeconds += (ulong)byData[b] << (b * 8);
                                 double dMs = new DateTime(1970, 1, 1).AddSeconds(ulSeconds).Ticks / 10000.0;
