@@ -3,24 +3,27 @@
  * isFFmonAPI.cs). Built twice: libisPBmon.so exports the isPBMON_ functions, libisFFmon.so (with
  * -DISFF) the isFFMON_ functions. The module replays a capture file in the program's record format
  * (0x00 len ident payload for an escape, else len, UInt16 bit-time delta, telegram bytes) in a loop
- * at the capture's baud rate, starting at connect. Environment:
+ * at the capture's baud rate, starting at connect; every answer is computed from the replayed
+ * telegrams. Environment:
  *   ISMON_CAPTURE  capture file (default monitor_capture.TLG beside the library)
- *   ISMON_CARD     folder that is the memory card (default $TMPDIR/isMonCard, created on demand;
- *                  a named folder that does not exist means no card)
- * The PB library takes DP/PA captures, the FF library FF captures (module escape 0x98/0x99);
- * any other capture gives HARDWARE_MISMATCH. Telegram decoding is done for DP/PA only.
+ *   ISMON_CARD     folder that is the memory card (default $TMPDIR or /tmp, then isMonCard, created
+ *                  on demand; a named folder that does not exist means no card)
+ * The PB library takes DP/PA captures, the FF library FF captures (module escape 0x98/0x99, or the
+ * 31.25 kbit/s time base); any other capture gives HARDWARE_MISMATCH. Telegrams are decoded for
+ * DP/PA only, so the FF library answers GetState, GetStatistics and SetFilter with NOT_SUPPORTED.
  *
- * Stream blocks (isxxMON_GetDataPtr): a pointer to  UInt32 length (little endian)  followed by
- * length bytes, valid until the next GetDataPtr or CloseStream on that stream. Result NO_ERROR with
- * a block, NO_DATA (null) when nothing new has arrived yet, DATA_END (null) when a finite stream
- * is done.
+ * Stream blocks (GetDataPtr): a pointer to a UInt32 length (little endian) followed by that many
+ * bytes, valid until the next GetDataPtr or CloseStream on that stream. Result NO_ERROR with a
+ * block, NO_DATA (null) when nothing new has arrived yet, DATA_END (null) when a finite stream is
+ * done.
  *  - live and flash file streams: records in the .TLG file format. A stream starts with a time
  *    base escape (0x04: 5 bytes seconds since 1970 + UInt16 divider of 12 MHz, or 0x06 module
  *    escape for PA/FF modules); a gap of 65536 bit times or more is an escape 0x01 (6 bytes, bits
  *    16..63) before the telegram; escapes 0x02 (flags), 0x03 (extension), 0x15 (marker) follow
  *    their telegram; 0x05 (no payload) marks telegrams lost because the reader fell behind.
- *  - analog stream: the oscilloscope samples, one byte each, as /tmp-documented for OsziControl:
- *    DP NRZ 192/64 around 128, PA/FF Manchester 176/80, 96 MHz / 2^divider samples per second.
+ *  - analog stream: one unsigned byte per sample, 96 MHz / 2^divider samples per second; DP NRZ
+ *    (1 and idle 192, 0 64), PA/FF Manchester (176/80, idle 128), the level lower or higher for
+ *    telegrams flagged LvlL/LvlH.
  * Instances of SetFilter/SelectTrigger: 0 oscilloscope trigger, 1 recording filter, 2 start
  * trigger, 3 stop trigger. Trigger masks use the TriggerSelection.eTrigger bits.
  */
