@@ -1314,6 +1314,7 @@ namespace velvaRix
             eAddrWarning = 512u,
             eAddrFault = 768u,
             eAddrUncertain = 1024u,
+            eOnline = eMaster | eSlave,
         }
 
         /// <summary>
@@ -1355,6 +1356,8 @@ namespace velvaRix
             eFDL = 2u,
             eDP = 3u,
             eAPP = 4u,
+            eDefault = eAN,
+            eSystemTelegram = eAPP,
         }
 
         public enum eModuleType : uint

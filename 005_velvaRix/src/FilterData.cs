@@ -143,106 +143,106 @@ namespace velvaRix {
             }
 
             // build up for query-string
-            m_dicEnumSD[eStartDelimiter.SD1] = "SD1";
-            m_dicEnumSD[eStartDelimiter.SD2] = "SD2";
-            m_dicEnumSD[eStartDelimiter.SD3] = "SD3";
-            m_dicEnumSD[eStartDelimiter.SD4] = "SD4";
-            m_dicEnumSD[eStartDelimiter.SC] = "SC";
-            m_dicValEnumSD[eStartDelimiter.SD1] = "0x10";
-            m_dicValEnumSD[eStartDelimiter.SD2] = "0x68";
-            m_dicValEnumSD[eStartDelimiter.SD3] = "0xA2";
-            m_dicValEnumSD[eStartDelimiter.SD4] = "0xDC";
-            m_dicValEnumSD[eStartDelimiter.SC] = "0xE5";
+            m_dicEnumSD[eStartDelimiter.eSD1] = "SD1";
+            m_dicEnumSD[eStartDelimiter.eSD2] = "SD2";
+            m_dicEnumSD[eStartDelimiter.eSD3] = "SD3";
+            m_dicEnumSD[eStartDelimiter.eSD4] = "SD4";
+            m_dicEnumSD[eStartDelimiter.eSC] = "SC";
+            m_dicValEnumSD[eStartDelimiter.eSD1] = "0x10";
+            m_dicValEnumSD[eStartDelimiter.eSD2] = "0x68";
+            m_dicValEnumSD[eStartDelimiter.eSD3] = "0xA2";
+            m_dicValEnumSD[eStartDelimiter.eSD4] = "0xDC";
+            m_dicValEnumSD[eStartDelimiter.eSC] = "0xE5";
 
-            m_dicEnumFC[eServiceS2.FDL_STATUS_REQ] = "FDL_STATUS.req";
-            m_dicEnumFC[eServiceS2.SRD_LO_REQ] = "SRD_LO.req";
-            m_dicEnumFC[eServiceS2.SRD_HI_REQ] = "SRD_HI.req";
-            m_dicEnumFC[eServiceS2.SDN_LO_REQ] = "SDN_LO.req";
-            m_dicEnumFC[eServiceS2.SDN_HI_REQ] = "SDN_HI.req";
-            m_dicEnumFC[eServiceS2.LSAP_STATUS_REQ] = "LSAP_STATUS.req";
-            m_dicEnumFC[eServiceS2.ACK_POS] = "ACK.pos";
-            m_dicEnumFC[eServiceS2.ACK_NEG] = "ACK.neg";
-            m_dicEnumFC[eServiceS2.ACK_NEG_RR] = "ACK.neg(RR)";
-            m_dicEnumFC[eServiceS2.ACK_NEG_RS] = "ACK.neg(RS)";
-            m_dicValEnumFC[eServiceS2.FDL_STATUS_REQ] = "0x09";
-            m_dicValEnumFC[eServiceS2.SRD_LO_REQ] = "0x0C";
-            m_dicValEnumFC[eServiceS2.SRD_HI_REQ] = "0x0D";
-            m_dicValEnumFC[eServiceS2.SDN_LO_REQ] = "0x04";
-            m_dicValEnumFC[eServiceS2.SDN_HI_REQ] = "0x06";
-            m_dicValEnumFC[eServiceS2.LSAP_STATUS_REQ] = "0x0F";
-            m_dicValEnumFC[eServiceS2.ACK_POS] = "0x00";
-            m_dicValEnumFC[eServiceS2.ACK_NEG] = "0x01";
-            m_dicValEnumFC[eServiceS2.ACK_NEG_RR] = "0x02";
-            m_dicValEnumFC[eServiceS2.ACK_NEG_RS] = "0x03";
+            m_dicEnumFC[eServiceS2.eFDLStatus] = "FDL_STATUS.req";
+            m_dicEnumFC[eServiceS2.eSRDLow] = "SRD_LO.req";
+            m_dicEnumFC[eServiceS2.eSRDHigh] = "SRD_HI.req";
+            m_dicEnumFC[eServiceS2.eSDNLow] = "SDN_LO.req";
+            m_dicEnumFC[eServiceS2.eSDNHigh] = "SDN_HI.req";
+            m_dicEnumFC[eServiceS2.eLSAPStatus] = "LSAP_STATUS.req";
+            m_dicEnumFC[eServiceS2.eACKpos] = "ACK.pos";
+            m_dicEnumFC[eServiceS2.eACKneg] = "ACK.neg";
+            m_dicEnumFC[eServiceS2.eACKnegRR] = "ACK.neg(RR)";
+            m_dicEnumFC[eServiceS2.eACKnegRS] = "ACK.neg(RS)";
+            m_dicValEnumFC[eServiceS2.eFDLStatus] = "0x09";
+            m_dicValEnumFC[eServiceS2.eSRDLow] = "0x0C";
+            m_dicValEnumFC[eServiceS2.eSRDHigh] = "0x0D";
+            m_dicValEnumFC[eServiceS2.eSDNLow] = "0x04";
+            m_dicValEnumFC[eServiceS2.eSDNHigh] = "0x06";
+            m_dicValEnumFC[eServiceS2.eLSAPStatus] = "0x0F";
+            m_dicValEnumFC[eServiceS2.eACKpos] = "0x00";
+            m_dicValEnumFC[eServiceS2.eACKneg] = "0x01";
+            m_dicValEnumFC[eServiceS2.eACKnegRR] = "0x02";
+            m_dicValEnumFC[eServiceS2.eACKnegRS] = "0x03";
 
-            m_dicEnumSAP[eSAP.NIL] = "NIL";
-            m_dicEnumSAP[eSAP.Set_Slave_Add] = "Set_Slave_Add";
-            m_dicEnumSAP[eSAP.Rd_Inp] = "Rd_Inp";
-            m_dicEnumSAP[eSAP.Rd_Outp] = "Rd_Outp";
-            m_dicEnumSAP[eSAP.Global_Control] = "Global_Control";
-            m_dicEnumSAP[eSAP.Get_Cfg] = "Get_Cfg";
-            m_dicEnumSAP[eSAP.Slave_Diagnosis] = "Slave_Diagnosis";
-            m_dicEnumSAP[eSAP.Set_Prm] = "Set_Prm";
-            m_dicEnumSAP[eSAP.Chk_Cfg] = "Chk_Cfg";
-            m_dicValEnumSAP[eSAP.NIL] = "0x00";
-            m_dicValEnumSAP[eSAP.Set_Slave_Add] = "0x37";
-            m_dicValEnumSAP[eSAP.Rd_Inp] = "0x38";
-            m_dicValEnumSAP[eSAP.Rd_Outp] = "0x39";
-            m_dicValEnumSAP[eSAP.Global_Control] = "0x3A";
-            m_dicValEnumSAP[eSAP.Get_Cfg] = "0x3B";
-            m_dicValEnumSAP[eSAP.Slave_Diagnosis] = "0x3C";
-            m_dicValEnumSAP[eSAP.Set_Prm] = "0x3D";
-            m_dicValEnumSAP[eSAP.Chk_Cfg] = "0x3E";
+            m_dicEnumSAP[eSAP.eNIL] = "NIL";
+            m_dicEnumSAP[eSAP.eSetSlaveAdd] = "Set_Slave_Add";
+            m_dicEnumSAP[eSAP.eRdInp] = "Rd_Inp";
+            m_dicEnumSAP[eSAP.eRdOutp] = "Rd_Outp";
+            m_dicEnumSAP[eSAP.eGlobalControl] = "Global_Control";
+            m_dicEnumSAP[eSAP.eGetCfg] = "Get_Cfg";
+            m_dicEnumSAP[eSAP.eSlaveDiagnosis] = "Slave_Diagnosis";
+            m_dicEnumSAP[eSAP.eSetPrm] = "Set_Prm";
+            m_dicEnumSAP[eSAP.eChkCfg] = "Chk_Cfg";
+            m_dicValEnumSAP[eSAP.eNIL] = "0x00";
+            m_dicValEnumSAP[eSAP.eSetSlaveAdd] = "0x37";
+            m_dicValEnumSAP[eSAP.eRdInp] = "0x38";
+            m_dicValEnumSAP[eSAP.eRdOutp] = "0x39";
+            m_dicValEnumSAP[eSAP.eGlobalControl] = "0x3A";
+            m_dicValEnumSAP[eSAP.eGetCfg] = "0x3B";
+            m_dicValEnumSAP[eSAP.eSlaveDiagnosis] = "0x3C";
+            m_dicValEnumSAP[eSAP.eSetPrm] = "0x3D";
+            m_dicValEnumSAP[eSAP.eChkCfg] = "0x3E";
 
-            m_dicEnumDP_SERVCIE[eServiceS7.Data_Exchange] = "Data_Exchange";
-            m_dicEnumDP_SERVCIE[eServiceS7.Chk_Cfg] = "Chk_Cfg";
-            m_dicEnumDP_SERVCIE[eServiceS7.Set_Prm] = "Set_Prm";
-            m_dicEnumDP_SERVCIE[eServiceS7.Slave_Diagnosis] = "Slave_Diagnosis";
-            m_dicEnumDP_SERVCIE[eServiceS7.Get_Cfg] = "Get_Cfg";
-            m_dicEnumDP_SERVCIE[eServiceS7.Global_Control] = "Global_Control";
-            m_dicEnumDP_SERVCIE[eServiceS7.Rd_Outp] = "Rd_Outp";
-            m_dicEnumDP_SERVCIE[eServiceS7.Rd_Inp] = "Rd_Inp";
-            m_dicEnumDP_SERVCIE[eServiceS7.Set_Slave_Add] = "Set_Slave_Add";
-            m_dicValEnumDP_SERVCIE[eServiceS7.Data_Exchange] = "0";
-            m_dicValEnumDP_SERVCIE[eServiceS7.Chk_Cfg] = "1";
-            m_dicValEnumDP_SERVCIE[eServiceS7.Set_Prm] = "2";
-            m_dicValEnumDP_SERVCIE[eServiceS7.Slave_Diagnosis] = "3";
-            m_dicValEnumDP_SERVCIE[eServiceS7.Get_Cfg] = "4";
-            m_dicValEnumDP_SERVCIE[eServiceS7.Global_Control] = "5";
-            m_dicValEnumDP_SERVCIE[eServiceS7.Rd_Outp] = "6";
-            m_dicValEnumDP_SERVCIE[eServiceS7.Rd_Inp] = "7";
-            m_dicValEnumDP_SERVCIE[eServiceS7.Set_Slave_Add] = "8";
+            m_dicEnumDP_SERVCIE[eServiceS7.eDPV0_DataExchange] = "Data_Exchange";
+            m_dicEnumDP_SERVCIE[eServiceS7.eDPV0_ChkCfg] = "Chk_Cfg";
+            m_dicEnumDP_SERVCIE[eServiceS7.eDPV0_SetPrm] = "Set_Prm";
+            m_dicEnumDP_SERVCIE[eServiceS7.eDPV0_SlaveDiag] = "Slave_Diagnosis";
+            m_dicEnumDP_SERVCIE[eServiceS7.eDPV0_GetCfg] = "Get_Cfg";
+            m_dicEnumDP_SERVCIE[eServiceS7.eDPV0_GlobalControl] = "Global_Control";
+            m_dicEnumDP_SERVCIE[eServiceS7.eDPV0_RDOutput] = "Rd_Outp";
+            m_dicEnumDP_SERVCIE[eServiceS7.eDPV0_RDInput] = "Rd_Inp";
+            m_dicEnumDP_SERVCIE[eServiceS7.eDPV0_SetSlaveAdd] = "Set_Slave_Add";
+            m_dicValEnumDP_SERVCIE[eServiceS7.eDPV0_DataExchange] = "0";
+            m_dicValEnumDP_SERVCIE[eServiceS7.eDPV0_ChkCfg] = "1";
+            m_dicValEnumDP_SERVCIE[eServiceS7.eDPV0_SetPrm] = "2";
+            m_dicValEnumDP_SERVCIE[eServiceS7.eDPV0_SlaveDiag] = "3";
+            m_dicValEnumDP_SERVCIE[eServiceS7.eDPV0_GetCfg] = "4";
+            m_dicValEnumDP_SERVCIE[eServiceS7.eDPV0_GlobalControl] = "5";
+            m_dicValEnumDP_SERVCIE[eServiceS7.eDPV0_RDOutput] = "6";
+            m_dicValEnumDP_SERVCIE[eServiceS7.eDPV0_RDInput] = "7";
+            m_dicValEnumDP_SERVCIE[eServiceS7.eDPV0_SetSlaveAdd] = "8";
 
-            m_dicEnumMSAC2[eMSAC2.INIT_REQ] = "INIT.req";
-            m_dicEnumMSAC2[eMSAC2.INIT_RES] = "INIT.res";
-            m_dicEnumMSAC2[eMSAC2.RD_REQ] = "RD.req";
-            m_dicEnumMSAC2[eMSAC2.RD_RES] = "RD.res";
-            m_dicEnumMSAC2[eMSAC2.RD_ERR] = "RD.err";
-            m_dicEnumMSAC2[eMSAC2.WR_REQ] = "WR.req";
-            m_dicEnumMSAC2[eMSAC2.WR_RES] = "WR.res";
-            m_dicEnumMSAC2[eMSAC2.WR_ERR] = "WR.err";
-            m_dicEnumMSAC2[eMSAC2.DT_REQ] = "DT.req";
-            m_dicEnumMSAC2[eMSAC2.DT_RES] = "DT.res";
-            m_dicEnumMSAC2[eMSAC2.DT_ERR] = "DT.err";
-            m_dicEnumMSAC2[eMSAC2.ABORT_REQ] = "ABORT.req";
-            m_dicEnumMSAC2[eMSAC2.IDLE_REQ] = "IDLE.req";
-            m_dicEnumMSAC2[eMSAC2.IDLE_RES] = "IDLE.res";
-            m_dicEnumMSAC2[eMSAC2.POLL_REQ] = "POLL.req";
-            m_dicValEnumMSAC2[eMSAC2.INIT_REQ] = "0";
-            m_dicValEnumMSAC2[eMSAC2.INIT_RES] = "1";
-            m_dicValEnumMSAC2[eMSAC2.RD_REQ] = "2";
-            m_dicValEnumMSAC2[eMSAC2.RD_RES] = "3";
-            m_dicValEnumMSAC2[eMSAC2.RD_ERR] = "4";
-            m_dicValEnumMSAC2[eMSAC2.WR_REQ] = "5";
-            m_dicValEnumMSAC2[eMSAC2.WR_RES] = "6";
-            m_dicValEnumMSAC2[eMSAC2.WR_ERR] = "7";
-            m_dicValEnumMSAC2[eMSAC2.DT_REQ] = "8";
-            m_dicValEnumMSAC2[eMSAC2.DT_RES] = "9";
-            m_dicValEnumMSAC2[eMSAC2.DT_ERR] = "10";
-            m_dicValEnumMSAC2[eMSAC2.ABORT_REQ] = "11";
-            m_dicValEnumMSAC2[eMSAC2.IDLE_REQ] = "12";
-            m_dicValEnumMSAC2[eMSAC2.IDLE_RES] = "13";
-            m_dicValEnumMSAC2[eMSAC2.POLL_REQ] = "14";
+            m_dicEnumMSAC2[eMSAC2.eInitReq] = "INIT.req";
+            m_dicEnumMSAC2[eMSAC2.eInitRes] = "INIT.res";
+            m_dicEnumMSAC2[eMSAC2.eRdReq] = "RD.req";
+            m_dicEnumMSAC2[eMSAC2.eRdRes] = "RD.res";
+            m_dicEnumMSAC2[eMSAC2.eRdErr] = "RD.err";
+            m_dicEnumMSAC2[eMSAC2.eWrReq] = "WR.req";
+            m_dicEnumMSAC2[eMSAC2.eWrRes] = "WR.res";
+            m_dicEnumMSAC2[eMSAC2.eWrErr] = "WR.err";
+            m_dicEnumMSAC2[eMSAC2.eDtReq] = "DT.req";
+            m_dicEnumMSAC2[eMSAC2.eDtRes] = "DT.res";
+            m_dicEnumMSAC2[eMSAC2.eDtErr] = "DT.err";
+            m_dicEnumMSAC2[eMSAC2.eAbortReq] = "ABORT.req";
+            m_dicEnumMSAC2[eMSAC2.eIdleReq] = "IDLE.req";
+            m_dicEnumMSAC2[eMSAC2.eIdleRes] = "IDLE.res";
+            m_dicEnumMSAC2[eMSAC2.ePollReq] = "POLL.req";
+            m_dicValEnumMSAC2[eMSAC2.eInitReq] = "0";
+            m_dicValEnumMSAC2[eMSAC2.eInitRes] = "1";
+            m_dicValEnumMSAC2[eMSAC2.eRdReq] = "2";
+            m_dicValEnumMSAC2[eMSAC2.eRdRes] = "3";
+            m_dicValEnumMSAC2[eMSAC2.eRdErr] = "4";
+            m_dicValEnumMSAC2[eMSAC2.eWrReq] = "5";
+            m_dicValEnumMSAC2[eMSAC2.eWrRes] = "6";
+            m_dicValEnumMSAC2[eMSAC2.eWrErr] = "7";
+            m_dicValEnumMSAC2[eMSAC2.eDtReq] = "8";
+            m_dicValEnumMSAC2[eMSAC2.eDtRes] = "9";
+            m_dicValEnumMSAC2[eMSAC2.eDtErr] = "10";
+            m_dicValEnumMSAC2[eMSAC2.eAbortReq] = "11";
+            m_dicValEnumMSAC2[eMSAC2.eIdleReq] = "12";
+            m_dicValEnumMSAC2[eMSAC2.eIdleRes] = "13";
+            m_dicValEnumMSAC2[eMSAC2.ePollReq] = "14";
         }
 
         /// <summary>
@@ -1176,11 +1176,11 @@ namespace velvaRix {
                 bool isSingleSD = true;
 
                 foreach (KeyValuePair<eStartDelimiter, bool> kvp in m_dicFilterL2StartDelimiter) {
-                    // When the Unknown S8 service is selected, SD2 and SD3 are added even if the
+                    // When the eProcess S8 service is selected, SD2 and SD3 are added even if the
                     // user did not tick them. The same selection also forces Data_Exchange into
                     // the DP service terms further down.
-                    if (kvp.Value || (m_dicFilterL8Service[eServiceS8.Unknown] && 
-                        (kvp.Key == eStartDelimiter.SD2 || kvp.Key == eStartDelimiter.SD3))) {
+                    if (kvp.Value || (m_dicFilterL8Service[eServiceS8.eProcess] && 
+                        (kvp.Key == eStartDelimiter.eSD2 || kvp.Key == eStartDelimiter.eSD3))) {
                         if (str_sd_list.Length > 0) {
                             isSingleSD = false;
                             str_sd_list += ",";
@@ -1241,14 +1241,14 @@ namespace velvaRix {
             string str_le_text = "";
             // The fixed length term is emitted only while SD2 itself is selected. Flag [1] of
             // m_bFilterL2SD2 enables LE and flag [0] enables LER.
-            if (m_dicFilterL2StartDelimiter[eStartDelimiter.SD2] && m_bFilterL2SD2[1]) {
+            if (m_dicFilterL2StartDelimiter[eStartDelimiter.eSD2] && m_bFilterL2SD2[1]) {
                 str_le_text = string.Format("{0}={1}", FS_LE, m_lFilterL2SD2FixedLen);
             }
 
             string str_ler_text = "";
             // Flag [0] of m_bFilterL2SD2 adds the bare LER keyword, which has no value. It is
             // emitted only while SD2 is selected.
-            if (m_dicFilterL2StartDelimiter[eStartDelimiter.SD2] && m_bFilterL2SD2[0]) {
+            if (m_dicFilterL2StartDelimiter[eStartDelimiter.eSD2] && m_bFilterL2SD2[0]) {
                 str_ler_text = FS_LER;
             }
 
@@ -1310,9 +1310,9 @@ namespace velvaRix {
 
             List<string> list_S7_dpservice = new List<string>();
             foreach (KeyValuePair<eServiceS7, bool> kvp in m_dicFilterL7DPService) {
-                // When the Unknown S8 service is selected, Data_Exchange is always added, together
+                // When the eProcess S8 service is selected, Data_Exchange is always added, together
                 // with the SD2/SD3 rule in the start delimiter block.
-                if (kvp.Value || (m_dicFilterL8Service[eServiceS8.Unknown] && kvp.Key == eServiceS7.Data_Exchange)) {
+                if (kvp.Value || (m_dicFilterL8Service[eServiceS8.eProcess] && kvp.Key == eServiceS7.eDPV0_DataExchange)) {
                     list_S7_dpservice.Add(string.Format("{0}={1}", FS_DP_SERVICE, m_dicEnumDP_SERVCIE[kvp.Key]));
                 }
             }
@@ -1327,7 +1327,7 @@ namespace velvaRix {
             string str_slot_text = "";
             // Slot and Index terms are produced only when the Diag S8 service is selected. In
             // every other case both terms are empty and are left out.
-            if (m_dicFilterL8Service[eServiceS8.Diag]) {
+            if (m_dicFilterL8Service[eServiceS8.eParam]) {
                 string str_slot_list = "";
                 bool isSingleSlot = true;
 
@@ -1374,7 +1374,7 @@ namespace velvaRix {
             }
 
             string str_index_text = "";
-            if (m_dicFilterL8Service[eServiceS8.Diag]) {
+            if (m_dicFilterL8Service[eServiceS8.eParam]) {
                 string str_index_list = "";
                 bool isSingleIndex = true;
 

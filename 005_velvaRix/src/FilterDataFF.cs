@@ -61,7 +61,7 @@ namespace velvaRix
                 (jalreLin.eFF_DllClass[])Enum.GetValues(typeof(jalreLin.eFF_DllClass));
             foreach (jalreLin.eFF_DllClass e in eaCls)
             {
-                if (e == jalreLin.eFF_DllClass.U_FRM)
+                if (e == jalreLin.eFF_DllClass.eUnknown)
                     m_dicFilterDllClass.Add(e, false);
                 else
                     m_dicFilterDllClass.Add(e, bSet);
@@ -211,7 +211,7 @@ namespace velvaRix
             for (int i = 0; i < eaDllClsKeyArray.Length; i++)
             {
                 m_dicFilterDllClass[eaDllClsKeyArray[i]] = reader.ReadBoolean();
-                if ((eaDllClsKeyArray[i] != jalreLin.eFF_DllClass.U_FRM) &&
+                if ((eaDllClsKeyArray[i] != jalreLin.eFF_DllClass.eUnknown) &&
                     (m_dicFilterDllClass[eaDllClsKeyArray[i]] == true))
                     m_bClassIsSelected = true;
             }
@@ -222,7 +222,7 @@ namespace velvaRix
             for (int i = 0; i < eaPrioKeyArray.Length; i++)
             {
                 m_dicFilterPriority[eaPrioKeyArray[i]] = reader.ReadBoolean();
-                if ((eaPrioKeyArray[i] != jalreLin.eFF_Priority.SQ) &&
+                if ((eaPrioKeyArray[i] != jalreLin.eFF_Priority.eUnknown) &&
                     (m_dicFilterPriority[eaPrioKeyArray[i]] == true))
                     m_bPrioIsSelected = true;
             }
@@ -233,7 +233,7 @@ namespace velvaRix
             for (int i = 0; i < eaDllSrvKeyArray.Length; i++)
             {
                 m_dicFilterDllService[eaDllSrvKeyArray[i]] = reader.ReadBoolean();
-                if ((eaDllSrvKeyArray[i] != jalreLin.eFF_DllService.U_CSSR2RM) &&
+                if ((eaDllSrvKeyArray[i] != jalreLin.eFF_DllService.eUnknown) &&
                     (m_dicFilterDllService[eaDllSrvKeyArray[i]] == true))
                     m_bDllServiceIsSelected = true;
             }
@@ -244,7 +244,7 @@ namespace velvaRix
             for (int i = 0; i < eaFaSrvKeyArray.Length; i++)
             {
                 m_dicFilterFasService[eaFaSrvKeyArray[i]] = reader.ReadBoolean();
-                if ((eaFaSrvKeyArray[i] != jalreLin.eFF_FASService.NA) &&
+                if ((eaFaSrvKeyArray[i] != jalreLin.eFF_FASService.eUnknown) &&
                     (m_dicFilterFasService[eaFaSrvKeyArray[i]] == true))
                     m_bFasServiceIsSelected = true;
             }
@@ -255,7 +255,7 @@ namespace velvaRix
             for (int i = 0; i < eaFmsClsKeyArray.Length; i++)
             {
                 m_dicFilterFmsClass[eaFmsClsKeyArray[i]] = reader.ReadBoolean();
-                if ((eaFmsClsKeyArray[i] != jalreLin.eFF_FMSClass.NA) &&
+                if ((eaFmsClsKeyArray[i] != jalreLin.eFF_FMSClass.eUnknown) &&
                     (m_dicFilterFmsClass[eaFmsClsKeyArray[i]] == true))
                     m_bFmsClassIsSelected = true;
             }
@@ -266,7 +266,7 @@ namespace velvaRix
             for (int i = 0; i < eaFmsSrvKeyArray.Length; i++)
             {
                 m_dicFilterFmsService[eaFmsSrvKeyArray[i]] = reader.ReadBoolean();
-                if ((eaFmsSrvKeyArray[i] != jalreLin.eFF_FMSService.NA) &&
+                if ((eaFmsSrvKeyArray[i] != jalreLin.eFF_FMSService.eUnknown) &&
                     (m_dicFilterFmsService[eaFmsSrvKeyArray[i]] == true))
                     m_bFmsServiceIsSelected = true;
             }
@@ -498,7 +498,7 @@ namespace velvaRix
             string sFilter = "";
             foreach (jalreLin.eFF_DllClass e in eaFFDCKeyArray)
             {
-                if ((e != jalreLin.eFF_DllClass.U_FRM) && m_dicFilterDllClass[e])
+                if ((e != jalreLin.eFF_DllClass.eUnknown) && m_dicFilterDllClass[e])
                 {
                     if (sFilter.Length > 0)
                     {

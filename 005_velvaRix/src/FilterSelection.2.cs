@@ -196,11 +196,11 @@ namespace velvaRix
             }
 
             // Only these five values get a check box; any other eStartDelimiter value keeps null.
-            m_dicCheckL2StartDelimiter[eStartDelimiter.SD1] = checkStartDelimiter_SD1;
-            m_dicCheckL2StartDelimiter[eStartDelimiter.SD2] = checkStartDelimiter_SD2;
-            m_dicCheckL2StartDelimiter[eStartDelimiter.SD3] = checkStartDelimiter_SD3;
-            m_dicCheckL2StartDelimiter[eStartDelimiter.SD4] = checkStartDelimiter_SD4;
-            m_dicCheckL2StartDelimiter[eStartDelimiter.SC ] = checkStartDelimiter_SC;
+            m_dicCheckL2StartDelimiter[eStartDelimiter.eSD1] = checkStartDelimiter_SD1;
+            m_dicCheckL2StartDelimiter[eStartDelimiter.eSD2] = checkStartDelimiter_SD2;
+            m_dicCheckL2StartDelimiter[eStartDelimiter.eSD3] = checkStartDelimiter_SD3;
+            m_dicCheckL2StartDelimiter[eStartDelimiter.eSD4] = checkStartDelimiter_SD4;
+            m_dicCheckL2StartDelimiter[eStartDelimiter.eSC ] = checkStartDelimiter_SC;
 
             // These two handles are created here as well, by reading Handle.
             m_hCheckL2SD2[0] = checkSD2LengthRepeat.Handle;
@@ -217,20 +217,20 @@ namespace velvaRix
             }
 
             // Values of eServiceS2 not listed here keep a null control.
-            m_dicCheckL2FunctionCode[eServiceS2.eS2_TOKEN         ] = checkFC_TOKEN;
-            m_dicCheckL2FunctionCode[eServiceS2.eS2_REQ_FDL_STATUS] = checkFC_FDL_STATUS;
-            m_dicCheckL2FunctionCode[eServiceS2.eS2_CYC_SRD       ] = checkFC_SC;
-            m_dicCheckL2FunctionCode[eServiceS2.eS2_SDA_LOW       ] = checkFC_SDA_LOW;
-            m_dicCheckL2FunctionCode[eServiceS2.eS2_SDA_HIGH      ] = checkFC_SDA_HIGH;
-            m_dicCheckL2FunctionCode[eServiceS2.eS2_SRD_LOW       ] = checkFC_SRD_LOW;
-            m_dicCheckL2FunctionCode[eServiceS2.eS2_SRD_HIGH      ] = checkFC_SRD_HIGH;
-            m_dicCheckL2FunctionCode[eServiceS2.eS2_SDN_LOW       ] = checkFC_SDN_LOW;
-            m_dicCheckL2FunctionCode[eServiceS2.eS2_SDN_HIGH      ] = checkFC_SDN_HIGH;
-            m_dicCheckL2FunctionCode[eServiceS2.eS2_REQ_LSAP_STATUS] = checkFC_LSAP_STATUS;
-            m_dicCheckL2FunctionCode[eServiceS2.eS2_RSP_ACK_POS   ] = checkFC_ACK_POS;
-            m_dicCheckL2FunctionCode[eServiceS2.eS2_RSP_ACK_NEG_XX] = checkFC_ACK_NEG;
-            m_dicCheckL2FunctionCode[eServiceS2.eS2_RSP_ACK_NEG_DL] = checkFC_ACK_NEG_RR;
-            m_dicCheckL2FunctionCode[eServiceS2.eS2_RSP_ACK_NEG_DH] = checkFC_ACK_NEG_RS;
+            m_dicCheckL2FunctionCode[eServiceS2.eToken         ] = checkFC_TOKEN;
+            m_dicCheckL2FunctionCode[eServiceS2.eFDLStatus] = checkFC_FDL_STATUS;
+            m_dicCheckL2FunctionCode[eServiceS2.eSC       ] = checkFC_SC;
+            m_dicCheckL2FunctionCode[eServiceS2.eSDALow       ] = checkFC_SDA_LOW;
+            m_dicCheckL2FunctionCode[eServiceS2.eSDAHigh      ] = checkFC_SDA_HIGH;
+            m_dicCheckL2FunctionCode[eServiceS2.eSRDLow       ] = checkFC_SRD_LOW;
+            m_dicCheckL2FunctionCode[eServiceS2.eSRDHigh      ] = checkFC_SRD_HIGH;
+            m_dicCheckL2FunctionCode[eServiceS2.eSDNLow       ] = checkFC_SDN_LOW;
+            m_dicCheckL2FunctionCode[eServiceS2.eSDNHigh      ] = checkFC_SDN_HIGH;
+            m_dicCheckL2FunctionCode[eServiceS2.eLSAPStatus] = checkFC_LSAP_STATUS;
+            m_dicCheckL2FunctionCode[eServiceS2.eACKpos   ] = checkFC_ACK_POS;
+            m_dicCheckL2FunctionCode[eServiceS2.eACKneg] = checkFC_ACK_NEG;
+            m_dicCheckL2FunctionCode[eServiceS2.eACKnegRR] = checkFC_ACK_NEG_RR;
+            m_dicCheckL2FunctionCode[eServiceS2.eACKnegRS] = checkFC_ACK_NEG_RS;
 
             // Fill SAP Code Controls Lists to Dictionary for Filter Mangement
 
@@ -246,26 +246,26 @@ namespace velvaRix
 
             // Source SAP check boxes; the target table below uses the same keys with its own check
             // boxes.
-            m_dicCheckL2SourceSAP[eSAP.eSAP_Nil          ] = checkSSAP_Nil;
-            m_dicCheckL2SourceSAP[eSAP.eSAP_SetSlaveAdd  ] = checkSSAP_SetSlaveAdd;
-            m_dicCheckL2SourceSAP[eSAP.eSAP_RdInp        ] = checkSSAP_RdInp;
-            m_dicCheckL2SourceSAP[eSAP.eSAP_RdOutp       ] = checkSSAP_RdOutp;
-            m_dicCheckL2SourceSAP[eSAP.eSAP_GlobalControl] = checkSSAP_GlobalControl;
-            m_dicCheckL2SourceSAP[eSAP.eSAP_GetCfg       ] = checkSSAP_GetCfg;
-            m_dicCheckL2SourceSAP[eSAP.eSAP_SlaveDiagnosis] = checkSSAP_SlaveDiagnosis;
-            m_dicCheckL2SourceSAP[eSAP.eSAP_SetPrm       ] = checkSSAP_SetPrm;
-            m_dicCheckL2SourceSAP[eSAP.eSAP_ChkCfg       ] = checkSSAP_ChkCfg;
+            m_dicCheckL2SourceSAP[eSAP.eNIL          ] = checkSSAP_Nil;
+            m_dicCheckL2SourceSAP[eSAP.eSetSlaveAdd  ] = checkSSAP_SetSlaveAdd;
+            m_dicCheckL2SourceSAP[eSAP.eRdInp        ] = checkSSAP_RdInp;
+            m_dicCheckL2SourceSAP[eSAP.eRdOutp       ] = checkSSAP_RdOutp;
+            m_dicCheckL2SourceSAP[eSAP.eGlobalControl] = checkSSAP_GlobalControl;
+            m_dicCheckL2SourceSAP[eSAP.eGetCfg       ] = checkSSAP_GetCfg;
+            m_dicCheckL2SourceSAP[eSAP.eSlaveDiagnosis] = checkSSAP_SlaveDiagnosis;
+            m_dicCheckL2SourceSAP[eSAP.eSetPrm       ] = checkSSAP_SetPrm;
+            m_dicCheckL2SourceSAP[eSAP.eChkCfg       ] = checkSSAP_ChkCfg;
 
             // Target SAP check boxes, matching the source list key for key.
-            m_dicCheckL2TargetSAP[eSAP.eSAP_Nil          ] = checkDSAP_Nil;
-            m_dicCheckL2TargetSAP[eSAP.eSAP_SetSlaveAdd  ] = checkDSAP_SetSlaveAdd;
-            m_dicCheckL2TargetSAP[eSAP.eSAP_RdInp        ] = checkDSAP_RdInp;
-            m_dicCheckL2TargetSAP[eSAP.eSAP_RdOutp       ] = checkDSAP_RdOutp;
-            m_dicCheckL2TargetSAP[eSAP.eSAP_GlobalControl] = checkDSAP_GlobalControl;
-            m_dicCheckL2TargetSAP[eSAP.eSAP_GetCfg       ] = checkDSAP_GetCfg;
-            m_dicCheckL2TargetSAP[eSAP.eSAP_SlaveDiagnosis] = checkDSAP_SlaveDiagnosis;
-            m_dicCheckL2TargetSAP[eSAP.eSAP_SetPrm       ] = checkDSAP_SetPrm;
-            m_dicCheckL2TargetSAP[eSAP.eSAP_ChkCfg       ] = checkDSAP_ChkCfg;
+            m_dicCheckL2TargetSAP[eSAP.eNIL          ] = checkDSAP_Nil;
+            m_dicCheckL2TargetSAP[eSAP.eSetSlaveAdd  ] = checkDSAP_SetSlaveAdd;
+            m_dicCheckL2TargetSAP[eSAP.eRdInp        ] = checkDSAP_RdInp;
+            m_dicCheckL2TargetSAP[eSAP.eRdOutp       ] = checkDSAP_RdOutp;
+            m_dicCheckL2TargetSAP[eSAP.eGlobalControl] = checkDSAP_GlobalControl;
+            m_dicCheckL2TargetSAP[eSAP.eGetCfg       ] = checkDSAP_GetCfg;
+            m_dicCheckL2TargetSAP[eSAP.eSlaveDiagnosis] = checkDSAP_SlaveDiagnosis;
+            m_dicCheckL2TargetSAP[eSAP.eSetPrm       ] = checkDSAP_SetPrm;
+            m_dicCheckL2TargetSAP[eSAP.eChkCfg       ] = checkDSAP_ChkCfg;
 
             // Fill Profibus DP Service Controls Lists to Dictionary for Filter Mangement
 
@@ -278,15 +278,15 @@ namespace velvaRix
             }
 
             // eServiceS7 values not listed keep null.
-            m_dicCheckL7DPService[eServiceS7.eS7_DataExchange       ] = checkDPService_DataExchange;
-            m_dicCheckL7DPService[eServiceS7.eS7_ChkCfg             ] = checkDPService_ChkCfg;
-            m_dicCheckL7DPService[eServiceS7.eS7_SetPrm             ] = checkDPService_SetPrm;
-            m_dicCheckL7DPService[eServiceS7.eS7_SlaveDiagnosis     ] = checkDPService_SlaveDiagnosis;
-            m_dicCheckL7DPService[eServiceS7.eS7_GetCfg             ] = checkDPService_GetCfg;
-            m_dicCheckL7DPService[eServiceS7.eS7_GlobalControl      ] = checkDPService_GlobalControl;
-            m_dicCheckL7DPService[eServiceS7.eS7_RdOutp             ] = checkDPService_RdOutp;
-            m_dicCheckL7DPService[eServiceS7.eS7_RdInp              ] = checkDPService_RdInp;
-            m_dicCheckL7DPService[eServiceS7.eS7_SetSlaveAdd        ] = checkDPService_SetSlaveAdd;
+            m_dicCheckL7DPService[eServiceS7.eDPV0_DataExchange       ] = checkDPService_DataExchange;
+            m_dicCheckL7DPService[eServiceS7.eDPV0_ChkCfg             ] = checkDPService_ChkCfg;
+            m_dicCheckL7DPService[eServiceS7.eDPV0_SetPrm             ] = checkDPService_SetPrm;
+            m_dicCheckL7DPService[eServiceS7.eDPV0_SlaveDiag     ] = checkDPService_SlaveDiagnosis;
+            m_dicCheckL7DPService[eServiceS7.eDPV0_GetCfg             ] = checkDPService_GetCfg;
+            m_dicCheckL7DPService[eServiceS7.eDPV0_GlobalControl      ] = checkDPService_GlobalControl;
+            m_dicCheckL7DPService[eServiceS7.eDPV0_RDOutput             ] = checkDPService_RdOutp;
+            m_dicCheckL7DPService[eServiceS7.eDPV0_RDInput              ] = checkDPService_RdInp;
+            m_dicCheckL7DPService[eServiceS7.eDPV0_SetSlaveAdd        ] = checkDPService_SetSlaveAdd;
 
             // Fill MSAC2 Service Controls Lists to Dictionary for Filter Mangement
 
@@ -299,21 +299,21 @@ namespace velvaRix
             }
 
             // eMSAC2 values not listed keep null.
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Initiate_Req     ] = checkMSAC2_InitReq;
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Initiate_Resp    ] = checkMSAC2_InitResp;
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Read_Req         ] = checkMSAC2_ReadReq;
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Read_Resp        ] = checkMSAC2_ReadResp;
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Read_Err         ] = checkMSAC2_ReadErr;
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Write_Req        ] = checkMSAC2_WriteReq;
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Write_Resp       ] = checkMSAC2_WriteResp;
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Write_Err        ] = checkMSAC2_WriteErr;
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Data_Req         ] = checkMSAC2_DtReq;
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Data_Resp        ] = checkMSAC2_DtResp;
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Data_Err         ] = checkMSAC2_DtErr;
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Abort_Req        ] = checkMSAC2_AbortReq;
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Idle_Req         ] = checkMSAC2_IdleReq;
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Idle_Resp        ] = checkMSAC2_IdleResp;
-            m_dicCheckL7Msac2[eMSAC2.eMSAC2_Soz_Poll_Req     ] = checkMSAC2_PollReq;
+            m_dicCheckL7Msac2[eMSAC2.eInitReq     ] = checkMSAC2_InitReq;
+            m_dicCheckL7Msac2[eMSAC2.eInitRes    ] = checkMSAC2_InitResp;
+            m_dicCheckL7Msac2[eMSAC2.eRdReq         ] = checkMSAC2_ReadReq;
+            m_dicCheckL7Msac2[eMSAC2.eRdRes        ] = checkMSAC2_ReadResp;
+            m_dicCheckL7Msac2[eMSAC2.eRdErr         ] = checkMSAC2_ReadErr;
+            m_dicCheckL7Msac2[eMSAC2.eWrReq        ] = checkMSAC2_WriteReq;
+            m_dicCheckL7Msac2[eMSAC2.eWrRes       ] = checkMSAC2_WriteResp;
+            m_dicCheckL7Msac2[eMSAC2.eWrErr        ] = checkMSAC2_WriteErr;
+            m_dicCheckL7Msac2[eMSAC2.eDtReq         ] = checkMSAC2_DtReq;
+            m_dicCheckL7Msac2[eMSAC2.eDtRes        ] = checkMSAC2_DtResp;
+            m_dicCheckL7Msac2[eMSAC2.eDtErr         ] = checkMSAC2_DtErr;
+            m_dicCheckL7Msac2[eMSAC2.eAbortReq        ] = checkMSAC2_AbortReq;
+            m_dicCheckL7Msac2[eMSAC2.eIdleReq         ] = checkMSAC2_IdleReq;
+            m_dicCheckL7Msac2[eMSAC2.eIdleRes        ] = checkMSAC2_IdleResp;
+            m_dicCheckL7Msac2[eMSAC2.ePollReq     ] = checkMSAC2_PollReq;
 
             // Fill Process/Parameter Controls Lists to Dictionary for Filter Mangement
 
@@ -325,8 +325,8 @@ namespace velvaRix
                 m_dicCheckL8Service.Add(arrtS8[i], null);
             }
             // Process and parameter data are the only L8 services with a check box.
-            m_dicCheckL8Service[eServiceS8.eS8_Process] = checkProcess;
-            m_dicCheckL8Service[eServiceS8.eS8_Param] = checkParam;
+            m_dicCheckL8Service[eServiceS8.eProcess] = checkProcess;
+            m_dicCheckL8Service[eServiceS8.eParam] = checkParam;
 
             // Unlike the tables above, these two are read by their index.
             m_hCheckL8SlotIndex[0] = checkSlot.Handle;

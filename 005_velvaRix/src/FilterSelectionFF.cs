@@ -160,39 +160,39 @@ namespace velvaRix
             m_dicCheckDllClass.Add(eFF_DllClass.eTL,    checkTL);
             m_dicCheckDllClass.Add(eFF_DllClass.eWK,    checkWK);
             m_dicCheckDllClass.Add(eFF_DllClass.eIDLE,  checkIDLE);
-            // eUnknownClass has no check box. The null value keeps it out of ShowFilterSettings,
+            // eUnknown has no check box. The null value keeps it out of ShowFilterSettings,
             // ApplyFilterSettings and the all-classes loop.
-            m_dicCheckDllClass.Add(eFF_DllClass.eUnknownClass, null);
+            m_dicCheckDllClass.Add(eFF_DllClass.eUnknown, null);
 
             /* fill priority dictionary */
-            m_dicCheckPrio.Add(eFF_Priority.eUrgentPriority,    checkPrioUR);
-            m_dicCheckPrio.Add(eFF_Priority.eNormalPriority,    checkPrioNL);
-            m_dicCheckPrio.Add(eFF_Priority.eTimeAvailable,     checkPrioTA);
-            m_dicCheckPrio.Add(eFF_Priority.eLowestPriority,    null);
-            m_dicCheckPrio.Add(eFF_Priority.eUnknownPriority,   null);
+            m_dicCheckPrio.Add(eFF_Priority.eUR,    checkPrioUR);
+            m_dicCheckPrio.Add(eFF_Priority.eNL,    checkPrioNL);
+            m_dicCheckPrio.Add(eFF_Priority.eTA,     checkPrioTA);
+            m_dicCheckPrio.Add(eFF_Priority.eNone,    null);
+            m_dicCheckPrio.Add(eFF_Priority.eUnknown,   null);
 
             /* fill FAS service dictionary */
-            m_dicCheckFasService.Add(eFF_FASService.eUndefined,    null);
-            m_dicCheckFasService.Add(eFF_FASService.eFasServ1,     checkFasService1);
-            m_dicCheckFasService.Add(eFF_FASService.eFasServ2,     checkFasService2);
-            m_dicCheckFasService.Add(eFF_FASService.eFasServ3,     checkFasService3);
-            m_dicCheckFasService.Add(eFF_FASService.eFasServ4,     checkFasService4);
-            m_dicCheckFasService.Add(eFF_FASService.eFasServ5,     checkFasService5);
-            m_dicCheckFasService.Add(eFF_FASService.eFasServ6,     checkFasService6);
-            m_dicCheckFasService.Add(eFF_FASService.eFasServ7,     checkFasService7);
-            m_dicCheckFasService.Add(eFF_FASService.eFasServ8,     checkFasService8);
+            m_dicCheckFasService.Add(eFF_FASService.eUnknown,    null);
+            m_dicCheckFasService.Add(eFF_FASService.eASC_REQ,     checkFasService1);
+            m_dicCheckFasService.Add(eFF_FASService.eASC_RES,     checkFasService2);
+            m_dicCheckFasService.Add(eFF_FASService.eASC_ERR,     checkFasService3);
+            m_dicCheckFasService.Add(eFF_FASService.eABT,     checkFasService4);
+            m_dicCheckFasService.Add(eFF_FASService.eDTC_REQ,     checkFasService5);
+            m_dicCheckFasService.Add(eFF_FASService.eDTC_RES,     checkFasService6);
+            m_dicCheckFasService.Add(eFF_FASService.eDTU,     checkFasService7);
+            m_dicCheckFasService.Add(eFF_FASService.eSMK,     checkFasService8);
 
             /* fill FMS class dictionary */
-            m_dicCheckFmsClass.Add(eFF_FMSClass.eUndefinedClass,        null);
-            m_dicCheckFmsClass.Add(eFF_FMSClass.eFmsClass1,        checkFmsClass1);
-            m_dicCheckFmsClass.Add(eFF_FMSClass.eFmsClass2,        checkFmsClass2);
-            m_dicCheckFmsClass.Add(eFF_FMSClass.eFmsClass3,        checkFmsClass3);
-            m_dicCheckFmsClass.Add(eFF_FMSClass.eFmsClass4,        checkFmsClass4);
-            m_dicCheckFmsClass.Add(eFF_FMSClass.eFmsClass5,        checkFmsClass5);
-            m_dicCheckFmsClass.Add(eFF_FMSClass.eFmsClass6,        checkFmsClass6);
-            // eFmsClassSmk has no check box here, although the SMK root in the FMS tree uses it as
+            m_dicCheckFmsClass.Add(eFF_FMSClass.eUnknown,        null);
+            m_dicCheckFmsClass.Add(eFF_FMSClass.eCRQ,        checkFmsClass1);
+            m_dicCheckFmsClass.Add(eFF_FMSClass.eCRS,        checkFmsClass2);
+            m_dicCheckFmsClass.Add(eFF_FMSClass.eCER,        checkFmsClass3);
+            m_dicCheckFmsClass.Add(eFF_FMSClass.eUCF,        checkFmsClass4);
+            m_dicCheckFmsClass.Add(eFF_FMSClass.eINI,        checkFmsClass5);
+            m_dicCheckFmsClass.Add(eFF_FMSClass.eRJT,        checkFmsClass6);
+            // eSMK has no check box here, although the SMK root in the FMS tree uses it as
             // its Tag.
-            m_dicCheckFmsClass.Add(eFF_FMSClass.eFmsClassSmk,      null);
+            m_dicCheckFmsClass.Add(eFF_FMSClass.eSMK,      null);
  
 
             /* fill dialog controls' dictionary */
@@ -348,39 +348,39 @@ namespace velvaRix
             }
 
             /* translate the FAS service checkboxes */
-            checkFasService1.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eFasServ1);
-            checkFasService2.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eFasServ2);
-            checkFasService3.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eFasServ3);
-            checkFasService4.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eFasServ4);
-            checkFasService5.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eFasServ5);
-            checkFasService6.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eFasServ6);
-            checkFasService7.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eFasServ7);
-            checkFasService8.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eFasServ8);
+            checkFasService1.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eASC_REQ);
+            checkFasService2.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eASC_RES);
+            checkFasService3.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eASC_ERR);
+            checkFasService4.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eABT);
+            checkFasService5.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eDTC_REQ);
+            checkFasService6.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eDTC_RES);
+            checkFasService7.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eDTU);
+            checkFasService8.Text   = EnumDescrConverter.GetEnumDescr(eFF_FASService.eSMK);
 
             /* translate the fms class checkboxes */
-            checkFmsClass1.Text   = EnumDescrConverter.GetEnumDescr(eFF_FMSClass.eFmsClass1);
-            checkFmsClass2.Text   = EnumDescrConverter.GetEnumDescr(eFF_FMSClass.eFmsClass2);
-            checkFmsClass3.Text   = EnumDescrConverter.GetEnumDescr(eFF_FMSClass.eFmsClass3);
-            checkFmsClass4.Text   = EnumDescrConverter.GetEnumDescr(eFF_FMSClass.eFmsClass4);
-            checkFmsClass5.Text   = EnumDescrConverter.GetEnumDescr(eFF_FMSClass.eFmsClass5);
-            checkFmsClass6.Text   = EnumDescrConverter.GetEnumDescr(eFF_FMSClass.eFmsClass6);
+            checkFmsClass1.Text   = EnumDescrConverter.GetEnumDescr(eFF_FMSClass.eCRQ);
+            checkFmsClass2.Text   = EnumDescrConverter.GetEnumDescr(eFF_FMSClass.eCRS);
+            checkFmsClass3.Text   = EnumDescrConverter.GetEnumDescr(eFF_FMSClass.eCER);
+            checkFmsClass4.Text   = EnumDescrConverter.GetEnumDescr(eFF_FMSClass.eUCF);
+            checkFmsClass5.Text   = EnumDescrConverter.GetEnumDescr(eFF_FMSClass.eINI);
+            checkFmsClass6.Text   = EnumDescrConverter.GetEnumDescr(eFF_FMSClass.eRJT);
 
 
             /* init dll service treeview */
             TreeNode            itmServices = null;
             // Enum.GetValues returns the members sorted by value, and the tree layout depends on
-            // that order. Members sorted before eDataLinkLayer get a null entry and no node. Every
-            // member from eDataLinkLayer on becomes a child of the one root. The eDataLinkLayer
+            // that order. Members sorted before eProbeResponse get a null entry and no node. Every
+            // member from eProbeResponse on becomes a child of the one root. The eProbeResponse
             // member itself is also added as the first child, because the root already exists when
             // it is inserted.
             arrItems = Enum.GetValues(typeof(eFF_DllService));
             foreach (eFF_DllService iterSrv  in arrItems)
             {
-                // Neither member gets a node. eIgnore30 is carried by the
-                // eAddressUpdateResponsibility node instead. ShowFilterSettings shows that node
+                // Neither member gets a node. eAddressReport is carried by the
+                // eAddressReportAdditional node instead. ShowFilterSettings shows that node
                 // checked when either member is set, and ApplyFilterSettings writes the same value
                 // to both.
-                if ((iterSrv == eFF_DllService.eUndefinedService) || (iterSrv == eFF_DllService.eIgnore30))
+                if ((iterSrv == eFF_DllService.eUnknown) || (iterSrv == eFF_DllService.eAddressReport))
                 {
                     m_dicCheckDllService.Add(iterSrv, null);
                 }
@@ -388,7 +388,7 @@ namespace velvaRix
                 {
                     switch (iterSrv)
                     {
-                        case eFF_DllService.eDataLinkLayer:
+                        case eFF_DllService.eProbeResponse:
                             /* add a root item "DLL Support Services" */
                             itmServices = treeDllServices.Nodes.Add("DLL Support Services");
                             // The "branch" tag is how treeDllServices_AfterCheck recognises the
@@ -413,21 +413,21 @@ namespace velvaRix
             }
             treeDllServices.ExpandAll();
             // Nodes[0] throws ArgumentOutOfRangeException if no root was created, so
-            // eFF_DllService needs its eDataLinkLayer member.
+            // eFF_DllService needs its eProbeResponse member.
             treeDllServices.SelectedNode = treeDllServices.Nodes[0];
 
             /* init fms service treeview */
             TreeNode            itmFmsServices = null;
             {
-                // Same ordering rule as the DLL tree. Each root marker (eConfirmedServices,
-                // eUnconfirmedServices, eRejectServices, eInitiateServices, eSMK_Services) opens a
+                // Same ordering rule as the DLL tree. Each root marker (eStatus,
+                // eInformationReport, eReject, eInitiateRequest, eClockMessage) opens a
                 // new root and is itself added as that root's first child. The members that follow
                 // belong to that root until the next marker. Members sorted before the first
                 // marker get a null entry and no node.
                 arrItems = Enum.GetValues(typeof(eFF_FMSService));
                 foreach (eFF_FMSService iterSrv in arrItems)
                 {
-                    if (iterSrv == eFF_FMSService.eUndefinedService)
+                    if (iterSrv == eFF_FMSService.eUnknown)
                     {
                         m_dicCheckFmsService.Add(iterSrv, null);
                     }
@@ -435,37 +435,37 @@ namespace velvaRix
                     {
                         switch (iterSrv)
                         {
-                            case eFF_FMSService.eConfirmedServices:
+                            case eFF_FMSService.eStatus:
                                 /* add a root item "Confirmed Services" */
                                 itmFmsServices = treeFmsServices.Nodes.Add("Confirmed Services");
                                 // Root Tags are eFF_FMSClass values, so treeFmsServices_AfterCheck
                                 // can tell roots from leaves by type; leaf Tags are eFF_FMSService
                                 // values.
-                                itmFmsServices.Tag = eFF_FMSClass.eFmsClass1;
+                                itmFmsServices.Tag = eFF_FMSClass.eCRQ;
                                 break;
 
-                            case eFF_FMSService.eUnconfirmedServices:
+                            case eFF_FMSService.eInformationReport:
                                 /* add a root item "Unconfirmed Services" */
                                 itmFmsServices = treeFmsServices.Nodes.Add("Unconfirmed Services");
-                                itmFmsServices.Tag = eFF_FMSClass.eFmsClass4;
+                                itmFmsServices.Tag = eFF_FMSClass.eUCF;
                                 break;
 
-                            case eFF_FMSService.eRejectServices:
+                            case eFF_FMSService.eReject:
                                 /* add a root item "Reject Services" */
                                 itmFmsServices = treeFmsServices.Nodes.Add("Reject Services");
-                                itmFmsServices.Tag = eFF_FMSClass.eFmsClass6;
+                                itmFmsServices.Tag = eFF_FMSClass.eRJT;
                                 break;
 
-                            case eFF_FMSService.eInitiateServices:
+                            case eFF_FMSService.eInitiateRequest:
                                 /* add a root item "Initiate Services" */
                                 itmFmsServices = treeFmsServices.Nodes.Add("Initiate Services");
-                                itmFmsServices.Tag = eFF_FMSClass.eFmsClass5;
+                                itmFmsServices.Tag = eFF_FMSClass.eINI;
                                 break;
 
-                            case eFF_FMSService.eSMK_Services:
+                            case eFF_FMSService.eClockMessage:
                                 /* add a root item "SMK Services" */
                                 itmFmsServices = treeFmsServices.Nodes.Add("SMK Services");
-                                itmFmsServices.Tag = eFF_FMSClass.eFmsClassSmk;
+                                itmFmsServices.Tag = eFF_FMSClass.eSMK;
                                 break;
                             default:
                                 /* dont insert any root item */
@@ -704,7 +704,7 @@ namespace velvaRix
 
             // Set while every class box is written, so checkClass_CheckedChanged returns for each
             // one and checkAllClasses does not turn Indeterminate partway through the loop. The
-            // null entry for eUnknownClass is skipped.
+            // null entry for eUnknown is skipped.
             m_bAllClassesCheck = true;
             foreach (KeyValuePair<eFF_DllClass, CheckBox> iterChkBox in m_dicCheckDllClass)
             {
@@ -1023,7 +1023,7 @@ namespace velvaRix
                         iterDllService.Value.Checked = false;
 
                         /* special checkbox for coupled dll services 30 and 31 */
-                        if ((iterDllService.Key == eFF_DllService.eAddressUpdateResponsibility) && (m_filterData.m_dicFilterDllService[eFF_DllService.eIgnore30] == true))
+                        if ((iterDllService.Key == eFF_DllService.eAddressReportAdditional) && (m_filterData.m_dicFilterDllService[eFF_DllService.eAddressReport] == true))
                             iterDllService.Value.Checked = true;
                     }
                 }
@@ -1140,7 +1140,7 @@ namespace velvaRix
             }
 
             // Summary flag: true only if at least one class box is checked. Entries without a
-            // control, such as eUnknownClass, keep their stored value and do not count. The
+            // control, such as eUnknown, keep their stored value and do not count. The
             // priority, service and FMS class flags below follow the same pattern.
             m_filterData.m_bClassIsSelected = false;
             
@@ -1161,7 +1161,7 @@ namespace velvaRix
             }
 
             
-            // eLowestPriority and eUnknownPriority have no check box, so their stored values are
+            // eNone and eUnknown have no check box, so their stored values are
             // left as they were.
             m_filterData.m_bPrioIsSelected = false;
             foreach (KeyValuePair<eFF_Priority, CheckBox> iterPriority in m_dicCheckPrio)
@@ -1182,7 +1182,7 @@ namespace velvaRix
 
             
             // Only leaf nodes are in m_dicCheckDllService, so root checks do not count; the
-            // eDataLinkLayer marker is a leaf and does count. The tree is read even when
+            // eProbeResponse marker is a leaf and does count. The tree is read even when
             // groupDllService is hidden for the online filter.
             m_filterData.m_bDllServiceIsSelected = false;
             foreach (KeyValuePair<eFF_DllService, TreeNode> iterDllService in m_dicCheckDllService)
@@ -1195,16 +1195,16 @@ namespace velvaRix
                         m_filterData.m_bDllServiceIsSelected = true;
 
                         /* special checkbox for coupled dll services 30 and 31 */
-                        if (iterDllService.Key == eFF_DllService.eAddressUpdateResponsibility)
-                            m_filterData.m_dicFilterDllService[eFF_DllService.eIgnore30] = true;
+                        if (iterDllService.Key == eFF_DllService.eAddressReportAdditional)
+                            m_filterData.m_dicFilterDllService[eFF_DllService.eAddressReport] = true;
                     }
                     else
                     {
                         m_filterData.m_dicFilterDllService[iterDllService.Key] = false;
 
                         /* special checkbox for coupled dll services 30 and 31 */
-                        if (iterDllService.Key == eFF_DllService.eAddressUpdateResponsibility)
-                            m_filterData.m_dicFilterDllService[eFF_DllService.eIgnore30] = false;
+                        if (iterDllService.Key == eFF_DllService.eAddressReportAdditional)
+                            m_filterData.m_dicFilterDllService[eFF_DllService.eAddressReport] = false;
                    }
                 }
             }

@@ -755,18 +755,18 @@ namespace velvaRix
             TelegramData_S1 telData;
             if (m_eFieldbusType == MainDialog.eFieldbusType.FoundationFieldbus_1 || m_eFieldbusType == MainDialog.eFieldbusType.FoundationFieldbus_2)
             {
-                telData = new TelegramData_S1(0, dtNow, 0, e.PhysicalData, eDataProtocol.eDataProtocolISFDL2);
+                telData = new TelegramData_S1(0, dtNow, 0, e.PhysicalData, eDataProtocol.eFF);
             }
             else
             {
-                telData = new TelegramData_S1(0, dtNow, 0, e.PhysicalData, eDataProtocol.eDataProtocolISFDL1);
+                telData = new TelegramData_S1(0, dtNow, 0, e.PhysicalData, eDataProtocol.ePB);
             }
 
             TelegramHandler th = new TelegramHandler();
             th.m_mainDialog = m_mainDialog;
             try
             {
-                th.ExtractLayerData(ref telData, (byte)eDataLayer.eDataLayerS2, m_eFieldbusType, false);
+                th.ExtractLayerData(ref telData, (byte)eLayerNumber.eLayer2, m_eFieldbusType, false);
             }
             catch(Exception exc)
             {

@@ -516,7 +516,7 @@ namespace velvaRix
                 case jalreLin.eFF_FMSService.eWrite:
                     sRev = DecodeFmsWrite();
                     break;
-                case jalreLin.eFF_FMSService.eGetOd:
+                case jalreLin.eFF_FMSService.eGetOD:
                     sRev = DecodeFmsGetOd();
                     break;
                 case jalreLin.eFF_FMSService.eReadWithType:
@@ -590,13 +590,13 @@ namespace velvaRix
                 case jalreLin.eFF_FMSService.ePhysWrite:
                     sRev = DecodeFmsPhysWrite();
                     break;
-                case jalreLin.eFF_FMSService.eInitiatePutOd:
+                case jalreLin.eFF_FMSService.eInitiatePutOD:
                     sRev = DecodeFmsInitiatePutOD();
                     break;
-                case jalreLin.eFF_FMSService.ePutOd:
+                case jalreLin.eFF_FMSService.ePutOD:
                     sRev = DecodeFmsPutOd();
                     break;
-                case jalreLin.eFF_FMSService.eTerminatePutOd:
+                case jalreLin.eFF_FMSService.eTerminatePutOD:
                     sRev = DecodeFmsTerminatePutOd();
                     break;
                 case jalreLin.eFF_FMSService.eGenericInitiateDownloadSequence:
@@ -626,16 +626,16 @@ namespace velvaRix
                 case jalreLin.eFF_FMSService.eReject:
                     sRev = DecodeFmsReject();
                     break;
-                case jalreLin.eFF_FMSService.eFmsInitiate:
+                case jalreLin.eFF_FMSService.eInitiateRequest:
                     sRev = DecodeFmsInitiateRequest();
                     break;
-                case jalreLin.eFF_FMSService.eFmsInitiateResponse:
+                case jalreLin.eFF_FMSService.eInitiateResponse:
                     sRev = DecodeFmsInitiateResponse();
                     break;
-                case jalreLin.eFF_FMSService.eFmsInitiateError:
+                case jalreLin.eFF_FMSService.eInitiateError:
                     sRev = DecodeFmsInitiateError();
                     break;
-                case jalreLin.eFF_FMSService.eFmsClockMessage:
+                case jalreLin.eFF_FMSService.eClockMessage:
                     sRev = DecodeFmsClockMessage();
                     break;
                 case jalreLin.eFF_FMSService.eTagQuery:
@@ -691,14 +691,14 @@ namespace velvaRix
 
             // The class selects the layout. An error class replaces the whole output with the
             // shared error decoder, and an unknown class yields an empty string.
-            if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eRequest)
+            if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eCRQ)
             {
                 sRev += "{\\rtf1";
                 sRev += "\\tx2000 ";
                 sRev += "{\\b \\ul Status Request\\par}\\line ";
                 sRev += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eCRS)
             {
                 sRev += "{\\rtf1";
                 sRev += "\\tx2000 ";
@@ -713,7 +713,7 @@ namespace velvaRix
                     sRev += "}";
                     return sRev;
                 }
-                if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eStructureError)
+                if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eFFWrongFmsDataStructure)
                 {
                     sRev += "Error when decoding data!\\par";
                     sRev += "}";
@@ -793,7 +793,7 @@ namespace velvaRix
                 }
                 sRev += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eError)
+            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eCER)
             {
                 sRev = DecodeFmsErrorType("Status", eErrorType.eStandard);
             }
@@ -808,14 +808,14 @@ namespace velvaRix
             if (m_data.m_sDataFMS.m_byData == null) return "";
 
 
-            if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eRequest)
+            if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eCRQ)
             {
                 sRev += "{\\rtf1";
                 sRev += "\\tx2000 ";
                 sRev += "{\\b \\ul Identify Request\\par}\\line ";
                 sRev += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eCRS)
             {
                 sRev += "{\\rtf1";
                 sRev += "\\tx2000 ";
@@ -827,7 +827,7 @@ namespace velvaRix
                     sRev += "}";
                     return sRev;
                 }
-                if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eStructureError)
+                if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eFFWrongFmsDataStructure)
                 {
                     sRev += "Error when decoding data!\\par";
                     sRev += "}";
@@ -879,7 +879,7 @@ namespace velvaRix
                 }
                 sRev += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eError)
+            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eCER)
             {
                 sRev = DecodeFmsErrorType("Identify", eErrorType.eStandard);
             }
@@ -895,7 +895,7 @@ namespace velvaRix
             if (m_data.m_sDataFMS.m_byData == null) return "";
 
 
-            if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eRequest)
+            if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eCRQ)
             {
                 sRev += "{\\rtf1";
                 sRev += "\\tx2000 ";
@@ -907,7 +907,7 @@ namespace velvaRix
                     sRev += "}";
                     return sRev;
                 }
-                if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eStructureError)
+                if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eFFWrongFmsDataStructure)
                 {
                     sRev += "Error when decoding data!\\par";
                     sRev += "}";
@@ -974,7 +974,7 @@ namespace velvaRix
                 
                 sRev += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eCRS)
             {
                 sRev += "{\\rtf1";
                 sRev += "\\tx2000 ";
@@ -989,7 +989,7 @@ namespace velvaRix
                 }
                 sRev += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eError)
+            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eCER)
             {
                 sRev = DecodeFmsErrorType("Read", eErrorType.eStandard);
             }
@@ -1005,7 +1005,7 @@ namespace velvaRix
             if (m_data.m_sDataFMS.m_byData == null) return "";
 
 
-            if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eRequest)
+            if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eCRQ)
             {
                 sRev += "{\\rtf1";
                 sRev += "\\tx2000 ";
@@ -1017,7 +1017,7 @@ namespace velvaRix
                     sRev += "}";
                     return sRev;
                 }
-                if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eStructureError)
+                if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eFFWrongFmsDataStructure)
                 {
                     sRev += "Error when decoding data!\\par";
                     sRev += "}";
@@ -1083,7 +1083,7 @@ namespace velvaRix
                 }
                 sRev += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eCRS)
             {
                 // A successful write response carries no data, so only the header is emitted.
                 sRev += "{\\rtf1";
@@ -1091,7 +1091,7 @@ namespace velvaRix
                 sRev += "{\\b \\ul Write Response\\par}\\line ";
                 sRev += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eError)
+            else if (m_data.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eCER)
             {
                 sRev = DecodeFmsErrorType("Write", eErrorType.eStandard);
             }

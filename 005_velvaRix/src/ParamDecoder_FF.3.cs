@@ -20,7 +20,7 @@ namespace velvaRix {
             int index;
             string ret = "";
 
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest) {
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ) {
                 // The tab stop at 2000 twips lines up the values after each "\\tab" label in the
                 // report.
                 ret += "{\\rtf1";
@@ -29,7 +29,7 @@ namespace velvaRix {
 
                 if (m_data.m_sDataFMS.m_bIsStructure == false)
                     ret += "Missing structure information!\\par";
-                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.NOT_EXISTING_FMS_STRUCTURE_ELEMENT_NUMBER)
+                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                     ret += "Error when decoding data!\\par";
                 else if (m_data.m_sDataFMS.m_lstDataParts == null)
                     ret += "No data!\\par";
@@ -94,7 +94,7 @@ namespace velvaRix {
                 // so the document stays balanced.
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.ePositiveResponse) {
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Get Object Descriptions Response\\par}\\line ";
@@ -102,7 +102,7 @@ namespace velvaRix {
 
                 if (m_data.m_sDataFMS.m_bIsStructure == false)
                     ret += "Missing structure information!\\par";
-                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.NOT_EXISTING_FMS_STRUCTURE_ELEMENT_NUMBER)
+                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                     ret += "Error when decoding data!\\par";
                 else if (m_data.m_sDataFMS.m_lstDataParts == null)
                     ret += "No data!\\par";
@@ -135,7 +135,7 @@ namespace velvaRix {
                 }
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eNegativeResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 ret = DecodeFmsErrorType("Get OD", eErrorType.eStandard);
             else {
                 // Any class other than request, positive or negative response is reported under a
@@ -219,14 +219,14 @@ namespace velvaRix {
                 return "";
 
             string ret = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest) {
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Read with Type Request\\par}\\line ";
 
                 if (m_data.m_sDataFMS.m_bIsStructure == false)
                     ret += "Missing structure information!\\par";
-                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.NOT_EXISTING_FMS_STRUCTURE_ELEMENT_NUMBER)
+                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                     ret += "Error when decoding data!\\par";
                 else if (m_data.m_sDataFMS.m_lstDataParts == null)
                     ret += "No data!\\par";
@@ -281,13 +281,13 @@ namespace velvaRix {
                 }
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.ePositiveResponse) {
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Read with Type\\par}\\line ";
                 if (m_data.m_sDataFMS.m_bIsStructure == false)
                     ret += "Missing structure information!\\par";
-                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.NOT_EXISTING_FMS_STRUCTURE_ELEMENT_NUMBER)
+                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                     ret += "Error when decoding data!\\par";
                 else if (m_data.m_sDataFMS.m_lstDataParts == null)
                     ret += "No data!\\par";
@@ -306,7 +306,7 @@ namespace velvaRix {
                 }
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eNegativeResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 ret = DecodeFmsErrorType("Read with Type", eErrorType.eStandard);
 
             return ret;
@@ -322,14 +322,14 @@ namespace velvaRix {
                 return "";
 
             string ret = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest) {
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Write with Type Request\\par}\\line ";
 
                 if (m_data.m_sDataFMS.m_bIsStructure == false)
                     ret += "Missing structure information!\\par";
-                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.NOT_EXISTING_FMS_STRUCTURE_ELEMENT_NUMBER)
+                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                     ret += "Error when decoding data!\\par";
                 else if (m_data.m_sDataFMS.m_lstDataParts == null)
                     ret += "No data!\\par";
@@ -382,13 +382,13 @@ namespace velvaRix {
                 }
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.ePositiveResponse) {
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Write with Type\\par}\\line ";
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eNegativeResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 ret = DecodeFmsErrorType("Write with Type", eErrorType.eStandard);
 
             return ret;
@@ -403,14 +403,14 @@ namespace velvaRix {
                 return "";
 
             string ret = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest) {
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Define Variable List Request\\par}\\line ";
 
                 if (m_data.m_sDataFMS.m_bIsStructure == false)
                     ret += "Missing structure information!\\par";
-                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.NOT_EXISTING_FMS_STRUCTURE_ELEMENT_NUMBER)
+                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                     ret += "Error when decoding data!\\par";
                 else if (m_data.m_sDataFMS.m_lstDataParts == null)
                     ret += "No data!\\par";
@@ -540,7 +540,7 @@ namespace velvaRix {
                 }
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.ePositiveResponse) {
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Define Variable List Response\\par}\\line ";
@@ -570,7 +570,7 @@ namespace velvaRix {
                     ret += "}";
                 }
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eNegativeResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 ret = DecodeFmsErrorType("Define Variable List", eErrorType.eStandard);
 
             return ret;
@@ -585,14 +585,14 @@ namespace velvaRix {
                 return "";
 
             string ret = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest) {
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Delete Variable List Request\\par}\\line ";
 
                 if (m_data.m_sDataFMS.m_bIsStructure == false)
                     ret += "Missing structure information!\\par";
-                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.NOT_EXISTING_FMS_STRUCTURE_ELEMENT_NUMBER)
+                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                     ret += "Error when decoding data!\\par";
                 else if (m_data.m_sDataFMS.m_lstDataParts == null)
                     ret += "No data!\\par";
@@ -623,13 +623,13 @@ namespace velvaRix {
                 }
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.ePositiveResponse) {
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Delete Variable List Response\\par}\\line ";
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eNegativeResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 ret = DecodeFmsErrorType("Delete Variable List", eErrorType.eStandard);
 
             return ret;
@@ -644,14 +644,14 @@ namespace velvaRix {
                 return "";
 
             string ret = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest) {
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Initiate Download Sequence Request\\par}\\line ";
 
                 if (m_data.m_sDataFMS.m_bIsStructure == false)
                     ret += "Missing structure information!\\par";
-                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.NOT_EXISTING_FMS_STRUCTURE_ELEMENT_NUMBER)
+                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                     ret += "Error when decoding data!\\par";
                 else if (m_data.m_sDataFMS.m_lstDataParts == null)
                     ret += "No data!\\par";
@@ -682,13 +682,13 @@ namespace velvaRix {
                 }
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.ePositiveResponse) {
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Initiate Download Sequence Response\\par}\\line ";
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eNegativeResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 ret = DecodeFmsErrorType("Initiate Download Sequence", eErrorType.eStandard);
 
             return ret;
@@ -703,14 +703,14 @@ namespace velvaRix {
                 return "";
 
             string ret = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest) {
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Download Segment Request\\par}\\line ";
 
                 if (m_data.m_sDataFMS.m_bIsStructure == false)
                     ret += "Missing structure information!\\par";
-                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.NOT_EXISTING_FMS_STRUCTURE_ELEMENT_NUMBER)
+                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                     ret += "Error when decoding data!\\par";
                 else if (m_data.m_sDataFMS.m_lstDataParts == null)
                     ret += "No data!\\par";
@@ -741,13 +741,13 @@ namespace velvaRix {
                 }
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.ePositiveResponse) {
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Download Segment Response\\par}\\line ";
                 if (m_data.m_sDataFMS.m_bIsStructure == false)
                     ret += "Missing structure information!\\par";
-                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.NOT_EXISTING_FMS_STRUCTURE_ELEMENT_NUMBER)
+                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                     ret += "Error when decoding data!\\par";
                 else if (m_data.m_sDataFMS.m_lstDataParts == null)
                     ret += "No data!\\par";
@@ -775,7 +775,7 @@ namespace velvaRix {
                 }
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eNegativeResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 ret = DecodeFmsErrorType("Download Segment", eErrorType.eStandard);
 
             return ret;
@@ -790,14 +790,14 @@ namespace velvaRix {
                 return "";
 
             string ret = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest) {
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Terminate Download Sequence Request\\par}\\line ";
 
                 if (m_data.m_sDataFMS.m_bIsStructure == false)
                     ret += "Missing structure information!\\par";
-                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.NOT_EXISTING_FMS_STRUCTURE_ELEMENT_NUMBER)
+                else if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                     ret += "Error when decoding data!\\par";
                 else if (m_data.m_sDataFMS.m_lstDataParts == null)
                     ret += "No data!\\par";
@@ -837,13 +837,13 @@ namespace velvaRix {
                 }
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.ePositiveResponse) {
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS) {
                 ret += "{\\rtf1";
                 ret += "\\tx2000 ";
                 ret += "{\\b \\ul Terminate Download Sequence Response\\par}\\line ";
                 ret += "}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eNegativeResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 ret = DecodeFmsErrorType("Terminate Download Sequence", eErrorType.eStandard);
 
             return ret;

@@ -18,7 +18,7 @@ namespace velvaRix
             // nothing to display for this telegram.
             if (m_data.m_sDataFMS.m_byData == null) return "";
             string sString = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest)
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
@@ -33,7 +33,7 @@ namespace velvaRix
                 }
                 // This check runs only after the structure check, so a telegram that lacks both
                 // reports the missing structure.
-                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.FMS_NO_ACC_PROTECTION)
+                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                 {   // abort here, we need this information
                     sString += "Error when decoding data!\\par";
                     sString += "}";
@@ -86,14 +86,14 @@ namespace velvaRix
                 }
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
                 sString += @"{\b \ul Initiate Upload Sequence Response\par}\line ";
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eError)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 sString = DecodeFmsErrorType("Initiate Upload Sequence", eErrorType.eStandard);
             // A class other than request, response or error returns an empty string.
             return sString;
@@ -106,7 +106,7 @@ namespace velvaRix
         {
             if (m_data.m_sDataFMS.m_byData == null) return "";
             string sString = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest)
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
@@ -117,7 +117,7 @@ namespace velvaRix
                     sString += "}";
                     return sString;
                 }
-                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.FMS_NO_ACC_PROTECTION)
+                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                 {   // abort here, we need this information
                     sString += "Error when decoding data!\\par";
                     sString += "}";
@@ -161,7 +161,7 @@ namespace velvaRix
                 }
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
@@ -172,7 +172,7 @@ namespace velvaRix
                     sString += "}";
                     return sString;
                 }
-                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.FMS_NO_ACC_PROTECTION)
+                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                 {   // abort here, we need this information
                     sString += "Error when decoding data!\\par";
                     sString += "}";
@@ -210,7 +210,7 @@ namespace velvaRix
 
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eError)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 sString = DecodeFmsErrorType("Upload Segment", eErrorType.eStandard);
             return sString;
         }
@@ -222,7 +222,7 @@ namespace velvaRix
         {
             if (m_data.m_sDataFMS.m_byData == null) return "";
             string sString = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest)
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
@@ -233,7 +233,7 @@ namespace velvaRix
                     sString += "}";
                     return sString;
                 }
-                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.FMS_NO_ACC_PROTECTION)
+                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                 {   // abort here, we need this information
                     sString += "Error when decoding data!\\par";
                     sString += "}";
@@ -277,14 +277,14 @@ namespace velvaRix
                 }
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
                 sString += @"{\b \ul Terminate Upload Sequence Response\par}\line ";
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eError)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 sString = DecodeFmsErrorType("Terminate Upload Sequence", eErrorType.eStandard);
             return sString;
         }
@@ -297,7 +297,7 @@ namespace velvaRix
         {
             if (m_data.m_sDataFMS.m_byData == null) return "";
             string sString = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest)
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
@@ -308,7 +308,7 @@ namespace velvaRix
                     sString += "}";
                     return sString;
                 }
-                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.FMS_NO_ACC_PROTECTION)
+                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                 {   // abort here, we need this information
                     sString += "Error when decoding data!\\par";
                     sString += "}";
@@ -363,14 +363,14 @@ namespace velvaRix
                 }
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
                 sString += @"{\b \ul Request Domain Download Response\par}\line ";
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eError)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 sString = DecodeFmsErrorType("Request Domain Download", eErrorType.eStandard);
             return sString;
         }
@@ -382,7 +382,7 @@ namespace velvaRix
         {
             if (m_data.m_sDataFMS.m_byData == null) return "";
             string sString = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest)
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
@@ -393,7 +393,7 @@ namespace velvaRix
                     sString += "}";
                     return sString;
                 }
-                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.FMS_NO_ACC_PROTECTION)
+                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                 {   // abort here, we need this information
                     sString += "Error when decoding data!\\par";
                     sString += "}";
@@ -447,14 +447,14 @@ namespace velvaRix
                 }
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
                 sString += @"{\b \ul Request Domain Upload Response\par}\line ";
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eError)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 sString = DecodeFmsErrorType("Request Domain Upload", eErrorType.eStandard);
             return sString;
         }
@@ -466,7 +466,7 @@ namespace velvaRix
         {
             if (m_data.m_sDataFMS.m_byData == null) return "";
             string sString = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest)
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
@@ -477,7 +477,7 @@ namespace velvaRix
                     sString += "}";
                     return sString;
                 }
-                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.FMS_NO_ACC_PROTECTION)
+                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                 {   // abort here, we need this information
                     sString += "Error when decoding data!\\par";
                     sString += "}";
@@ -641,7 +641,7 @@ namespace velvaRix
                 }
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
@@ -674,7 +674,7 @@ namespace velvaRix
 
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eError)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 sString = DecodeFmsErrorType("Create Program Invocation", eErrorType.eStandard);
             return sString;
         }
@@ -686,7 +686,7 @@ namespace velvaRix
         {
             if (m_data.m_sDataFMS.m_byData == null) return "";
             string sString = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest)
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
@@ -697,7 +697,7 @@ namespace velvaRix
                     sString += "}";
                     return sString;
                 }
-                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.FMS_NO_ACC_PROTECTION)
+                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                 {   // abort here, we need this information
                     sString += "Error when decoding data!\\par";
                     sString += "}";
@@ -741,14 +741,14 @@ namespace velvaRix
                 }
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
                 sString += @"{\b \ul Delete Program Invocation Response\par}\line ";
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eError)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 sString = DecodeFmsErrorType("Delete Program Invocation", eErrorType.eStandard);
             return sString;
         }
@@ -762,7 +762,7 @@ namespace velvaRix
         {
             if (m_data.m_sDataFMS.m_byData == null) return "";
             string sString = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest)
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
@@ -775,7 +775,7 @@ namespace velvaRix
                     sString += "}";
                     return sString;
                 }
-                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.FMS_NO_ACC_PROTECTION)
+                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                 {   // abort here, we need this information
                     sString += "Error when decoding data!\\par";
                     sString += "}";
@@ -830,14 +830,14 @@ namespace velvaRix
                 }
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
                 sString += @"{\b \ul " + sService + @" Response\par}\line ";
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eError)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 sString = DecodeFmsErrorType(sService, eErrorType.ePI);
             return sString;
         }
@@ -849,7 +849,7 @@ namespace velvaRix
         {
             if (m_data.m_sDataFMS.m_byData == null) return "";
             string sString = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest)
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
@@ -860,7 +860,7 @@ namespace velvaRix
                     sString += "}";
                     return sString;
                 }
-                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.FMS_NO_ACC_PROTECTION)
+                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                 {   // abort here, we need this information
                     sString += "Error when decoding data!\\par";
                     sString += "}";
@@ -914,14 +914,14 @@ namespace velvaRix
                 }
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
                 sString += @"{\b \ul Alter Event Condition Monitoring Response\par}\line ";
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eError)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 sString = DecodeFmsErrorType("Alter Event Condition Monitoring", eErrorType.eStandard);
             return sString;
         }
@@ -933,7 +933,7 @@ namespace velvaRix
         {
             if (m_data.m_sDataFMS.m_byData == null) return "";
             string sString = "";
-            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eRequest)
+            if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
@@ -944,7 +944,7 @@ namespace velvaRix
                     sString += "}";
                     return sString;
                 }
-                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.FMS_NO_ACC_PROTECTION)
+                if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
                 {   // abort here, we need this information
                     sString += "Error when decoding data!\\par";
                     sString += "}";
@@ -995,14 +995,14 @@ namespace velvaRix
                 }
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eResponse)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
             {
                 sString += @"{\rtf1";                                                     // indicate rich text format
                 sString += @"\tx2000 ";                                                   // tabulator at 2000 twips
                 sString += @"{\b \ul Acknowledge Event Notification Response\par}\line ";
                 sString += @"}";
             }
-            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eError)
+            else if (m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
                 sString = DecodeFmsErrorType("Acknowledge Event Notification", eErrorType.eStandard);
             return sString;
         }

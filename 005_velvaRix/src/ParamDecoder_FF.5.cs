@@ -26,7 +26,7 @@ namespace velvaRix
 			if(m_data.m_sDataFMS.m_byData == null)
 				return "";
 
-			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RQ)
+			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
 			{
 				sText = sText + "{\\rtf1";
 				// Sets a tab stop at 2000 twips so that every "Label:\tab value" line below lines
@@ -45,7 +45,7 @@ namespace velvaRix
 				}
 
 				// Data may be present but not decoded successfully
-				if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.decodeError )
+				if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure )
 				{
 					sText = sText + "Error when decoding data!\\par";
 					sText = sText + "}";
@@ -95,7 +95,7 @@ namespace velvaRix
 				}
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RSP)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
@@ -119,7 +119,7 @@ namespace velvaRix
 				sText = sText + "\\par ";
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_REJ)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
 			{
 				// A reject replaces the whole text with the shared error-type decoding. That
 				// method produces its own document, so no group is opened here.
@@ -145,7 +145,7 @@ namespace velvaRix
 			if(m_data.m_sDataFMS.m_byData == null)
 				return "";
 
-			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RQ)
+			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
@@ -159,7 +159,7 @@ namespace velvaRix
 				}
 
 				// Data may be present but not decoded successfully
-				if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.decodeError )
+				if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure )
 				{
 					sText = sText + "Error when decoding data!\\par";
 					sText = sText + "}";
@@ -207,14 +207,14 @@ namespace velvaRix
 				}
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RSP)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
 				sText = sText + "{\\b \\ul Physical Write Response\\par}\\line ";
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_REJ)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
 			{
 				sText = DecodeFmsErrorType("Physical Write", eErrorType.eStandard);
 			}
@@ -233,7 +233,7 @@ namespace velvaRix
 			if(m_data.m_sDataFMS.m_byData == null)
 				return "";
 
-			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RQ)
+			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
@@ -267,14 +267,14 @@ namespace velvaRix
 				sText = sText + "\\par ";
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RSP)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
 				sText = sText + "{\\b \\ul Initiate Put OD Request\\par}\\line ";
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_REJ)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
 			{
 				sText = DecodeFmsErrorType("Initiate Put OD", eErrorType.eStandard);
 			}
@@ -293,7 +293,7 @@ namespace velvaRix
 			if(m_data.m_sDataFMS.m_byData == null)
 				return "";
 
-			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RQ)
+			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
@@ -307,7 +307,7 @@ namespace velvaRix
 				}
 
 				// Data may be present but not decoded successfully
-				if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.decodeError )
+				if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure )
 				{
 					sText = sText + "Error when decoding data!\\par";
 					sText = sText + "}";
@@ -338,14 +338,14 @@ namespace velvaRix
 				}
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RSP)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
 				sText = sText + "{\\b \\ul Put OD Request\\par}\\line ";
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_REJ)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
 			{
 				sText = DecodeFmsErrorType("Put OD", eErrorType.eStandard);
 			}
@@ -365,21 +365,21 @@ namespace velvaRix
 			if(m_data.m_sDataFMS.m_byData == null)
 				return "";
 
-			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RQ)
+			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
 				sText = sText + "{\\b \\ul Terminate Put OD Response\\par}\\line ";
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RSP)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
 				sText = sText + "{\\b \\ul Terminate Put OD Request\\par}\\line ";
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_REJ)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
 			{
 				sText = DecodeFmsErrorType("Terminate Put OD", eErrorType.eOD);
 			}
@@ -403,7 +403,7 @@ namespace velvaRix
 			if(m_data.m_sDataFMS.m_byData == null)
 				return "";
 
-			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RQ)
+			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
@@ -417,7 +417,7 @@ namespace velvaRix
 				}
 
 				// Data may be present but not decoded successfully
-				if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.decodeError )
+				if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure )
 				{
 					sText = sText + "Error when decoding data!\\par";
 					sText = sText + "}";
@@ -467,14 +467,14 @@ namespace velvaRix
 				}
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RSP)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
 				sText = sText + "{\\b \\ul Generic Initiate Download Sequence Response\\par}\\line ";
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_REJ)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
 			{
 				sText = DecodeFmsErrorType("Generic Initiate Download Sequence", eErrorType.eStandard);
 			}
@@ -498,7 +498,7 @@ namespace velvaRix
 			if(m_data.m_sDataFMS.m_byData == null)
 				return "";
 
-			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RQ)
+			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
@@ -512,7 +512,7 @@ namespace velvaRix
 				}
 
 				// Data may be present but not decoded successfully
-				if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.decodeError )
+				if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure )
 				{
 					sText = sText + "Error when decoding data!\\par";
 					sText = sText + "}";
@@ -579,14 +579,14 @@ namespace velvaRix
 				}
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RSP)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
 				sText = sText + "{\\b \\ul Generic Download Segment Response\\par}\\line ";
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_REJ)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
 			{
 				sText = DecodeFmsErrorType("Generic Download Segment", eErrorType.eStandard);
 			}
@@ -610,7 +610,7 @@ namespace velvaRix
 			if(m_data.m_sDataFMS.m_byData == null)
 				return "";
 
-			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RQ)
+			if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRQ)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
@@ -624,7 +624,7 @@ namespace velvaRix
 				}
 
 				// Data may be present but not decoded successfully
-				if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.decodeError )
+				if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure )
 				{
 					sText = sText + "Error when decoding data!\\par";
 					sText = sText + "}";
@@ -669,7 +669,7 @@ namespace velvaRix
 				}
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_RSP)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
@@ -694,7 +694,7 @@ namespace velvaRix
 				sText = sText + "\\par ";
 				sText = sText + "}";
 			}
-			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.FMS_TYPE_REJ)
+			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
 			{
 				sText = DecodeFmsErrorType("Generic Terminate Download Sequence", eErrorType.eStandard);
 			}
@@ -730,7 +730,7 @@ namespace velvaRix
 			}
 
 			// Data may be present but not decoded successfully
-			if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.decodeError )
+			if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure )
 			{
 				sText = sText + "Error when decoding data!\\par";
 				sText = sText + "}";
@@ -831,7 +831,7 @@ namespace velvaRix
 			}
 
 			// Data may be present but not decoded successfully
-			if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.decodeError )
+			if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure )
 			{
 				sText = sText + "Error when decoding data!\\par";
 				sText = sText + "}";
@@ -941,7 +941,7 @@ namespace velvaRix
 			}
 
 			// Data may be present but not decoded successfully
-			if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.decodeError )
+			if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure )
 			{
 				sText = sText + "Error when decoding data!\\par";
 				sText = sText + "}";
@@ -1034,7 +1034,7 @@ namespace velvaRix
 			}
 
 			// Data may be present but not decoded successfully
-			if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.decodeError )
+			if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure )
 			{
 				sText = sText + "Error when decoding data!\\par";
 				sText = sText + "}";
@@ -1140,7 +1140,7 @@ namespace velvaRix
 			}
 
 			// Data may be present but not decoded successfully
-			if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.decodeError )
+			if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure )
 			{
 				sText = sText + "Error when decoding data!\\par";
 				sText = sText + "}";
@@ -1229,7 +1229,7 @@ namespace velvaRix
 			}
 
 			// Data may be present but not decoded successfully
-			if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.decodeError )
+			if(m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure )
 			{
 				sText = sText + "Error when decoding data!\\par";
 				sText = sText + "}";

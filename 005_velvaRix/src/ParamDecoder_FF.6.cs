@@ -34,7 +34,7 @@ namespace velvaRix
                 strDecoded += "}";
                 return strDecoded;
             }
-            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.convert_error)
+            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eFFWrongFmsDataStructure)
             {
                 strDecoded += "Error when decoding data!\\par";
                 strDecoded += "}";
@@ -195,7 +195,7 @@ namespace velvaRix
                 strDecoded += "}";
                 return strDecoded;
             }
-            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.convert_error)
+            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eFFWrongFmsDataStructure)
             {
                 strDecoded += "Error when decoding data!\\par";
                 strDecoded += "}";
@@ -312,7 +312,7 @@ namespace velvaRix
                 strDecoded += "}";
                 return strDecoded;
             }
-            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.convert_error)
+            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eFFWrongFmsDataStructure)
             {
                 strDecoded += "Error when decoding data!\\par";
                 strDecoded += "}";
@@ -414,7 +414,7 @@ namespace velvaRix
                 strDecoded += "}";
                 return strDecoded;
             }
-            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.convert_error)
+            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eFFWrongFmsDataStructure)
             {
                 strDecoded += "Error when decoding data!\\par";
                 strDecoded += "}";
@@ -509,7 +509,7 @@ namespace velvaRix
                 strDecoded += "}";
                 return strDecoded;
             };
-            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.convert_error)
+            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eFFWrongFmsDataStructure)
             {
                 strDecoded += "Error when decoding data!\\par";
                 strDecoded += "}";
@@ -640,7 +640,7 @@ namespace velvaRix
                 strDecoded += "}";
                 return strDecoded;
             };
-            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.convert_error)
+            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eFFWrongFmsDataStructure)
             {
                 strDecoded += "Error when decoding data!\\par";
                 strDecoded += "}";
@@ -933,7 +933,7 @@ namespace velvaRix
                 strDecoded += "}";
                 return strDecoded;
             }
-            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.convert_error)
+            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eFFWrongFmsDataStructure)
             {
                 strDecoded += "Error when decoding data!\\par";
                 strDecoded += "}";
@@ -1002,7 +1002,7 @@ namespace velvaRix
                 strDecoded += "}";
                 return strDecoded;
             }
-            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.convert_error)
+            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eFFWrongFmsDataStructure)
             {
                 strDecoded += "Error when decoding data!\\par";
                 strDecoded += "}";
@@ -1146,7 +1146,7 @@ namespace velvaRix
                 strDecoded += "}";
                 return strDecoded;
             }
-            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.convert_error)
+            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eFFWrongFmsDataStructure)
             {
                 strDecoded += "Error when decoding data!\\par";
                 strDecoded += "}";
@@ -1257,7 +1257,7 @@ namespace velvaRix
                 strDecoded += "}";
                 return strDecoded;
             }
-            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.convert_error)
+            if (m_data.m_sDataFMS.m_eDecodeError == jalreLin.eDecodeError.eFFWrongFmsDataStructure)
             {
                 strDecoded += "Error when decoding data!\\par";
                 strDecoded += "}";

@@ -76,7 +76,7 @@ namespace velvaRix
                 return rtf;
             }
 
-            if( m_data.m_sDataFMS.m_eDecodeError == eDecodeError.Error)
+            if( m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
             {
                 rtf += "Error when decoding data!\\par";
                 rtf += "}";
@@ -188,7 +188,7 @@ namespace velvaRix
                 return rtf;
             }
 
-            if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.Error)
+            if (m_data.m_sDataFMS.m_eDecodeError == eDecodeError.eFFWrongFmsDataStructure)
             {
                 rtf += "Error when decoding data!\\par";
                 rtf += "}";
@@ -525,114 +525,114 @@ namespace velvaRix
 
             switch (m_data.m_eService)
             {
-                case eFF_DllService.DL_Probe_Response:
+                case eFF_DllService.eProbeResponse:
                     sDecodedData = DecodeDllProbeResponse();
                     break;
-                case eFF_DllService.DL_Node_Activation:
+                case eFF_DllService.eNodeActivation:
                     sDecodedData = DecodeNodeActivation();
                     break;
-                case eFF_DllService.DL_LAS_Database_Status:
+                case eFF_DllService.eLASDataBaseStatus:
                     sDecodedData = DecodeLASDataBaseStatus();
                     break;
 
-                case eFF_DllService.DL_Live_List_Change:
+                case eFF_DllService.eLiveListChange:
                     sDecodedData = DecodeLiveListChange();
                     break;
-                case eFF_DllService.DL_Live_List_Request:
+                case eFF_DllService.eLiveListRequest:
                     sDecodedData = DecodeLiveListRequest();
                     break;
-                case eFF_DllService.DL_Live_List_Detail:
+                case eFF_DllService.eLiveListDetail:
                     sDecodedData = DecodeLiveListDetail();
                     break;
-                case eFF_DllService.DL_Conformance_Query:
+                case eFF_DllService.eDLConformanceQuery:
                     sDecodedData = DecodeDLConformanceQuery();
                     break;
-                case eFF_DllService.DL_Conformance_Reply:
+                case eFF_DllService.eDLConformanceReply:
                     sDecodedData = DecodeDLConformanceReply();
                     break;
-                case eFF_DllService.DL_Link_Master_Basic_Parameters_Inquiry:
+                case eFF_DllService.eLinkBasicParametersRequest:
                     sDecodedData = DecodeLinkBasicParametersRequest();
                     break;
-                case eFF_DllService.DL_Link_Master_Basic_Parameters_Reply:
+                case eFF_DllService.eLinkBasicParametersReply:
                     sDecodedData = DecodeLinkBasicParametersReply();
                     break;
-                case eFF_DllService.DL_Link_Master_Parameters_Request:
+                case eFF_DllService.eLinkMasterParametersRequest:
                     sDecodedData = DecodeLinkMasterParametersRequest();
                     break;
-                case eFF_DllService.DL_Link_Master_Parameters_Reply:
+                case eFF_DllService.eLinkMasterParametersReply:
                     sDecodedData = DecodeLinkMasterParametersReply();
                     break;
 
-                case eFF_DllService.DL_Token_Hold_Time_Request:
+                case eFF_DllService.eTokenHoldTimeRequest:
                     sDecodedData = DecodeTokenHoldTimeRequest();
                     break;
-                case eFF_DllService.DL_Token_Hold_Time_Array:
+                case eFF_DllService.eTokenHoldTimeArray:
                     sDecodedData = DecodeTokenHoldTimeArray();
                     break;
 
-                case eFF_DllService.DL_FDC_DLE_Has_Awakened:
+                case eFF_DllService.eFdcDleHasAwakened:
                     sDecodedData = DecodeFdcDleHasAwakened();
                     break;
-                case eFF_DllService.DL_FDC_DLE_May_Go_To_Sleep_Notification:
+                case eFF_DllService.eFdcDleMayGoToSleepNotification:
                     sDecodedData = DecodeFdcDleMayGoToSleepNotification();
                     break;
-                case eFF_DllService.DL_FDC_DLE_May_Go_To_Sleep_Acknowledge:
+                case eFF_DllService.eFdcDleMayGoToSleepAcknowledge:
                     sDecodedData = DecodeFdcDleMayGoToSleepAcknowledge();
                     break;
-                case eFF_DllService.DL_Relinquish_LAS_Role_Request:
+                case eFF_DllService.eRelinquishLASRoleRequest:
                     sDecodedData = DecodeRelinquishLASRoleRequest();
                     break;
 
-                case eFF_DllService.DL_Accept_LAS_Role_Request:
+                case eFF_DllService.eAcceptLASRoleRequest:
                     sDecodedData = DecodeAcceptLASRoleRequest();
                     break;
-                case eFF_DllService.DL_Accept_LAS_Role_Reply:
+                case eFF_DllService.eAcceptLASRoleReply:
                     sDecodedData = DecodeAcceptLASRoleReply();
                     break;
 
-                case eFF_DllService.DL_Schedule_Request:
+                case eFF_DllService.eScheduleRequest:
                     sDecodedData = DecodeScheduleRequest();
                     break;
 
-                case eFF_DllService.DL_Scheduling_Completed:
+                case eFF_DllService.eSchedulingCompleted:
                     sDecodedData = DecodeSchedulingCompleted();
                     break;
-                case eFF_DllService.DL_Cancel_Schedule:
+                case eFF_DllService.eCancelSchedule:
                     sDecodedData = DecodeCancelSchedule();
                     break;
-                case eFF_DllService.DL_Schedule_Cancelled:
+                case eFF_DllService.eScheduleCancelled:
                     sDecodedData = DecodeScheduleCancelled();
                     break;
 
-                case eFF_DllService.DL_Schedule_Summary:
+                case eFF_DllService.eScheduleSummary:
                     sDecodedData = DecodeScheduleSummary();
                     break;
-                case eFF_DllService.DL_Sequence_Sub_Schedule:
+                case eFF_DllService.eSequenceSubSchedule:
                     sDecodedData = DecodeSequenceSubSchedule();
                     break;
-                case eFF_DllService.DL_Schedule_Summary_Request:
+                case eFF_DllService.eScheduleSummaryRequest:
                     sDecodedData = DecodeScheduleSummaryRequest();
                     break;
-                case eFF_DllService.DL_Sub_Schedule_Request:
+                case eFF_DllService.eSubscheduleRequest:
                     sDecodedData = DecodeSubscheduleRequest();
                     break;
 
                 // Addressing
-                case eFF_DllService.DL_Address_Query:
+                case eFF_DllService.eAddressQuery:
                     sDecodedData = DecodeAddressQuery();
                     break;
-                case eFF_DllService.DL_Address_Report_Request:
+                case eFF_DllService.eAddressReport:
                     // The same decoder handles request and response; the flag says which one it
                     // is.
                     sDecodedData = DecodeAddressReport(false);
                     break;
-                case eFF_DllService.DL_Address_Report_Response:
+                case eFF_DllService.eAddressReportAdditional:
                     sDecodedData = DecodeAddressReport(true);
                     break;
-                case eFF_DllService.DL_Address_List_Query:
+                case eFF_DllService.eAddressListQuery:
                     sDecodedData = DecodeAddressListQuery();
                     break;
-                case eFF_DllService.DL_Address_List_Reply:
+                case eFF_DllService.eAddressListReply:
                     sDecodedData = DecodeAddressListReply();
                     break;
             }

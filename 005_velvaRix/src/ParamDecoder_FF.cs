@@ -26,46 +26,46 @@ namespace velvaRix
             string sDecodedParam = "";
             switch (m_data.m_eClass)
             {
-                case eFF_DllClass.m_eEC:
+                case eFF_DllClass.eEC1:
                     sDecodedParam = DecodeEC();
                     break;
-                case eFF_DllClass.m_eECR:
+                case eFF_DllClass.eEC2:
                     sDecodedParam = DecodeEC();
                     break;
-                case eFF_DllClass.m_eDC:
+                case eFF_DllClass.eDC1:
                     sDecodedParam = DecodeDC();
                     break;
-                case eFF_DllClass.m_eDCR:
+                case eFF_DllClass.eDC2:
                     sDecodedParam = DecodeDC();
                     break;
-                case eFF_DllClass.m_eRC:
+                case eFF_DllClass.eRC1:
                     sDecodedParam = DecodeRC();
                     break;
-                case eFF_DllClass.m_eRCR:
+                case eFF_DllClass.eRC2:
                     sDecodedParam = DecodeRC();
                     break;
-                case eFF_DllClass.m_eCA:
+                case eFF_DllClass.eCA1:
                     sDecodedParam = DecodeCA("COMPEL ACKNOWLEDGMENT", true);
                     break;
-                case eFF_DllClass.m_eCAR:
+                case eFF_DllClass.eCA2:
                     sDecodedParam = DecodeCA("COMPEL ACKNOWLEDGMENT", true);
                     break;
-                case eFF_DllClass.m_eCD:
+                case eFF_DllClass.eCD1:
                     sDecodedParam = DecodeCA("COMPEL DATA", true);
                     break;
-                case eFF_DllClass.m_eCDR:
+                case eFF_DllClass.eCD2:
                     sDecodedParam = DecodeCA("COMPEL DATA", true);
                     break;
-                case eFF_DllClass.m_eED:
+                case eFF_DllClass.eED1:
                     sDecodedParam = DecodeCA("EXCHANGE DATA", true);
                     break;
-                case eFF_DllClass.m_eEDR:
+                case eFF_DllClass.eED2:
                     sDecodedParam = DecodeCA("EXCHANGE DATA", true);
                     break;
-                case eFF_DllClass.m_eDA:
+                case eFF_DllClass.eDT1:
                     sDecodedParam = DecodeCA("DATA", false);
                     break;
-                case eFF_DllClass.m_eDT:
+                case eFF_DllClass.eDT2:
                 {
                     sDecodedParam = DecodeCA("DATA", false);
                     // DT and DR may carry either connection-oriented data or a status response. An
@@ -77,7 +77,7 @@ namespace velvaRix
                     }
                     break;
                 }
-                case eFF_DllClass.m_eDR:
+                case eFF_DllClass.eDT3:
                 {
                     sDecodedParam = DecodeCA("DATA", false);
                     if (sDecodedParam.Length == 0)
@@ -86,43 +86,43 @@ namespace velvaRix
                     }
                     break;
                 }
-                case eFF_DllClass.m_eDS:
+                case eFF_DllClass.eDT4:
                     sDecodedParam = DecodeCA("DATA", true);
                     break;
-                case eFF_DllClass.m_eDU:
+                case eFF_DllClass.eDT5:
                     sDecodedParam = DecodeCA("DATA", true);
                     break;
-                case eFF_DllClass.m_eSR:
+                case eFF_DllClass.eSR:
                     sDecodedParam = DecodeSR("STATUS RESPONSE");            
                     break;
-                case eFF_DllClass.m_eTD:
+                case eFF_DllClass.eTD:
                     sDecodedParam = DecodeTD();
                     break;
-                case eFF_DllClass.m_eRQ:
+                case eFF_DllClass.eRQ:
                     sDecodedParam = DecodeRQ();
                     break;
-                case eFF_DllClass.m_eRR:
+                case eFF_DllClass.eRR:
                     sDecodedParam = DecodeRR();
                     break;
-                case eFF_DllClass.m_ePN:
+                case eFF_DllClass.ePN:
                     sDecodedParam = DecodePN();
                     break;
-                case eFF_DllClass.m_ePT:
+                case eFF_DllClass.ePT:
                     sDecodedParam = DecodePT("PASS TOKEN");
                     break;
-                case eFF_DllClass.m_eEX:
+                case eFF_DllClass.eES:
                     sDecodedParam = DecodePT("EXECUTE SEQUENCE");
                     break;
-                case eFF_DllClass.m_eRI:
+                case eFF_DllClass.eRI:
                     sDecodedParam = DecodePT("REQUEST INTERVAL");
                     break;
-                case eFF_DllClass.m_eLM_FMS_Set_VFD_State_RSP:
+                case eFF_DllClass.eCT:
                     break;
-                case eFF_DllClass.m_eLM_FMS_Kill_VFD:
+                case eFF_DllClass.ePR:
                     break;
-                case eFF_DllClass.m_eLM_FMS_Create_PI_NI_and_VFD:
+                case eFF_DllClass.eRT:
                     break;
-                case eFF_DllClass.m_eLM_FMS_Delete__PI_NI_VFD:
+                case eFF_DllClass.eCL:
                     break;
             }
             return sDecodedParam;

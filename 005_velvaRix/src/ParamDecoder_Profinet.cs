@@ -56,50 +56,50 @@ namespace velvaRix
 				{
 					case 0:
 						sTemp = "Request";
-						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.ePN_RPC_PacketType_Request;
+						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.eRequest;
 						break;
 					case 1:
 						sTemp = "Ping";
-						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.ePN_RPC_PacketType_Ping;
+						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.ePing;
 						break;
 					case 2:
 						sTemp = "Response";
-						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.ePN_RPC_PacketType_Response;
+						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.eResponse;
 						break;
 					case 3:
 						sTemp = "Fault";
-						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.ePN_RPC_PacketType_Fault;
+						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.eFault;
 						break;
 					case 4:
 						sTemp = "Working";
-						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.ePN_RPC_PacketType_Working;
+						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.eWorking;
 						break;
 					case 5:
 						sTemp = "No call, response to ping";
-						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.ePN_RPC_PacketType_NoCall;
+						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.ePingResponse;
 						break;
 					case 6:
 						sTemp = "Reject";
-						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.ePN_RPC_PacketType_Reject;
+						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.eReject;
 						break;
 					case 7:
 						sTemp = "Acknowledge";
-						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.ePN_RPC_PacketType_Acknowledge;
+						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.eAcknowledge;
 						break;
 					case 8:
 						sTemp = "Connectionless cancel";
-						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.ePN_RPC_PacketType_Cancel;
+						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.eCancel;
 						break;
 					case 9:
 						sTemp = "Fragment acknowledge";
-						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.ePN_RPC_PacketType_FragmentAcknowledge;
+						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.eFragAcknowledge;
 						break;
 					case 10:
 						sTemp = "Cancel acknowledge";
-						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.ePN_RPC_PacketType_CancelAcknowledge;
+						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.eCancelAcknowledge;
 						break;
 					default:
-						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.ePN_RPC_PacketType_Unknown;
+						m_PN_L3_Data.m_eRpcPacketType = ePN_RPC_PacketType.eUnknown;
 						break;
 				}
 				m_sInfoString = sTemp;
@@ -404,35 +404,35 @@ namespace velvaRix
 					{
 						case 0:
 							sTemp = "Insert";
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_Insert;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eInsert;
 							break;
 						case 1:
 							sTemp = "Delete";
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_Delete;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eDelete;
 							break;
 						case 2:
 							sTemp = "Lookup";
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_Lookup;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eLookup;
 							break;
 						case 3:
 							sTemp = "Map";
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_Map;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eMap;
 							break;
 						case 4:
 							sTemp = "Lookup handle free";
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_LookupHandleFree;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eLookupHandleFree;
 							break;
 						case 5:
 							sTemp = "Inq object";
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_InqObject;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eInqObject;
 							break;
 						case 6:
 							sTemp = "Management delete";
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_ManagementDelete;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eMgmtDelete;
 							break;
 						default:
 							sTemp = String.Format("reserved ({0})", iTemp.ToString());
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_Unknown;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eUnknown;
 							break;
 					}
 				}
@@ -442,31 +442,31 @@ namespace velvaRix
 					{
 						case 0:
 							sTemp = "Connect";
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_Connect;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eConnect;
 							break;
 						case 1:
 							sTemp = "Release";
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_Release;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eRelease;
 							break;
 						case 2:
 							sTemp = "Read";
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_Read;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eRead;
 							break;
 						case 3:
 							sTemp = "Write";
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_Write;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eWrite;
 							break;
 						case 4:
 							sTemp = "Control";
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_Control;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eControl;
 							break;
 						case 5:
 							sTemp = "Read impicit";
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_ReadImplicit;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eReadImplicit;
 							break;
 						default:
 							sTemp = String.Format("reserved ({0})", iTemp.ToString());
-							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.ePN_RPC_Operation_Unknown;
+							m_PN_L3_Data.m_eRpcOperation = ePN_RPC_Operation.eUnknown;
 							break;
 					}
 				}
@@ -587,29 +587,29 @@ namespace velvaRix
 			{
 				sDecode = DecodePN_L3_ProfinetPDU();
 			}
-			else if (m_PN_L3_Data.m_eFrameId == ePN_FrameId.ePN_FrameId_RTC_Class1 ||
-					 m_PN_L3_Data.m_eFrameId == ePN_FrameId.ePN_FrameId_RTC_Class2 ||
-					 m_PN_L3_Data.m_eFrameId == ePN_FrameId.ePN_FrameId_RTC_Class3)
+			else if (m_PN_L3_Data.m_eFrameId == ePN_FrameId.eRTC_C1 ||
+					 m_PN_L3_Data.m_eFrameId == ePN_FrameId.eRTC_C2 ||
+					 m_PN_L3_Data.m_eFrameId == ePN_FrameId.eRTC_C3)
 			{
 				sDecode = DecodePN_L3_RTC();
 			}
-			else if (m_PN_L3_Data.m_eFrameId == ePN_FrameId.ePN_FrameId_IdentReq)
+			else if (m_PN_L3_Data.m_eFrameId == ePN_FrameId.eDcpIdentReq)
 			{
 				sDecode = DecodePN_L3_IdentReq();
 			}
-			else if (m_PN_L3_Data.m_eFrameId == ePN_FrameId.ePN_FrameId_IdentRes)
+			else if (m_PN_L3_Data.m_eFrameId == ePN_FrameId.eDcpIdentResp)
 			{
 				sDecode = DecodePN_L3_IdentResp();
 			}
-			else if (m_PN_L3_Data.m_eFrameId == ePN_FrameId.ePN_FrameId_Hello)
+			else if (m_PN_L3_Data.m_eFrameId == ePN_FrameId.eDcpHelloReq)
 			{
 				sDecode = DecodePN_L3_HelloReq();
 			}
-			else if (m_PN_L3_Data.m_eFrameId == ePN_FrameId.ePN_FrameId_GetSet)
+			else if (m_PN_L3_Data.m_eFrameId == ePN_FrameId.eDcpGetSet)
 			{
 				sDecode = DecodePN_L3_GetSet();
 			}
-			else if (m_PN_L3_Data.m_eFrameId == ePN_FrameId.ePN_FrameId_AlarmLow)
+			else if (m_PN_L3_Data.m_eFrameId == ePN_FrameId.eAlarmLow)
 			{
 				sDecode = DecodePN_L3_AlarmLow();
 			}
@@ -631,62 +631,62 @@ namespace velvaRix
 
 			// Write data
 			m_iOffset = 0;
-			if (m_PN_L3_Data.m_eRpcOperation == ePN_RPC_Operation.ePN_RPC_Operation_Connect)
+			if (m_PN_L3_Data.m_eRpcOperation == ePN_RPC_Operation.eConnect)
 			{
 				switch (m_PN_L3_Data.m_eRpcPacketType)
 				{
-					case ePN_RPC_PacketType.ePN_RPC_PacketType_Request:
+					case ePN_RPC_PacketType.eRequest:
 						sDecodeResult += DecodePN_L3_ProfinetPDU_Header_Blocks("Connect Request");
 						break;
-					case ePN_RPC_PacketType.ePN_RPC_PacketType_Response:
+					case ePN_RPC_PacketType.eResponse:
 						sDecodeResult += DecodePN_L3_ProfinetPDU_Header_Blocks("Connect Response");
 						break;
 				}
 			}
-			else if (m_PN_L3_Data.m_eRpcOperation == ePN_RPC_Operation.ePN_RPC_Operation_Control)
+			else if (m_PN_L3_Data.m_eRpcOperation == ePN_RPC_Operation.eControl)
 			{
 				switch (m_PN_L3_Data.m_eRpcPacketType)
 				{
-					case ePN_RPC_PacketType.ePN_RPC_PacketType_Request:
+					case ePN_RPC_PacketType.eRequest:
 						sDecodeResult += DecodePN_L3_ProfinetPDU_Header_Blocks("Control Request");
 						break;
-					case ePN_RPC_PacketType.ePN_RPC_PacketType_Response:
+					case ePN_RPC_PacketType.eResponse:
 						sDecodeResult += DecodePN_L3_ProfinetPDU_Header_Blocks("Control Response");
 						break;
 				}
 			}
-			else if (m_PN_L3_Data.m_eRpcOperation == ePN_RPC_Operation.ePN_RPC_Operation_Read)
+			else if (m_PN_L3_Data.m_eRpcOperation == ePN_RPC_Operation.eRead)
 			{
 				switch (m_PN_L3_Data.m_eRpcPacketType)
 				{
-					case ePN_RPC_PacketType.ePN_RPC_PacketType_Request:
+					case ePN_RPC_PacketType.eRequest:
 						sDecodeResult += DecodePN_L3_ProfinetPDU_Header_Blocks("Read Request");
 						break;
-					case ePN_RPC_PacketType.ePN_RPC_PacketType_Response:
+					case ePN_RPC_PacketType.eResponse:
 						sDecodeResult += DecodePN_L3_ProfinetPDU_Header_Blocks("Read Response");
 						break;
 				}
 			}
-			else if (m_PN_L3_Data.m_eRpcOperation == ePN_RPC_Operation.ePN_RPC_Operation_Write)
+			else if (m_PN_L3_Data.m_eRpcOperation == ePN_RPC_Operation.eWrite)
 			{
 				switch (m_PN_L3_Data.m_eRpcPacketType)
 				{
-					case ePN_RPC_PacketType.ePN_RPC_PacketType_Request:
+					case ePN_RPC_PacketType.eRequest:
 						sDecodeResult += DecodePN_L3_ProfinetPDU_Header_Blocks("Write Request");
 						break;
-					case ePN_RPC_PacketType.ePN_RPC_PacketType_Response:
+					case ePN_RPC_PacketType.eResponse:
 						sDecodeResult += DecodePN_L3_ProfinetPDU_Header_Blocks("Write Response");
 						break;
 				}
 			}
-			else if (m_PN_L3_Data.m_eRpcOperation == ePN_RPC_Operation.ePN_RPC_Operation_Release)
+			else if (m_PN_L3_Data.m_eRpcOperation == ePN_RPC_Operation.eRelease)
 			{
 				switch (m_PN_L3_Data.m_eRpcPacketType)
 				{
-					case ePN_RPC_PacketType.ePN_RPC_PacketType_Request:
+					case ePN_RPC_PacketType.eRequest:
 						sDecodeResult += DecodePN_L3_ProfinetPDU_Header_Blocks("Release Request");
 						break;
-					case ePN_RPC_PacketType.ePN_RPC_PacketType_Response:
+					case ePN_RPC_PacketType.eResponse:
 						sDecodeResult += DecodePN_L3_ProfinetPDU_Header_Blocks("Release Response");
 						break;
 				}
@@ -1221,15 +1221,15 @@ namespace velvaRix
 			sDecodeResult += "{\\b \\ul Real Time Cyclic ";
 			switch (m_PN_L3_Data.m_eFrameId)
 			{
-				case ePN_FrameId.ePN_FrameId_RTC_Class1:
+				case ePN_FrameId.eRTC_C1:
 					sDecodeResult += "Class 1";
 					m_sInfoString += "Class 1";
 					break;
-				case ePN_FrameId.ePN_FrameId_RTC_Class2:
+				case ePN_FrameId.eRTC_C2:
 					sDecodeResult += "Class 2";
 					m_sInfoString += "Class 2";
 					break;
-				case ePN_FrameId.ePN_FrameId_RTC_Class3:
+				case ePN_FrameId.eRTC_C3:
 					sDecodeResult += "Class 3";
 					m_sInfoString += "Class 3";
 					break;

@@ -351,7 +351,7 @@ namespace velvaRix
                             }
                         case 4:
                             {
-                                if (data.m_sDataS2.m_eSourceSAP == jalreLin.eSourceSAPs.eUndefined)
+                                if (data.m_sDataS2.m_eSourceSAP == jalreLin.eSAP.eUnknown)
                                 {
                                     break;
                                 }
@@ -361,7 +361,7 @@ namespace velvaRix
                             }
                         case 5:
                             {
-                                if (data.m_sDataS2.m_eTargetSAP == jalreLin.eTargetSAPs.eUndefined)
+                                if (data.m_sDataS2.m_eTargetSAP == jalreLin.eSAP.eUnknown)
                                 {
                                     break;
                                 }
@@ -375,7 +375,7 @@ namespace velvaRix
                                 {
                                     case 2:
                                         {
-                                            if (data.m_sDataS2.m_eService == jalreLin.eServiceFC.eServiceNone)
+                                            if (data.m_sDataS2.m_eService == jalreLin.eServiceS2.eUnknown)
                                             {
                                                 break;
                                             }
@@ -385,10 +385,10 @@ namespace velvaRix
                                         }
                                     case 3:
                                         {
-                                            // Any service other than eS7_None goes straight into
+                                            // Any service other than eUnknown goes straight into
                                             // the DP service filter. The switch below is reached
-                                            // only when the service is eS7_None.
-                                            if (data.m_sDataS2.m_sDataS7.m_eService != jalreLin.eServiceS7.eS7_None)
+                                            // only when the service is eUnknown.
+                                            if (data.m_sDataS2.m_sDataS7.m_eService != jalreLin.eServiceS7.eUnknown)
                                             {
                                                 m_filterTelegram.m_dicFilterL7DPService[data.m_sDataS2.m_sDataS7.m_eService] = false;
                                                 bFilterSet = true;
@@ -397,40 +397,40 @@ namespace velvaRix
                                             {
                                                 switch (data.m_sDataS2.m_sDataS7.m_eService)
                                                 {
-                                                    case jalreLin.eServiceS7.eS7_InitiateService:
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_InitiateRequest] = false;
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_InitiateResponse] = false;
+                                                    case jalreLin.eServiceS7.eDPV1_Initiate:
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eInitReq] = false;
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eInitRes] = false;
                                                         bFilterSet = true;
                                                         break;
-                                                    case jalreLin.eServiceS7.eS7_ReadVarServices:
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_ReadVarRequest] = false;
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_ReadVarResponse] = false;
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_ReadVarErrorResponse] = false;
+                                                    case jalreLin.eServiceS7.eDPV1_Read:
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eRdReq] = false;
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eRdRes] = false;
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eRdErr] = false;
                                                         bFilterSet = true;
                                                         break;
-                                                    case jalreLin.eServiceS7.eS7_WriteVarServices:
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_WriteVarRequest] = false;
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_WriteVarResponse] = false;
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_Write_with_AdditionalInformationVarResponse] = false;
+                                                    case jalreLin.eServiceS7.eDPV1_Write:
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eWrReq] = false;
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eWrRes] = false;
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eWrErr] = false;
                                                         bFilterSet = true;
                                                         break;
-                                                    case jalreLin.eServiceS7.eS7_AlarmServices:
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_AlarmEventRequest] = false;
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_AlarmEventResponse] = false;
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_AlarmEventErrorResponse] = false;
+                                                    case jalreLin.eServiceS7.eDPV1_DataTransport:
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eUnknown] = false;
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eUnknown] = false;
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eUnknown] = false;
                                                         bFilterSet = true;
                                                         break;
-                                                    case jalreLin.eServiceS7.eS7_AlarmAckServices:
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_AlarmEventAckRequest] = false;
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_AlarmEventAckResponse] = false;
+                                                    case jalreLin.eServiceS7.eDPV1_AlarmAck:
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eUnknown] = false;
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eUnknown] = false;
                                                         bFilterSet = true;
                                                         break;
-                                                    case jalreLin.eServiceS7.eS7_AlarmInitiateService:
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_AssociationRequest] = false;
+                                                    case jalreLin.eServiceS7.eDPV1_C2Initiate:
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eInitReq] = false;
                                                         bFilterSet = true;
                                                         break;
-                                                    case jalreLin.eServiceS7.eS7_AlarmQuery:
-                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eMSAC2_AlarmQueryRequest] = false;
+                                                    case jalreLin.eServiceS7.eDPV1_Poll:
+                                                        m_filterTelegram.m_dicFilterL7Msac2[jalreLin.eMSAC2.eUnknown] = false;
                                                         bFilterSet = true;
                                                         break;
                                                     default:
@@ -441,7 +441,7 @@ namespace velvaRix
                                         }
                                     case 4:
                                         {
-                                            if (data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService == jalreLin.eServiceS8.eS8_None)
+                                            if (data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService == jalreLin.eServiceS8.eUnknown)
                                             {
                                                 break;
                                             }
@@ -456,9 +456,9 @@ namespace velvaRix
                             {
                                 // Slot and index are filtered only for Read, Write and Alarm
                                 // services; other services leave the filter unchanged.
-                                if (data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService != jalreLin.eServiceS8.eS8_Read &&
-                                    data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService != jalreLin.eServiceS8.eS8_Write &&
-                                    data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService != jalreLin.eServiceS8.eS8_Alarm)
+                                if (data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService != jalreLin.eServiceS8.eParamRead &&
+                                    data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService != jalreLin.eServiceS8.eParamWrite &&
+                                    data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService != jalreLin.eServiceS8.eParam)
                                 {
                                     break;
                                 }
@@ -554,7 +554,7 @@ namespace velvaRix
                     {
                         if (e.ColumnIndex == 10)
                         {
-                            if (data.m_eDataProtocol != eDataProtocol.DP_FMS)
+                            if (data.m_eDataProtocol != eDataProtocol.eFF)
                             {
                                 break;
                             }
@@ -579,7 +579,7 @@ namespace velvaRix
                         }
                         else if (e.ColumnIndex == 11)
                         {
-                            if (data.m_sDataDLL.m_eService == jalreLin.eServiceFMS.FMS_None)
+                            if (data.m_sDataDLL.m_eService == jalreLin.eFF_DllService.eUnknown)
                             {
                                 break;
                             }
@@ -599,7 +599,7 @@ namespace velvaRix
                             {
                                 break;
                             }
-                            if (data.m_eDataProtocol != eDataProtocol.DP_FMS)
+                            if (data.m_eDataProtocol != eDataProtocol.eFF)
                             {
                                 break;
                             }
@@ -648,9 +648,9 @@ namespace velvaRix
                         else
                         {
                             // Slave diagnosis opens only for telegrams with these exact master and
-                            // slave SAP values and a DATA_EXCHANGE PRM. Everything else is
+                            // slave SAP values and a response PRM. Everything else is
                             // ignored.
-                            if ((62 != data.m_sDataS2.m_iMasterSAP) || (60 != data.m_sDataS2.m_iSlaveSAP) || (jalreLin.ePrmS2.DATA_EXCHANGE != data.m_sDataS2.m_ePRM))
+                            if ((62 != data.m_sDataS2.m_iMasterSAP) || (60 != data.m_sDataS2.m_iSlaveSAP) || (jalreLin.ePrmS2.eRes != data.m_sDataS2.m_ePRM))
                             {
                                 break;
                             }

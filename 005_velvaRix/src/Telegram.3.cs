@@ -364,7 +364,7 @@ namespace velvaRix
 				}
 
 				// decoding error
-				eDecodeError eErrorFound = eDecodeError.NoError;
+				eDecodeError eErrorFound = eDecodeError.eNoError;
 
 				if (m_eFieldbusType == MainDialog.eFieldbusType.FoundationFieldbus_1
 					|| m_eFieldbusType == MainDialog.eFieldbusType.FoundationFieldbus_2)
@@ -410,7 +410,7 @@ namespace velvaRix
 						cell.Style.BackColor = Color.Red;
 					}
 				}
-				else if (m_lLayer > 1 && eErrorFound != eDecodeError.NoError)
+				else if (m_lLayer > 1 && eErrorFound != eDecodeError.eNoError)
 				{
 					foreach (DataGridViewCell cell in dataGridView1.Rows[lRowIndex].Cells)
 					{
@@ -579,7 +579,7 @@ namespace velvaRix
 			string sText = "";
 			// Only S2-decoded records have Profibus fields. Any other record shows empty protocol
 			// columns.
-			if (data.m_eDataProtocol != eDataProtocol.S2)
+			if (data.m_eDataProtocol != eDataProtocol.ePB)
 			{
 				return "";
 			}
@@ -601,7 +601,7 @@ namespace velvaRix
 					}
 					return "";
 				case 4:
-					if (data.m_sDataS2.m_eSourceSAP == eSourceSAP_S2.Undefined)
+					if (data.m_sDataS2.m_eSourceSAP == eSAP.eUnknown)
 					{
 						// resource SAP
 						if (data.m_sDataS2.m_iSSAP >= 0)
@@ -623,7 +623,7 @@ namespace velvaRix
 						return EnumDescrConverter.GetEnumDescr(data.m_sDataS2.m_eSourceSAP);
 					}
 				case 5:
-					if (data.m_sDataS2.m_eTargetSAP == eTargetSAP_S2.Undefined)
+					if (data.m_sDataS2.m_eTargetSAP == eSAP.eUnknown)
 					{
 						// resource SAP
 						if (data.m_sDataS2.m_iDSAP >= 0)
@@ -648,7 +648,7 @@ namespace velvaRix
 					switch (m_lLayer)
 					{
 						case 2:
-							if (data.m_sDataS2.m_eService == eService_S2.Undefined)
+							if (data.m_sDataS2.m_eService == eServiceS2.eUnknown)
 							{
 								if (data.m_sDataS2.m_iFrameControl >= 0)
 								{
@@ -672,7 +672,7 @@ namespace velvaRix
 								return EnumDescrConverter.GetEnumDescr(data.m_sDataS2.m_eService);
 							}
 						case 3:
-							if (data.m_sDataS2.m_sDataS7.m_eService == eServiceS7.Undefined)
+							if (data.m_sDataS2.m_sDataS7.m_eService == eServiceS7.eUnknown)
 							{
 								return "";
 							}
@@ -681,7 +681,7 @@ namespace velvaRix
 								return EnumDescrConverter.GetEnumDescr(data.m_sDataS2.m_sDataS7.m_eService);
 							}
 						case 4:
-							if (data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService == eServiceS8.Undefined)
+							if (data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService == eServiceS8.eUnknown)
 							{
 								return "";
 							}
@@ -702,9 +702,9 @@ namespace velvaRix
 					}
 					else
 					{
-						if (data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService == eServiceS8.Read
-							|| data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService == eServiceS8.Write
-							|| data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService == eServiceS8.RdWr)
+						if (data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService == eServiceS8.eParamRead
+							|| data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService == eServiceS8.eParamWrite
+							|| data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService == eServiceS8.eParam)
 						{
 							// return slot number and index
 							return String.Format("{0}/{1}", data.m_sDataS2.m_sDataS7.m_sDataS8.m_wSlot, data.m_sDataS2.m_sDataS7.m_sDataS8.m_wIndex);
@@ -715,7 +715,7 @@ namespace velvaRix
 						}
 					}
 				case 8:
-					if (data.m_sDataS2.m_ePRM != ePrmS2.Undefined)
+					if (data.m_sDataS2.m_ePRM != ePrmS2.eUnknown)
 					{
 						return EnumDescrConverter.GetEnumDescr(data.m_sDataS2.m_ePRM);
 					}
@@ -724,11 +724,11 @@ namespace velvaRix
 					string sTel = "";
 					// The check inside repeats the outer condition, so the error description is
 					// always appended here.
-					if (m_lLayer > 1 && data.m_eDecodeError != eDecodeError.NoError)
+					if (m_lLayer > 1 && data.m_eDecodeError != eDecodeError.eNoError)
 					{
 						// decoding error
 						sTel = MainDialog.Translate("Id_DecodingError");
-						if (data.m_eDecodeError != eDecodeError.NoError)
+						if (data.m_eDecodeError != eDecodeError.eNoError)
 						{
 							sTel += ": ";
 							sTel += MainDialog.Translate(EnumDescrConverter.GetEnumDescr(data.m_eDecodeError));
@@ -793,11 +793,11 @@ namespace velvaRix
 								}
 								break;
 							case 3:
-								// This SAP 62 to 60 Set_Prm_v0 combination shows a click prompt
+								// This SAP 62 to 60 response combination shows a click prompt
 								// instead of layer-3 bytes.
 								if (data.m_sDataS2.m_iMasterSAP == 62
 									&& data.m_sDataS2.m_iSlaveSAP == 60
-									&& data.m_sDataS2.m_ePRM == ePrmS2.Set_Prm_v0)
+									&& data.m_sDataS2.m_ePRM == ePrmS2.eRes)
 								{
 									sTel = MainDialog.Translate("Id_ClickForInfo");
 								}

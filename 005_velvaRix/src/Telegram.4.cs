@@ -16,27 +16,27 @@ namespace velvaRix
 		{
 			// Telegrams of any other protocol give empty cells, so this formatter never mixes
 			// protocols in one view.
-			if (data.m_eDataProtocol != eDataProtocol.DataProtocolFoundation) return "";
+			if (data.m_eDataProtocol != eDataProtocol.eFF) return "";
 			switch (lColumnIndex)
 			{
 				case 2:
-					if (data.m_sDataDLL.m_eClass == eFF_Class.FfClass_NA) return "";
+					if (data.m_sDataDLL.m_eClass == eFF_DllClass.eUnknown) return "";
 					return EnumDescrConverter.GetEnumDescr(data.m_sDataDLL.m_eClass);
 				case 3:
-					if (data.m_sDataDLL.m_ePriority == eFF_Priority.FfPriority_NA) return "";
+					if (data.m_sDataDLL.m_ePriority == eFF_Priority.eUnknown) return "";
 					return EnumDescrConverter.GetEnumDescr(data.m_sDataDLL.m_ePriority);
 				case 4:
-					if (data.m_sDataDLL.m_sDataFMS.m_eFasService == eFAS_Service.FasService_NA) return "";
+					if (data.m_sDataDLL.m_sDataFMS.m_eFasService == eFF_FASService.eUnknown) return "";
 					return EnumDescrConverter.GetEnumDescr(data.m_sDataDLL.m_sDataFMS.m_eFasService);
 				case 5:
-					if (data.m_sDataDLL.m_sDataFMS.m_eFmsClass == eFMS_Class.FmsClass_NA) return "";
+					if (data.m_sDataDLL.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eUnknown) return "";
 					return EnumDescrConverter.GetEnumDescr(data.m_sDataDLL.m_sDataFMS.m_eFmsClass);
 				case 6:
 					// The invoke id has no "not available" value, so it is always shown, zero
 					// included.
 					return data.m_sDataDLL.m_sDataFMS.m_byInvokeId.ToString();
 				case 7:
-					if (data.m_sDataDLL.m_sDataFMS.m_eFmsService == eFMS_Service.FmsService_NA) return "";
+					if (data.m_sDataDLL.m_sDataFMS.m_eFmsService == eFF_FMSService.eUnknown) return "";
 					return EnumDescrConverter.GetEnumDescr(data.m_sDataDLL.m_sDataFMS.m_eFmsService);
 				case 8:
 					// Dest. addr.
@@ -110,7 +110,7 @@ namespace velvaRix
 				case 11:
 					// Data
 					String strData = "";
-					eDecodeError eDecodeError = eDecodeError.DecodeError_NoError;
+					eDecodeError eDecodeError = eDecodeError.eNoError;
 					switch (m_lLayer)
 					{
 						case 2:
@@ -125,7 +125,7 @@ namespace velvaRix
 					}
 					// Layer 1 never shows a decode error. Layers 2 to 4 show the translated error
 					// in place of any data.
-					if (m_lLayer > 1 && eDecodeError != eDecodeError.DecodeError_NoError)
+					if (m_lLayer > 1 && eDecodeError != eDecodeError.eNoError)
 					{
 						strData = MainDialog.Translate("Id_DecodingError");
 						strData += ": ";
@@ -145,7 +145,7 @@ namespace velvaRix
 								break;
 							case 2:
 								// A decoded service name takes precedence over the raw DLL bytes.
-								if (data.m_sDataDLL.m_eService != eFF_Service.FfService_NA)
+								if (data.m_sDataDLL.m_eService != eFF_DllService.eUnknown)
 								{
 									strData = EnumDescrConverter.GetEnumDescr(data.m_sDataDLL.m_eService);
 								 }
@@ -184,7 +184,7 @@ namespace velvaRix
 
 		private string GetPNCellValue(TelegramData_S1 data, int lRowIndex, int lColumnIndex)
 		{
-			if (data.m_eDataProtocol != eDataProtocol.DataProtocolProfinet) return "";
+			if (data.m_eDataProtocol != eDataProtocol.ePN) return "";
 
 			switch (lColumnIndex)
 			{
@@ -211,7 +211,7 @@ namespace velvaRix
 						return String.Format("0x{0:X2}{1:X2}", data.m_sDataPnL2.m_byVlanTag[0], data.m_sDataPnL2.m_byVlanTag[1]);
 					return "";
 				case 5: // Ethertype
-					if (data.m_sDataPnL2.m_eEtherType != ePN_EtherType.PnEthertype_NA)
+					if (data.m_sDataPnL2.m_eEtherType != ePN_EtherType.eUnknown)
 						return EnumDescrConverter.GetEnumDescr(data.m_sDataPnL2.m_eEtherType);
 					// With no known Ethertype, the two raw type bytes are shown as hex, e.g.
 					// "0x8892".
@@ -226,11 +226,11 @@ namespace velvaRix
 					}
 					return strRPC;
 				case 7:	// Frame Id
-					if (data.m_sDataPnL2.m_sDataL3.m_eFrameId == ePN_FrameId.PnFI_NA) return "";
+					if (data.m_sDataPnL2.m_sDataL3.m_eFrameId == ePN_FrameId.eUnknown) return "";
 					return EnumDescrConverter.GetEnumDescr(data.m_sDataPnL2.m_sDataL3.m_eFrameId);
 				case 11:	// Protocol data
 					String strData = "";
-					eDecodeError eDecodeError = eDecodeError.DecodeError_NoError;
+					eDecodeError eDecodeError = eDecodeError.eNoError;
 					switch (m_lLayer)
 					{
 						case 2:
@@ -243,7 +243,7 @@ namespace velvaRix
 							eDecodeError = data.m_sDataPnL2.m_sDataL3.m_sDataL4.m_eDecodeError;
 							break;
 					}
-					if (m_lLayer > 1 && eDecodeError != eDecodeError.DecodeError_NoError)
+					if (m_lLayer > 1 && eDecodeError != eDecodeError.eNoError)
 					{
 						strData = MainDialog.Translate("Id_DecodingError");
 						strData += ": ";
@@ -411,15 +411,15 @@ namespace velvaRix
 			if (m_eFieldbusType == MainDialog.eFieldbusType.FoundationFieldbus_1 || 
 				m_eFieldbusType == MainDialog.eFieldbusType.FoundationFieldbus_2)
 			{
-				tmpData_S1 = new TelegramData_S1(lTelNumber, tmpTimeDate, byErrorInfo, byData, eDataProtocol.DataProtocolFoundation);
+				tmpData_S1 = new TelegramData_S1(lTelNumber, tmpTimeDate, byErrorInfo, byData, eDataProtocol.eFF);
 			}
 			else if (m_eFieldbusType == MainDialog.eFieldbusType.Profinet)
 			{
-				tmpData_S1 = new TelegramData_S1(lTelNumber, tmpTimeDate, byErrorInfo, byData, eDataProtocol.DataProtocolProfinet);
+				tmpData_S1 = new TelegramData_S1(lTelNumber, tmpTimeDate, byErrorInfo, byData, eDataProtocol.ePN);
 			}
 			else
 			{
-				tmpData_S1 = new TelegramData_S1(lTelNumber, tmpTimeDate, byErrorInfo, byData, eDataProtocol.DataProtocolProfibus);
+				tmpData_S1 = new TelegramData_S1(lTelNumber, tmpTimeDate, byErrorInfo, byData, eDataProtocol.ePB);
 			}
 			tmpData_S1.m_wTimeDiff = wTimeDiff;
 			// Bit time now in [µs]
@@ -438,7 +438,7 @@ namespace velvaRix
 					{
 						bAdd = false;
 						// Compare the address of the current telegram
-						if (tmpData_S1.m_eDataProtocol == eDataProtocol.DataProtocolFoundation)
+						if (tmpData_S1.m_eDataProtocol == eDataProtocol.eFF)
 						{
 							// Layer 2 must be extracted before the addresses compared below are
 							// filled in.
@@ -501,10 +501,10 @@ namespace velvaRix
 				{
 					m_TelHandler.ExtractLayerData(ref tmpData_S1, 2, m_eFieldbusType, false);
 					// Layer 3 is decoded at add time only in the online view, and only for
-					// telegrams with master SAP 62, slave SAP 60 and ProtocolReq_1.
+					// telegrams with master SAP 62, slave SAP 60 and eRes.
 					if (m_TelHandler.m_bOnlineView && tmpData_S1.m_sDataS2.m_iMasterSAP == 62 
                         && tmpData_S1.m_sDataS2.m_iSlaveSAP == 60 
-                        && tmpData_S1.m_sDataS2.m_ePRM == ePrmS2.ProtocolReq_1)
+                        && tmpData_S1.m_sDataS2.m_ePRM == ePrmS2.eRes)
 						m_TelHandler.ExtractLayerData(ref tmpData_S1, 3, m_eFieldbusType, false);
 
 					if (m_lAddress >= 0)

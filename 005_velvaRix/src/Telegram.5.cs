@@ -764,7 +764,7 @@ namespace velvaRix
 		private bool	CheckForL2Data(int lIndex, ref bool bAccepted)
 		{
 			// return, if layer 2 is not available
-			if (eServiceS2.eNothing == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_eService)
+			if (eServiceS2.eUnknown == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_eService)
 			{
 				bAccepted = false;
 				return true;
@@ -780,27 +780,27 @@ namespace velvaRix
 
 				if (0xe5 == iStartDelimiter)
 				{
-					if (m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_bDecoded && eServiceS7.CR_Write_Req == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_eService)
+					if (m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_bDecoded && eServiceS7.eDPV1_Write == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_eService)
 					{
 						bAccepted = true;
 						return true;
 					}
-					if (m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_bDecoded && eServiceS7.CR_Write_Res == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_eService)
+					if (m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_bDecoded && eServiceS7.eDPV0_SetPrm == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_eService)
 					{
 						bAccepted = true;
 						return true;
 					}
-					if (m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_bDecoded && eServiceS7.CR_Write_Rej == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_eService)
+					if (m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_bDecoded && eServiceS7.eDPV0_ChkCfg == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_eService)
 					{
 						bAccepted = true;
 						return true;
 					}
-					if (m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_bDecoded && eServiceS7.DS_Write_Res == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_eService)
+					if (m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_bDecoded && eServiceS7.eDPV0_SetPrmExt == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_eService)
 					{
 						bAccepted = true;
 						return true;
 					}
-					if (!m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.SC])
+					if (!m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.eSC])
 					{
 						bAccepted = false;
 						return true;
@@ -844,35 +844,35 @@ namespace velvaRix
 			switch (m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_iStartDelimiter)
 			{
 				case 0x10:	// SD1
-					if (m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.SD1])
+					if (m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.eSD1])
 					{
 						bAccepted = true;
 						return true;
 					}
 					break;
 				case 0x68:	// SD2
-					if (m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.SD2])
+					if (m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.eSD2])
 					{
 						bAccepted = true;
 						return true;
 					}
 					break;
 				case 0xa2:	// SD3
-					if (m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.SD3])
+					if (m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.eSD3])
 					{
 						bAccepted = true;
 						return true;
 					}
 					break;
 				case 0xdc:	// SD4
-					if (m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.SD4])
+					if (m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.eSD4])
 					{
 						bAccepted = true;
 						return true;
 					}
 					break;
 				case 0xe5:	// SC
-					if (m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.SC])
+					if (m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.eSC])
 					{
 						bAccepted = true;
 						return true;
@@ -882,15 +882,15 @@ namespace velvaRix
 					break;
 			}
 
-			// use dummy, if function code is "CRDataExHighPriority" or "CRReplyExHighPriority" or "DataExHighPriority" or "ReplyExHighPriority" or "ReplyExHighPriorityFcvFcb"
+			// use dummy, if function code is "eSDAHigh" or "eACKnegRDH" or "eSRDHigh" or "eACKnegDH" or "eSDNHigh"
 			eServiceS2	eService = m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_eService;
-			if ((eService == eServiceS2.CRDataExHighPriority) ||
-				(eService == eServiceS2.CRReplyExHighPriority) ||
-				(eService == eServiceS2.DataExHighPriority) ||
-				(eService == eServiceS2.ReplyExHighPriority) ||
-				(eService == eServiceS2.ReplyExHighPriorityFcvFcb))
+			if ((eService == eServiceS2.eSDAHigh) ||
+				(eService == eServiceS2.eACKnegRDH) ||
+				(eService == eServiceS2.eSRDHigh) ||
+				(eService == eServiceS2.eACKnegDH) ||
+				(eService == eServiceS2.eSDNHigh))
 			{
-				eService = eServiceS2.eDataEX;
+				eService = eServiceS2.eSRDLow;
 			}
 
 			// check function code
@@ -901,7 +901,7 @@ namespace velvaRix
 			}
 
 			// check source SAP
-			if ((eSAPS2.eNothing != m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_eSourceSAP) &&
+			if ((eSAP.eUnknown != m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_eSourceSAP) &&
 						 (m_filterTelegram.m_dicFilterL2SourceSAP[m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_eSourceSAP]))
 			{
 				bAccepted = true;
@@ -909,7 +909,7 @@ namespace velvaRix
 			}
 
 			// check target SAP
-			if ((eSAPS2.eNothing != m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_eTargetSAP) &&
+			if ((eSAP.eUnknown != m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_eTargetSAP) &&
 						 (m_filterTelegram.m_dicFilterL2TargetSAP[m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_eTargetSAP]))
 			{
 				bAccepted = true;
@@ -927,7 +927,7 @@ namespace velvaRix
 		private bool	CheckForL7Data(int lIndex, ref bool bAccepted)
 		{
 			// return, if layer 7 is not available
-			if (m_lLayer >= 2 && eServiceS7.eNothing == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_eService)
+			if (m_lLayer >= 2 && eServiceS7.eUnknown == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_eService)
 			{
 				bAccepted = false;
 				return true;
@@ -940,7 +940,7 @@ namespace velvaRix
 			}
 
 			// check dp service
-			if (eServiceS7.eNothing != m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_eService)
+			if (eServiceS7.eUnknown != m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_eService)
 			{
 				if (m_filterTelegram.m_dicFilterL7DPService[m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_eService])
 				{
@@ -949,94 +949,94 @@ namespace velvaRix
 				}
 			}
 
-			eMSAC2 eMSACServiceType = eMSAC2.eNoMSACService;
+			eMSAC2 eMSACServiceType = eMSAC2.eUnknown;
 			switch (m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_eService)
 			{
-				case eServiceS7.DS_Initiate_Req:
-					if (ePrmS2.Request == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_ePRM)
+				case eServiceS7.eDPV1_C2Initiate:
+					if (ePrmS2.eReq == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_ePRM)
 					{
-						eMSACServiceType = eMSAC2.DS_Initiate_Req;
+						eMSACServiceType = eMSAC2.eInitReq;
 					}
 					else
 					{
-						eMSACServiceType = eMSAC2.DS_Initiate_Res;
+						eMSACServiceType = eMSAC2.eInitRes;
 					}
 					break;
 
-				case eServiceS7.DS_Read_Req:
+				case eServiceS7.eDPV1_C2Read:
 					// The first data byte tells a real read (0x5e) from an alarm acknowledge,
 					// which shares this service code. Write (0x5f) and CR read (0x51) are told
 					// apart the same way below.
 					if (0x5e == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_byData[0])
 					{
-						if (ePrmS2.Request == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_ePRM)
+						if (ePrmS2.eReq == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_ePRM)
 						{
-							eMSACServiceType = eMSAC2.DS_Read_Req;
+							eMSACServiceType = eMSAC2.eRdReq;
 						}
 						else
 						{
-							eMSACServiceType = eMSAC2.DS_Read_Res;
+							eMSACServiceType = eMSAC2.eRdRes;
 						}
 					}
 					else
 					{
-						eMSACServiceType = eMSAC2.AlarmAcknowledge;
+						eMSACServiceType = eMSAC2.eUnknown;
 					}
 					break;
 
-				case eServiceS7.DS_Write_Req:
+				case eServiceS7.eDPV1_C2Write:
 					if (0x5f == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_byData[0])
 					{
-						if (ePrmS2.Request == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_ePRM)
+						if (ePrmS2.eReq == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_ePRM)
 						{
-							eMSACServiceType = eMSAC2.DS_Write_Req;
+							eMSACServiceType = eMSAC2.eWrReq;
 						}
 						else
 						{
-							eMSACServiceType = eMSAC2.DS_Write_Res;
+							eMSACServiceType = eMSAC2.eWrRes;
 						}
 					}
 					else
 					{
-						eMSACServiceType = eMSAC2.NotificationIndication;
+						eMSACServiceType = eMSAC2.eUnknown;
 					}
 					break;
 
-				case eServiceS7.CR_Read_Req:
+				case eServiceS7.eDPV1_DataTransport:
 					if (0x51 == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_byData[0])
 					{
-						if (ePrmS2.Request == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_ePRM)
+						if (ePrmS2.eReq == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_ePRM)
 						{
-							eMSACServiceType = eMSAC2.CR_Read_Req;
+							eMSACServiceType = eMSAC2.eDtReq;
 						}
 						else
 						{
-							eMSACServiceType = eMSAC2.CR_Read_Res;
+							eMSACServiceType = eMSAC2.eDtRes;
 						}
 					}
 					else
 					{
-						eMSACServiceType = eMSAC2.UnknownID;
+						eMSACServiceType = eMSAC2.eUnknown;
 					}
 					break;
 
-				case eServiceS7.DS_Release_Req:
-					eMSACServiceType = eMSAC2.DS_Release_Req;
+				case eServiceS7.eDPV1_C2Abort:
+					eMSACServiceType = eMSAC2.eAbortReq;
 					break;
 
-				case eServiceS7.CR_Write_Req:
-					if (ePrmS2.Request == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_ePRM)
+				case eServiceS7.eDPV1_Write:
+					if (ePrmS2.eReq == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_ePRM)
 					{
-						eMSACServiceType = eMSAC2.CR_Write_Req;
+						eMSACServiceType = eMSAC2.eWrReq;
 					}
 					else
 					{
-						eMSACServiceType = eMSAC2.CR_Write_Res;
+						eMSACServiceType = eMSAC2.eWrRes;
 					}
 					break;
 
-				case eServiceS7.CR_Alarm_Notify_N:
-					eMSACServiceType = eMSAC2.CR_Alarm_Notify_N;
+				case eServiceS7.eDPV1_AlarmAck:
+					eMSACServiceType = eMSAC2.eUnknown;
 					break;
 
 				default:
@@ -1044,7 +1044,7 @@ namespace velvaRix
 			}
 
 			// check msac2
-			if ((eMSAC2.eNoMSACService != eMSACServiceType) && (m_filterTelegram.m_dicFilterL7Msac2[eMSACServiceType]))
+			if ((eMSAC2.eUnknown != eMSACServiceType) && (m_filterTelegram.m_dicFilterL7Msac2[eMSACServiceType]))
 			{
 				bAccepted = true;
 				return true;

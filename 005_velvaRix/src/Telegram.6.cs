@@ -24,7 +24,7 @@ namespace velvaRix
             {
                 // From layer 2 upward, a telegram without a decoded service can never satisfy a
                 // service filter, so it is rejected before any filter setting is read.
-                if (eServiceS8.eNone == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_sDataS8.m_eService)
+                if (eServiceS8.eUnknown == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_sDataS8.m_eService)
                 {
                     bAccepted = false;
                     return true;
@@ -42,48 +42,48 @@ namespace velvaRix
             
             //********** get only the desired services. Map the services to 2 groups:
             // cyclic data exchange and acyclic services. Remove the rest
-            eServiceS8 eFilter = eServiceS8.eNone;
-            // Cyclic exchange maps to its own group, the acyclic services all map to eRead, and
-            // anything else maps to eNone, which the next two checks reject.
+            eServiceS8 eFilter = eServiceS8.eUnknown;
+            // Cyclic exchange maps to its own group, the acyclic services all map to eParam, and
+            // anything else maps to eUnknown, which the next two checks reject.
             switch (m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_sDataS8.m_eService)
             {
-                case eServiceS8.eDataExchange:
-                    eFilter = eServiceS8.eDataExchange;
+                case eServiceS8.eProcess:
+                    eFilter = eServiceS8.eProcess;
                     break;
-                case eServiceS8.eRead:
-                    eFilter = eServiceS8.eRead;
+                case eServiceS8.eParam:
+                    eFilter = eServiceS8.eParam;
                     break;
-                case eServiceS8.eWrite:
+                case eServiceS8.eParamWrite:
                     // Write, read response and error response fall into the acyclic group as well,
-                    // so the single eRead flag in m_dicFilterL8Service selects or deselects all
+                    // so the single eParam flag in m_dicFilterL8Service selects or deselects all
                     // four services together.
-                    eFilter = eServiceS8.eRead;
+                    eFilter = eServiceS8.eParam;
                     break;
-                case eServiceS8.eRead_R:
-                    eFilter = eServiceS8.eRead;
+                case eServiceS8.eParamRead:
+                    eFilter = eServiceS8.eParam;
                     break;
-                case eServiceS8.eError_R:
-                    eFilter = eServiceS8.eRead;
+                case eServiceS8.eError:
+                    eFilter = eServiceS8.eParam;
                     break;
                 default:
-                    eFilter = eServiceS8.eNone;
+                    eFilter = eServiceS8.eUnknown;
                     break;
             }
             // service group selected and no filter for slot and index. Accept them
-            if (eServiceS8.eNone != eFilter && m_filterTelegram.m_dicFilterL8Service[eFilter] && !m_filterTelegram.m_bFilterL8SlotIndex[0] && !m_filterTelegram.m_bFilterL8SlotIndex[1])
+            if (eServiceS8.eUnknown != eFilter && m_filterTelegram.m_dicFilterL8Service[eFilter] && !m_filterTelegram.m_bFilterL8SlotIndex[0] && !m_filterTelegram.m_bFilterL8SlotIndex[1])
             {
                 bAccepted = true;
                 return true;
             }
             // everything except the acyclic services is rejected here
-            if (eFilter != eServiceS8.eRead)
+            if (eFilter != eServiceS8.eParam)
             {
                 bAccepted = false;
                 return true;
             }
 
             //********** special case: error responses and filter for slot and/or index exists
-            if (eServiceS8.eError_R == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_sDataS8.m_eService)
+            if (eServiceS8.eError == m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_sDataS8.m_eService)
             {
                 // Error responses are rejected as soon as any slot or index filter is on, before
                 // their slot or index is read.
@@ -98,7 +98,7 @@ namespace velvaRix
             bool bSlotOK = false;
             bool bIndexOK = false;
                                                                     // filter by slot exists
-            if (m_filterTelegram.m_bFilterL8SlotIndex[0] && m_filterTelegram.m_dicFilterL8Service[eServiceS8.eRead])
+            if (m_filterTelegram.m_bFilterL8SlotIndex[0] && m_filterTelegram.m_dicFilterL8Service[eServiceS8.eParam])
             {
                 // Slot and index matching share one rule. A range counts only when its minimum
                 // differs from its maximum, so min == max (for example 0..0) switches the range
@@ -126,7 +126,7 @@ namespace velvaRix
                 }
             }
                                                                     // filter by index exists
-            if (m_filterTelegram.m_bFilterL8SlotIndex[1] && m_filterTelegram.m_dicFilterL8Service[eServiceS8.eRead])
+            if (m_filterTelegram.m_bFilterL8SlotIndex[1] && m_filterTelegram.m_dicFilterL8Service[eServiceS8.eParam])
             {
                 int lValue = System.Convert.ToInt32(m_TelHandler.m_lstData_S1[lIndex].m_sDataS2.m_sDataS7.m_sDataS8.m_wIndex);
                 if (m_filterTelegram.m_lFilterL8IndexRangeMin != m_filterTelegram.m_lFilterL8IndexRangeMax
@@ -151,9 +151,9 @@ namespace velvaRix
             // The outcome depends on which filters are on. With both slot and index filters, both
             // must match. With one filter, only that one must match. Every branch sets the result
             // and returns true.
-            if (m_filterTelegram.m_bFilterL8SlotIndex[0] && m_filterTelegram.m_dicFilterL8Service[eServiceS8.eRead])
+            if (m_filterTelegram.m_bFilterL8SlotIndex[0] && m_filterTelegram.m_dicFilterL8Service[eServiceS8.eParam])
             {
-                if (m_filterTelegram.m_bFilterL8SlotIndex[1] && m_filterTelegram.m_dicFilterL8Service[eServiceS8.eRead])
+                if (m_filterTelegram.m_bFilterL8SlotIndex[1] && m_filterTelegram.m_dicFilterL8Service[eServiceS8.eParam])
                 {
                     if (bSlotOK && bIndexOK)
                     {
@@ -180,7 +180,7 @@ namespace velvaRix
                     }
                 }
             }
-            else if (m_filterTelegram.m_bFilterL8SlotIndex[1] && m_filterTelegram.m_dicFilterL8Service[eServiceS8.eRead])
+            else if (m_filterTelegram.m_bFilterL8SlotIndex[1] && m_filterTelegram.m_dicFilterL8Service[eServiceS8.eParam])
             {
                 if (bIndexOK)
                 {
@@ -556,7 +556,7 @@ namespace velvaRix
             }
 
             bool bFound = false;
-            if (eFF_Class.eNoClass != m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_eClass
+            if (eFF_DllClass.eUnknown != m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_eClass
                 && m_filterTelegramFF.m_dicFilterDllClass[m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_eClass])
             {
                 bFound = true;
@@ -567,11 +567,11 @@ namespace velvaRix
                 return;
 
             bFound = false;
-            // eNA never matches. eNo matches whenever the priority filter is active, even if its
+            // eUnknown never matches. eNone matches whenever the priority filter is active, even if its
             // dictionary entry is off.
-            if (m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_ePriority != eFF_Priority.eNA
+            if (m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_ePriority != eFF_Priority.eUnknown
                 && (m_filterTelegramFF.m_dicFilterPriority[m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_ePriority] 
-                || eFF_Priority.eNo == m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_ePriority))
+                || eFF_Priority.eNone == m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_ePriority))
             {
                 bFound = true;
             }
@@ -579,7 +579,7 @@ namespace velvaRix
                 return;
 
             bFound = false;
-            if (eFF_DllService.eNoService != m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_eService
+            if (eFF_DllService.eUnknown != m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_eService
                 && m_filterTelegramFF.m_dicFilterDllService[m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_eService])
             {
                 bFound = true;
@@ -603,12 +603,12 @@ namespace velvaRix
             {
                 // From layer 3 upward, a decode error shows the telegram regardless of filters, so
                 // broken frames stay visible. A telegram without a FAS service is hidden.
-                if (m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_sDataFMS.m_eDecodeError != eDecodeError.eNo)
+                if (m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_sDataFMS.m_eDecodeError != eDecodeError.eNoError)
                 {
                     bAccepted = true;
                     return true;
                 }
-                if (eFF_FasService.eNoService == m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_sDataFMS.m_eFasService)
+                if (eFF_FASService.eUnknown == m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_sDataFMS.m_eFasService)
 		        {
 			        bAccepted = false;
 			        return true;
@@ -635,7 +635,7 @@ namespace velvaRix
             }
 
             bool bFound = false;
-            if (eFF_FasService.eNoService != m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_sDataFMS.m_eFasService
+            if (eFF_FASService.eUnknown != m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_sDataFMS.m_eFasService
                 && m_filterTelegramFF.m_dicFilterFasService[m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_sDataFMS.m_eFasService])
             {
                 bFound = true;
@@ -646,7 +646,7 @@ namespace velvaRix
                 return true;
 
             bFound = false;
-            if (eFF_FmsClass.eNoClass != m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_sDataFMS.m_eFmsClass
+            if (eFF_FMSClass.eUnknown != m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_sDataFMS.m_eFmsClass
                 && m_filterTelegramFF.m_dicFilterFmsClass[m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_sDataFMS.m_eFmsClass])
             {
                 bFound = true;
@@ -655,7 +655,7 @@ namespace velvaRix
                 return true;
 
             bFound = false;
-            if (eFF_FmsService.eNoService != m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_sDataFMS.m_eFmsService
+            if (eFF_FMSService.eUnknown != m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_sDataFMS.m_eFmsService
                 && m_filterTelegramFF.m_dicFilterFmsService[m_TelHandler.m_lstData_S1[lIndex].m_sDataDLL.m_sDataFMS.m_eFmsService])
             {
                 bFound = true;
@@ -704,7 +704,7 @@ namespace velvaRix
         private void CheckForPN_L2(int lIndex, ref bool bAccepted)
         {
             bAccepted = false;
-            if (ePN_EtherType.eNone == m_TelHandler.m_lstData_S1[lIndex].m_sDataPnL2.m_eEtherType)
+            if (ePN_EtherType.eUnknown == m_TelHandler.m_lstData_S1[lIndex].m_sDataPnL2.m_eEtherType)
             {
                 bAccepted = false;
                 return;
@@ -731,15 +731,15 @@ namespace velvaRix
             if (m_lLayer > (int)eLayerNumber.eLayer2)
             {
                 // no need to check further if one error is found, no need to go into an inner layer
-                if (m_TelHandler.m_lstData_S1[lIndex].m_sDataPnL2.m_eDecodeError != eDecodeError.eNo
-                    || m_TelHandler.m_lstData_S1[lIndex].m_sDataPnL2.m_sDataL3.m_eDecodeError != eDecodeError.eNo)
+                if (m_TelHandler.m_lstData_S1[lIndex].m_sDataPnL2.m_eDecodeError != eDecodeError.eNoError
+                    || m_TelHandler.m_lstData_S1[lIndex].m_sDataPnL2.m_sDataL3.m_eDecodeError != eDecodeError.eNoError)
                 {
                     bAccepted = false;
                     return true;
                 }
 
                 // else if its not a acyclic frame
-                if (m_TelHandler.m_lstData_S1[lIndex].m_sDataPnL2.m_sDataL3.m_eFrameId == ePN_FrameId.eNo)
+                if (m_TelHandler.m_lstData_S1[lIndex].m_sDataPnL2.m_sDataL3.m_eFrameId == ePN_FrameId.eUnknown)
                 {
                     // and if there is no rpc data included
                     // for these cases there is no need to go an layer deeper, further checks are not required
@@ -773,9 +773,9 @@ namespace velvaRix
             // overwritten only by the acceptance paths that follow.
             if (m_lLayer > (int)eLayerNumber.eLayer2)
             {
-                if (m_TelHandler.m_lstData_S1[lIndex].m_sDataPnL2.m_eDecodeError != eDecodeError.eNo
-                    || m_TelHandler.m_lstData_S1[lIndex].m_sDataPnL2.m_sDataL3.m_eDecodeError != eDecodeError.eNo
-                    || m_TelHandler.m_lstData_S1[lIndex].m_sDataPnL2.m_sDataL3.m_sDataL4.m_eDecodeError != eDecodeError.eNo)
+                if (m_TelHandler.m_lstData_S1[lIndex].m_sDataPnL2.m_eDecodeError != eDecodeError.eNoError
+                    || m_TelHandler.m_lstData_S1[lIndex].m_sDataPnL2.m_sDataL3.m_eDecodeError != eDecodeError.eNoError
+                    || m_TelHandler.m_lstData_S1[lIndex].m_sDataPnL2.m_sDataL3.m_sDataL4.m_eDecodeError != eDecodeError.eNoError)
                 {
                     bAccepted = false;
                     return true;

@@ -302,11 +302,11 @@ namespace velvaRix
                     m_bAutomaticFilterOn = true;
                     // Save old filter settings
                     m_dicOldFilterL2FunctionCode = new Dictionary<eServiceS2, bool>(m_filterTelegram.m_dicFilterL2FunctionCode);
-                    m_bOldFilterL2StartDelimiterSC = m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.SC];
-                    m_filterTelegram.m_dicFilterL2FunctionCode[eServiceS2.SDA] = false;
-                    m_filterTelegram.m_dicFilterL2FunctionCode[eServiceS2.SRD] = false;
-                    m_filterTelegram.m_dicFilterL2FunctionCode[eServiceS2.SDN] = false;
-                    m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.SC] = false;
+                    m_bOldFilterL2StartDelimiterSC = m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.eSC];
+                    m_filterTelegram.m_dicFilterL2FunctionCode[eServiceS2.eSDALow] = false;
+                    m_filterTelegram.m_dicFilterL2FunctionCode[eServiceS2.eSRDLow] = false;
+                    m_filterTelegram.m_dicFilterL2FunctionCode[eServiceS2.eSDNLow] = false;
+                    m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.eSC] = false;
                     m_bFilterMode = true;
                 }
                 // Leaving the upper layers restores only the four entries changed on entry, and
@@ -317,10 +317,10 @@ namespace velvaRix
                     // Restore old filter settings
                     m_bFilterMode = m_bFilterActivated;
 
-                    m_filterTelegram.m_dicFilterL2FunctionCode[eServiceS2.SDA] = m_dicOldFilterL2FunctionCode[eServiceS2.SDA];
-                    m_filterTelegram.m_dicFilterL2FunctionCode[eServiceS2.SRD] = m_dicOldFilterL2FunctionCode[eServiceS2.SRD];
-                    m_filterTelegram.m_dicFilterL2FunctionCode[eServiceS2.SDN] = m_dicOldFilterL2FunctionCode[eServiceS2.SDN];
-                    m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.SC] = m_bOldFilterL2StartDelimiterSC;
+                    m_filterTelegram.m_dicFilterL2FunctionCode[eServiceS2.eSDALow] = m_dicOldFilterL2FunctionCode[eServiceS2.eSDALow];
+                    m_filterTelegram.m_dicFilterL2FunctionCode[eServiceS2.eSRDLow] = m_dicOldFilterL2FunctionCode[eServiceS2.eSRDLow];
+                    m_filterTelegram.m_dicFilterL2FunctionCode[eServiceS2.eSDNLow] = m_dicOldFilterL2FunctionCode[eServiceS2.eSDNLow];
+                    m_filterTelegram.m_dicFilterL2StartDelimiter[eStartDelimiter.eSC] = m_bOldFilterL2StartDelimiterSC;
 
                 }
             }

@@ -15,7 +15,7 @@ namespace velvaRix
 
     /// <summary>
     /// Keyed by GetAddressKey of the DLL addresses. The value pairs the connection format byte with
-    /// the publisher-dynamic flag. An entry is written when an LC_MS1 or LC_Remote_References
+    /// the publisher-dynamic flag. An entry is written when an eEC1 or eEC2
     /// telegram carries at least 8 parameter bytes; later telegrams on the same key read it to size
     /// their parameter block.
     /// </summary>
@@ -35,8 +35,8 @@ namespace velvaRix
     /// </summary>
     private jalreLin.eServiceS2 m_eLastFdlService;
     /// <summary>
-    /// Addresses of the last FF telegram of a class that carries both addresses. LC_Fix_Ack and
-    /// LC_Stat_None telegrams carry no destination address, and LC_Comp carries no source address,
+    /// Addresses of the last FF telegram of a class that carries both addresses. eDT4 and
+    /// eSR telegrams carry no destination address, and eDT5 carries no source address,
     /// so they borrow them from here.
     /// </summary>
     private Byte[] m_byLastFFDAddress;
@@ -49,7 +49,7 @@ namespace velvaRix
     {
       // Start with no remembered request, so a response decoded before any request falls back to
       // this value.
-      m_eLastFdlService = jalreLin.eServiceS2.none;
+      m_eLastFdlService = jalreLin.eServiceS2.eUnknown;
     }    //TelegramHandler
 
     ///////////////////////////////////////////////////////////////////////////////////////////////
@@ -67,7 +67,7 @@ namespace velvaRix
         // false and leaves the telegram untouched.
         switch ( data.m_eDataProtocol )
         {
-          case jalreLin.eDataProtocol.Profibus:
+          case jalreLin.eDataProtocol.ePB:
             if ( lLayer < 2 || lLayer > 4 )
               return false;
 
@@ -85,7 +85,7 @@ namespace velvaRix
                 return false;
             }
 
-          case jalreLin.eDataProtocol.FF_H1:
+          case jalreLin.eDataProtocol.eFF:
             if ( lLayer < 2 || lLayer > 4 )
               return false;
 
@@ -102,7 +102,7 @@ namespace velvaRix
                 return false;
             }
 
-          case jalreLin.eDataProtocol.Profinet:
+          case jalreLin.eDataProtocol.ePN:
             if ( lLayer < 2 || lLayer > 4 )
               return false;
 
@@ -135,7 +135,7 @@ namespace velvaRix
       // Returns false when the call does nothing: wrong protocol, or already decoded. Returns true
       // once a decode attempt was made, even if it failed; the outcome is then in m_bValid and
       // m_eDecodeError.
-      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.Profibus )
+      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.ePB )
         return false;                                //wrong protocol
       // Each layer is decoded at most once. Higher layers re-request this layer and rely on this
       // guard to avoid a second pass.
@@ -147,12 +147,12 @@ namespace velvaRix
       data.m_sDataS2.m_bDecoded = true;
       data.m_sDataS2.m_bValid = true;
 
-      data.m_eDecodeError = jalreLin.eDecodeError.ok;
+      data.m_eDecodeError = jalreLin.eDecodeError.eNoError;
 
-      // A missing buffer is reported as bufferOvrflw, the same error code used for wrong lengths.
+      // A missing buffer is reported as eWrongDataLength, the same error code used for wrong lengths.
       if ( data.m_byData == null )
       {
-        data.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+        data.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
         data.m_sDataS2.m_bValid = false;
         return true;
       }
@@ -173,7 +173,7 @@ namespace velvaRix
         case 0x10:
           if ( lLen != 6 )
           {
-            data.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+            data.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
             data.m_sDataS2.m_bValid = false;
             return true;
           }
@@ -185,7 +185,7 @@ namespace velvaRix
           {
             if ( data.m_byData[5] != 0x16 )
             {
-              data.m_eDecodeError = jalreLin.eDecodeError.ed;
+              data.m_eDecodeError = jalreLin.eDecodeError.eWrongEndDelimiter;
               data.m_sDataS2.m_bValid = false;
               return true;
             }
@@ -201,7 +201,7 @@ namespace velvaRix
 
             if ( data.m_byData[4] != wFcs )
             {
-              data.m_eDecodeError = jalreLin.eDecodeError.fcs;
+              data.m_eDecodeError = jalreLin.eDecodeError.eWrongCRC;
               data.m_sDataS2.m_bValid = false;
               return true;
             }
@@ -220,7 +220,7 @@ namespace velvaRix
           // byte.
           if ( lLen < 10 )
           {
-            data.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+            data.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
             data.m_sDataS2.m_bValid = false;
             return true;
           }
@@ -228,13 +228,13 @@ namespace velvaRix
           // the total size is checked.
           if ( data.m_byData[1] != data.m_byData[2] )
           {
-            data.m_eDecodeError = jalreLin.eDecodeError.lengths;
+            data.m_eDecodeError = jalreLin.eDecodeError.eWrongLengthRepeat;
             data.m_sDataS2.m_bValid = false;
             return true;
           }
           if ( lLen != ( data.m_byData[1] + 6 ) )
           {
-            data.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+            data.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
             data.m_sDataS2.m_bValid = false;
             return true;
           }
@@ -244,7 +244,7 @@ namespace velvaRix
             // The end delimiter sits right after the FCS, at index LE + 5.
             if ( data.m_byData[( data.m_byData[1] + 5 )] != 0x16 )
             {
-              data.m_eDecodeError = jalreLin.eDecodeError.ed;
+              data.m_eDecodeError = jalreLin.eDecodeError.eWrongEndDelimiter;
               data.m_sDataS2.m_bValid = false;
               return true;
             }
@@ -258,7 +258,7 @@ namespace velvaRix
             }
             if ( data.m_byData[( data.m_byData[1] + 4 )] != wFcs )
             {
-              data.m_eDecodeError = jalreLin.eDecodeError.fcs;
+              data.m_eDecodeError = jalreLin.eDecodeError.eWrongCRC;
               data.m_sDataS2.m_bValid = false;
               return true;
             }
@@ -279,7 +279,7 @@ namespace velvaRix
         case 0xA2:
           if ( lLen != 14 )
           {
-            data.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+            data.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
             data.m_sDataS2.m_bValid = false;
             return true;
           }
@@ -288,7 +288,7 @@ namespace velvaRix
           {
             if ( data.m_byData[13] != 0x16 )
             {
-              data.m_eDecodeError = jalreLin.eDecodeError.ed;
+              data.m_eDecodeError = jalreLin.eDecodeError.eWrongEndDelimiter;
               data.m_sDataS2.m_bValid = false;
               return true;
             }
@@ -300,7 +300,7 @@ namespace velvaRix
             }
             if ( data.m_byData[12] != wFcs )
             {
-              data.m_eDecodeError = jalreLin.eDecodeError.fcs;
+              data.m_eDecodeError = jalreLin.eDecodeError.eWrongCRC;
               data.m_sDataS2.m_bValid = false;
               return true;
             }
@@ -321,7 +321,7 @@ namespace velvaRix
           {
             if ( lLen != 3 )
             {
-              data.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+              data.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
               data.m_sDataS2.m_bValid = false;
               return true;
             }
@@ -330,7 +330,7 @@ namespace velvaRix
           {
             if ( lLen != 5 )
             {
-              data.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+              data.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
               data.m_sDataS2.m_bValid = false;
               return true;
             }
@@ -338,17 +338,17 @@ namespace velvaRix
 
           data.m_sDataS2.m_iDADR = data.m_byData[1];
           data.m_sDataS2.m_iSADR = data.m_byData[2];
-          data.m_sDataS2.m_eService = jalreLin.eServiceS2.tok_rt;
+          data.m_sDataS2.m_eService = jalreLin.eServiceS2.eToken;
 
           break;
         // Short acknowledgement. The single byte carries no addresses, so the address and SAP
         // steps below are skipped for it.
         case 0xE5:
-          data.m_sDataS2.m_eService = jalreLin.eServiceS2.sc;
+          data.m_sDataS2.m_eService = jalreLin.eServiceS2.eSC;
 
           break;
         default:
-          data.m_eDecodeError = jalreLin.eDecodeError.unknown_sd_type;
+          data.m_eDecodeError = jalreLin.eDecodeError.eWrongStartDelimiter;
           data.m_sDataS2.m_bValid = false;
           return true;
       }
@@ -419,13 +419,13 @@ namespace velvaRix
       if ( data.m_sDataS2.m_iFrameControl >= 0 )
       {
         if ( Convert.ToByte( Convert.ToByte( data.m_sDataS2.m_iFrameControl ) & Convert.ToByte( 0x40 ) ) == Convert.ToByte( 0x40 ) )
-          data.m_sDataS2.m_ePRM = jalreLin.ePrmS2.req;
+          data.m_sDataS2.m_ePRM = jalreLin.ePrmS2.eReq;
         else
-          data.m_sDataS2.m_ePRM = jalreLin.ePrmS2.res;
+          data.m_sDataS2.m_ePRM = jalreLin.ePrmS2.eRes;
 
         // A response travels from slave to master, so the destination SAP is the master's. A
         // request is the other way round.
-        if ( jalreLin.ePrmS2.res == data.m_sDataS2.m_ePRM )
+        if ( jalreLin.ePrmS2.eRes == data.m_sDataS2.m_ePRM )
         {
           data.m_sDataS2.m_iMasterSAP = data.m_sDataS2.m_iDSAP;
           data.m_sDataS2.m_iSlaveSAP = data.m_sDataS2.m_iSSAP;
@@ -445,7 +445,7 @@ namespace velvaRix
         //determine Service
         if ( data.m_sDataS2.m_iFrameControl == 0xC0 )
         {
-          data.m_sDataS2.m_eService = jalreLin.eServiceS2.dwls0;
+          data.m_sDataS2.m_eService = jalreLin.eServiceS2.eClockValue;
         }
         else
         {
@@ -453,47 +453,47 @@ namespace velvaRix
           // whether the frame is a request or a response.
           byte lFc4_0 = Convert.ToByte( Convert.ToByte( data.m_sDataS2.m_iFrameControl ) & Convert.ToByte( 0x0F ) );
 
-          if ( jalreLin.ePrmS2.res == data.m_sDataS2.m_ePRM )
+          if ( jalreLin.ePrmS2.eRes == data.m_sDataS2.m_ePRM )
           {
             switch ( lFc4_0 )
             {
               case 0x00:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.ack;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eACKpos;
                 break;
               case 0x01:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.u_e;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eACKneg;
                 break;
               case 0x02:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.rr;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eACKnegRR;
                 break;
               case 0x03:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.rs;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eACKnegRS;
                 break;
               case 0x08:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.dl;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eACKnegDL;
                 break;
               case 0x09:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.nr;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eACKnegNR;
                 break;
               case 0x0A:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.dh;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eACKnegDH;
                 break;
               case 0x0C:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.rdl;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eACKnegRDL;
                 break;
               case 0x0D:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.rdh;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eACKnegRDH;
                 break;
               // Unknown response codes take the service of the last request, not an error. The
               // condition holds for every value at or above none.
               default:
                 //last service within token ring
-                if ( m_eLastFdlService >= jalreLin.eServiceS2.none )
+                if ( m_eLastFdlService >= jalreLin.eServiceS2.eUnknown )
                 {
                   data.m_sDataS2.m_eService = m_eLastFdlService;
                   break;
                 }
-                data.m_eDecodeError = jalreLin.eDecodeError.unknown_service;
+                data.m_eDecodeError = jalreLin.eDecodeError.eWrongFunctionCode;
                 data.m_sDataS2.m_bValid = false;
                 return true;
             }
@@ -503,46 +503,46 @@ namespace velvaRix
             switch ( lFc4_0 )
             {
               case 0x00:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.time_event;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eTimeEvent;
                 break;
               case 0x03:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.sda_low;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eSDALow;
                 break;
               case 0x04:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.sdn_low;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eSDNLow;
                 break;
               case 0x05:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.sda_high;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eSDAHigh;
                 break;
               case 0x06:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.sdn_high;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eSDNHigh;
                 break;
               case 0x07:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.msrd;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eDDB;
                 break;
               case 0x09:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.fdl_status;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eFDLStatus;
                 break;
               case 0x0A:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.reserved_10;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eTE;
                 break;
               case 0x0B:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.reserved_11;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eCE;
                 break;
               case 0x0C:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.srd_low;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eSRDLow;
                 break;
               case 0x0D:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.srd_high;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eSRDHigh;
                 break;
               case 0x0E:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.fdl_ident;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eIdent;
                 break;
               case 0x0F:
-                data.m_sDataS2.m_eService = jalreLin.eServiceS2.lsap_status;
+                data.m_sDataS2.m_eService = jalreLin.eServiceS2.eLSAPStatus;
                 break;
               default:
-                data.m_eDecodeError = jalreLin.eDecodeError.unknown_service;
+                data.m_eDecodeError = jalreLin.eDecodeError.eWrongFunctionCode;
                 data.m_sDataS2.m_bValid = false;
                 return true;
             }
@@ -554,7 +554,7 @@ namespace velvaRix
       }
 
       // The user data is copied only if it lies entirely inside the buffer. Otherwise m_byData
-      // stays null, which the DP layer reports as bufferOvrflw.
+      // stays null, which the DP layer reports as eWrongDataLength.
       if ( data.m_sDataS2.m_iDataLen > 0 && lLen >= ( data.m_sDataS2.m_iDataOffset + data.m_sDataS2.m_iDataLen ) )
       {
         data.m_sDataS2.m_byData = new byte[data.m_sDataS2.m_iDataLen];
@@ -570,23 +570,23 @@ namespace velvaRix
       DecodeSAP( int iSAP, Boolean bIsMaster )
     {
       // Master SAPs and slave SAPs use separate tables, so the same number can decode differently.
-      // For example, 62 is SetPrm on the master side and RTMaster on the slave side.
+      // For example, 62 is MS0 on the master side and Chk_Cfg on the slave side.
       if ( bIsMaster )
       {
         switch ( iSAP )
         {
           case 0:
-            return jalreLin.eSAP.sapReset;
+            return jalreLin.eSAP.eNIL;
           case 50:
-            return jalreLin.eSAP.sapMasterRM;
+            return jalreLin.eSAP.eMS2;
           case 51:
-            return jalreLin.eSAP.sapMasterCM;
+            return jalreLin.eSAP.eMS1;
           case 54:
-            return jalreLin.eSAP.sapMasterAlarm;
+            return jalreLin.eSAP.eMM;
           case 62:
-            return jalreLin.eSAP.sapMasterSetPrm;
+            return jalreLin.eSAP.eMS0;
           default:
-            return jalreLin.eSAP.sapUnknown;
+            return jalreLin.eSAP.eUnknown;
         }
       }
       else
@@ -594,37 +594,37 @@ namespace velvaRix
         // Slave SAPs 1 to 48 are treated as data SAPs. This check comes before the table, so those
         // numbers never reach it.
         if ( iSAP > 0 && iSAP <= 48 )
-          return jalreLin.eSAP.sapDS;
+          return jalreLin.eSAP.eServer;
         switch ( iSAP )
         {
           case 0:
-            return jalreLin.eSAP.sapReset;
+            return jalreLin.eSAP.eNIL;
           case 49:
-            return jalreLin.eSAP.sapStatus;
+            return jalreLin.eSAP.eResourceManager;
           case 50:
-            return jalreLin.eSAP.sapRM;
+            return jalreLin.eSAP.eAlarm;
           case 51:
-            return jalreLin.eSAP.sapCM;
+            return jalreLin.eSAP.eCommunication;
           case 53:
-            return jalreLin.eSAP.sapSetPrm_IF;
+            return jalreLin.eSAP.eExtUserPrm;
           case 55:
-            return jalreLin.eSAP.sapCM_Alarm;
+            return jalreLin.eSAP.eSetSlaveAdd;
           case 56:
-            return jalreLin.eSAP.sapAlarm;
+            return jalreLin.eSAP.eRdInp;
           case 57:
-            return jalreLin.eSAP.sapCheckCfg;
+            return jalreLin.eSAP.eRdOutp;
           case 58:
-            return jalreLin.eSAP.sapGetCfg;
+            return jalreLin.eSAP.eGlobalControl;
           case 59:
-            return jalreLin.eSAP.sapDiag;
+            return jalreLin.eSAP.eGetCfg;
           case 60:
-            return jalreLin.eSAP.sapSetPrm;
+            return jalreLin.eSAP.eSlaveDiagnosis;
           case 61:
-            return jalreLin.eSAP.sapRTSlave;
+            return jalreLin.eSAP.eSetPrm;
           case 62:
-            return jalreLin.eSAP.sapRTMaster;
+            return jalreLin.eSAP.eChkCfg;
           default:
-            return jalreLin.eSAP.sapUnknown;
+            return jalreLin.eSAP.eUnknown;
         }
       }
     }    //DecodeSAP
@@ -636,7 +636,7 @@ namespace velvaRix
     {
       // Decodes Profibus DP (layer 3) from the FDL result. Layer 2 is requested first. The
       // bRecursiveCall flag limits the look-back at the previous telegram to one level.
-      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.Profibus )
+      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.ePB )
         return false;                                //wrong protocol
 
       // The return value is ignored because false only means layer 2 was already decoded.
@@ -650,7 +650,7 @@ namespace velvaRix
 
       // Resets the telegram-wide error, overwriting any FDL error code. Callers read layer 2
       // validity from m_sDataS2.m_bValid instead.
-      data.m_eDecodeError = jalreLin.eDecodeError.ok;
+      data.m_eDecodeError = jalreLin.eDecodeError.eNoError;
 
       if ( data.m_sDataS2.m_bValid == false )
       {
@@ -663,7 +663,7 @@ namespace velvaRix
         // An empty array is put in place so later layers do not find null here again.
         data.m_sDataS2.m_byData = new byte[0];
 
-        data.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+        data.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
         data.m_sDataS2.m_sDataS7.m_bValid = false;
         return true;
       }
@@ -679,37 +679,37 @@ namespace velvaRix
         }
 
         if ( m_lstData_S1[data.m_lTelNo - 1].m_sDataS2.m_sDataS7.m_bDecoded == true &&
-                    m_lstData_S1[data.m_lTelNo - 1].m_sDataS2.m_sDataS7.m_eService == jalreLin.eServiceS7.RD_8 )
+                    m_lstData_S1[data.m_lTelNo - 1].m_sDataS2.m_sDataS7.m_eService == jalreLin.eServiceS7.eDPV0_DataExchange )
         {
-          data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_8;
+          data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_DataExchange;
           data.m_sDataS2.m_sDataS7.m_byData = new byte[0] { };
           // Marked as a response so that layer 4 and the display treat the acknowledgement as the
           // slave side.
-          data.m_sDataS2.m_ePRM = jalreLin.ePrmS2.res;
+          data.m_sDataS2.m_ePRM = jalreLin.ePrmS2.eRes;
           return true;
         }
         else if ( m_lstData_S1[data.m_lTelNo - 1].m_sDataS2.m_sDataS7.m_bDecoded == true &&
-                   m_lstData_S1[data.m_lTelNo - 1].m_sDataS2.m_sDataS7.m_eService == jalreLin.eServiceS7.RD_9 )
+                   m_lstData_S1[data.m_lTelNo - 1].m_sDataS2.m_sDataS7.m_eService == jalreLin.eServiceS7.eDPV0_ChkCfg )
         {
-          data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_9;
+          data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_ChkCfg;
           data.m_sDataS2.m_sDataS7.m_byData = new byte[0] { };
-          data.m_sDataS2.m_ePRM = jalreLin.ePrmS2.res;
+          data.m_sDataS2.m_ePRM = jalreLin.ePrmS2.eRes;
           return true;
         }
         else if ( m_lstData_S1[data.m_lTelNo - 1].m_sDataS2.m_sDataS7.m_bDecoded == true &&
-            m_lstData_S1[data.m_lTelNo - 1].m_sDataS2.m_sDataS7.m_eService == jalreLin.eServiceS7.RD_10 )
+            m_lstData_S1[data.m_lTelNo - 1].m_sDataS2.m_sDataS7.m_eService == jalreLin.eServiceS7.eDPV0_SetPrm )
         {
-          data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_10;
+          data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_SetPrm;
           data.m_sDataS2.m_sDataS7.m_byData = new byte[0] { };
-          data.m_sDataS2.m_ePRM = jalreLin.ePrmS2.res;
+          data.m_sDataS2.m_ePRM = jalreLin.ePrmS2.eRes;
           return true;
         }
         else if ( m_lstData_S1[data.m_lTelNo - 1].m_sDataS2.m_sDataS7.m_bDecoded == true &&
-          m_lstData_S1[data.m_lTelNo - 1].m_sDataS2.m_sDataS7.m_eService == jalreLin.eServiceS7.RD_17 )
+          m_lstData_S1[data.m_lTelNo - 1].m_sDataS2.m_sDataS7.m_eService == jalreLin.eServiceS7.eDPV0_SetPrmExt )
         {
-          data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_17;
+          data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_SetPrmExt;
           data.m_sDataS2.m_sDataS7.m_byData = new byte[0] { };
-          data.m_sDataS2.m_ePRM = jalreLin.ePrmS2.res;
+          data.m_sDataS2.m_ePRM = jalreLin.ePrmS2.eRes;
           return true;
         }
       }
@@ -718,7 +718,7 @@ namespace velvaRix
       if ( data.m_sDataS2.m_iStartDelimiter == 0x10 &&
                data.m_byData.Length > 3 && data.m_byData[3] == 0x0D )
       {
-        data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.PA_19;
+        data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_FailSafe;
         data.m_sDataS2.m_sDataS7.m_byData = new byte[0] { };
         return true;
       }
@@ -741,7 +741,7 @@ namespace velvaRix
 
       // The master/slave SAP assignment is repeated here because a short acknowledgement handled
       // above may have switched the direction to response.
-      if ( jalreLin.ePrmS2.res == data.m_sDataS2.m_ePRM )
+      if ( jalreLin.ePrmS2.eRes == data.m_sDataS2.m_ePRM )
       {
         data.m_sDataS2.m_iMasterSAP = data.m_sDataS2.m_iDSAP;
         data.m_sDataS2.m_iSlaveSAP = data.m_sDataS2.m_iSSAP;
@@ -758,7 +758,7 @@ namespace velvaRix
            ( ( data.m_sDataS2.m_iMasterSAP < 0 ) && ( data.m_sDataS2.m_iSlaveSAP >= 0 ) ) )
       {
         //error
-        data.m_eDecodeError = jalreLin.eDecodeError.sap;
+        data.m_eDecodeError = jalreLin.eDecodeError.eWrongSAP;
         data.m_sDataS2.m_sDataS7.m_bValid = false;
         return true;
       }
@@ -771,21 +771,21 @@ namespace velvaRix
           if ( data.m_sDataS2.m_iSlaveSAP != -1 )
             break;
 
-          // No SAPs, no data and a zero frame control is decoded as RD_18. Frame control 0x80 is
-          // RD_48. Anything else carrying data (or an FCB telegram) is data exchange, RD_8.
+          // No SAPs, no data and a zero frame control is decoded as eDPV0_SetTimeEvent. Frame control 0x80 is
+          // eDPV2_ClockValue. Anything else carrying data (or an FCB telegram) is data exchange, eDPV0_DataExchange.
           if ( data.m_sDataS2.m_byData.Length == 0 && data.m_sDataS2.m_iFrameControl == 0 && !bFcbTelegram )
           {
-            data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_18;
+            data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_SetTimeEvent;
             data.m_sDataS2.m_sDataS7.m_byData = new byte[0] { };
           }
           else if ( data.m_sDataS2.m_iFrameControl == 0x80 )
           {
-            data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_48;
+            data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV2_ClockValue;
             data.m_sDataS2.m_sDataS7.m_byData = data.m_sDataS2.m_byData;
           }
           else if ( data.m_sDataS2.m_byData.Length > 0 || bFcbTelegram )
           {
-            data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_8;
+            data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_DataExchange;
             data.m_sDataS2.m_sDataS7.m_byData = data.m_sDataS2.m_byData;
           }
           break;
@@ -795,10 +795,10 @@ namespace velvaRix
           // different services.
           if ( data.m_sDataS2.m_iSlaveSAP == 49 )
           {
-            if ( jalreLin.ePrmS2.res == data.m_sDataS2.m_ePRM )
-              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_31;
+            if ( jalreLin.ePrmS2.eRes == data.m_sDataS2.m_ePRM )
+              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV1_C2ResourceManager;
             else
-              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_29;
+              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV1_C2Initiate;
 
             data.m_sDataS2.m_sDataS7.m_byData = data.m_sDataS2.m_byData;
             break;
@@ -810,7 +810,7 @@ namespace velvaRix
 
           if ( data.m_sDataS2.m_byData.Length < 1 )
           {
-            data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_32;
+            data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV1_C2Poll;
             data.m_sDataS2.m_sDataS7.m_byData = new byte[0] { };
           }
           else
@@ -820,36 +820,36 @@ namespace velvaRix
             // function 94.
             data.m_sDataS2.m_sDataS7.m_iFunctNum = Convert.ToByte( data.m_sDataS2.m_byData[0] ) & Convert.ToByte( ( 0x7F ) );
 
-            jalreLin.eServiceS7 lTmpService = jalreLin.eServiceS7.none;
+            jalreLin.eServiceS7 lTmpService = jalreLin.eServiceS7.eUnknown;
             switch ( data.m_sDataS2.m_sDataS7.m_iFunctNum )
             {
               case ( 72 ):
-                lTmpService = jalreLin.eServiceS7.RD_37;
+                lTmpService = jalreLin.eServiceS7.eDPV1_C2Idle;
                 break;
               case ( 81 ):
-                lTmpService = jalreLin.eServiceS7.RD_36;
+                lTmpService = jalreLin.eServiceS7.eDPV1_C2DataTransport;
                 break;
               case ( 87 ):
-                lTmpService = jalreLin.eServiceS7.RD_29;
+                lTmpService = jalreLin.eServiceS7.eDPV1_C2Initiate;
                 break;
               case ( 88 ):
-                lTmpService = jalreLin.eServiceS7.RD_30;
+                lTmpService = jalreLin.eServiceS7.eDPV1_C2Abort;
                 break;
               case ( 92 ):
-                lTmpService = jalreLin.eServiceS7.RD_35;
+                lTmpService = jalreLin.eServiceS7.eDPV1_C2AlarmAck;
                 break;
               case ( 94 ):
-                lTmpService = jalreLin.eServiceS7.RD_33;
+                lTmpService = jalreLin.eServiceS7.eDPV1_C2Read;
                 break;
               case ( 95 ):
-                lTmpService = jalreLin.eServiceS7.RD_34;
+                lTmpService = jalreLin.eServiceS7.eDPV1_C2Write;
                 break;
               default:
-                data.m_eDecodeError = jalreLin.eDecodeError.unknown_function;
+                data.m_eDecodeError = jalreLin.eDecodeError.eWrongDPService;
                 data.m_sDataS2.m_sDataS7.m_bValid = false;
                 return true;
             }
-            if ( jalreLin.eServiceS7.none == lTmpService )
+            if ( jalreLin.eServiceS7.eUnknown == lTmpService )
               break;
 
             data.m_sDataS2.m_sDataS7.m_eService = lTmpService;
@@ -869,61 +869,61 @@ namespace velvaRix
 
           if ( data.m_sDataS2.m_byData.Length < 1 )
           {
-            data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_23;
+            data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV1_Poll;
             data.m_sDataS2.m_sDataS7.m_byData = new byte[0] { };
           }
           else
           {
             data.m_sDataS2.m_sDataS7.m_iFunctNum = Convert.ToByte( data.m_sDataS2.m_byData[0] ) & Convert.ToByte( ( 0x7F ) );
 
-            jalreLin.eServiceS7 lTmpService = jalreLin.eServiceS7.none;
+            jalreLin.eServiceS7 lTmpService = jalreLin.eServiceS7.eUnknown;
             switch ( data.m_sDataS2.m_sDataS7.m_iFunctNum )
             {
               case ( 72 ):
-                lTmpService = jalreLin.eServiceS7.RD_28;
+                lTmpService = jalreLin.eServiceS7.eDPV1_Idle;
                 break;
               case ( 81 ):
-                lTmpService = jalreLin.eServiceS7.RD_27;
+                lTmpService = jalreLin.eServiceS7.eDPV1_DataTransport;
                 break;
               case ( 87 ):
-                lTmpService = jalreLin.eServiceS7.RD_20;
+                lTmpService = jalreLin.eServiceS7.eDPV1_Initiate;
                 break;
               case ( 88 ):
-                lTmpService = jalreLin.eServiceS7.RD_21;
+                lTmpService = jalreLin.eServiceS7.eDPV1_Abort;
                 break;
               case ( 92 ):
-                lTmpService = jalreLin.eServiceS7.RD_26;
+                lTmpService = jalreLin.eServiceS7.eDPV1_AlarmAck;
                 break;
               case ( 94 ):
-                lTmpService = jalreLin.eServiceS7.RD_24;
+                lTmpService = jalreLin.eServiceS7.eDPV1_Read;
                 break;
               case ( 95 ):
-                lTmpService = jalreLin.eServiceS7.RD_25;
+                lTmpService = jalreLin.eServiceS7.eDPV1_Write;
                 break;
               // On SAP 51 the function numbers with bit 7 set (209, 215, 220, 222, 223) are listed
               // as well. After the 0x7F mask they can never match, so the masked values above
               // decide.
               case ( 209 ):
-                lTmpService = jalreLin.eServiceS7.RD_27;
+                lTmpService = jalreLin.eServiceS7.eDPV1_DataTransport;
                 break;
               case ( 215 ):
-                lTmpService = jalreLin.eServiceS7.RD_20;
+                lTmpService = jalreLin.eServiceS7.eDPV1_Initiate;
                 break;
               case ( 220 ):
-                lTmpService = jalreLin.eServiceS7.RD_26;
+                lTmpService = jalreLin.eServiceS7.eDPV1_AlarmAck;
                 break;
               case ( 222 ):
-                lTmpService = jalreLin.eServiceS7.RD_24;
+                lTmpService = jalreLin.eServiceS7.eDPV1_Read;
                 break;
               case ( 223 ):
-                lTmpService = jalreLin.eServiceS7.RD_25;
+                lTmpService = jalreLin.eServiceS7.eDPV1_Write;
                 break;
               default:
-                data.m_eDecodeError = jalreLin.eDecodeError.unknown_function;
+                data.m_eDecodeError = jalreLin.eDecodeError.eWrongDPService;
                 data.m_sDataS2.m_sDataS7.m_bValid = false;
                 return true;
             }
-            if ( jalreLin.eServiceS7.none == lTmpService )
+            if ( jalreLin.eServiceS7.eUnknown == lTmpService )
               break;
 
             data.m_sDataS2.m_sDataS7.m_eService = lTmpService;
@@ -943,37 +943,37 @@ namespace velvaRix
             // recognised.
             data.m_sDataS2.m_sDataS7.m_iFunctNum = Convert.ToByte( data.m_sDataS2.m_byData[0] ) & Convert.ToByte( ( 0x1F ) );
 
-            jalreLin.eServiceS7 lTmpService = jalreLin.eServiceS7.none;
+            jalreLin.eServiceS7 lTmpService = jalreLin.eServiceS7.eUnknown;
             switch ( data.m_sDataS2.m_sDataS7.m_iFunctNum )
             {
               case ( 1 ):
-                lTmpService = jalreLin.eServiceS7.RD_1;
+                lTmpService = jalreLin.eServiceS7.eGetMasterDiag;
                 break;
               case ( 2 ):
-                lTmpService = jalreLin.eServiceS7.RD_2;
+                lTmpService = jalreLin.eServiceS7.eStartSeq;
                 break;
               case ( 3 ):
-                lTmpService = jalreLin.eServiceS7.RD_3;
+                lTmpService = jalreLin.eServiceS7.eDownload;
                 break;
               case ( 4 ):
-                lTmpService = jalreLin.eServiceS7.RD_4;
+                lTmpService = jalreLin.eServiceS7.eUpload;
                 break;
               case ( 5 ):
-                lTmpService = jalreLin.eServiceS7.RD_5;
+                lTmpService = jalreLin.eServiceS7.eEndSeq;
                 break;
               case ( 6 ):
-                lTmpService = jalreLin.eServiceS7.RD_6;
+                lTmpService = jalreLin.eServiceS7.eActParaBct;
                 break;
               case ( 7 ):
-                lTmpService = jalreLin.eServiceS7.RD_7;
+                lTmpService = jalreLin.eServiceS7.eActParam;
                 break;
               default:
-                data.m_eDecodeError = jalreLin.eDecodeError.unknown_function;
+                data.m_eDecodeError = jalreLin.eDecodeError.eWrongDPService;
                 data.m_sDataS2.m_sDataS7.m_bValid = false;
                 return true;
 
             }
-            if ( jalreLin.eServiceS7.none == lTmpService )
+            if ( jalreLin.eServiceS7.eUnknown == lTmpService )
               break;
 
             data.m_sDataS2.m_sDataS7.m_eService = lTmpService;
@@ -987,31 +987,31 @@ namespace velvaRix
           switch ( data.m_sDataS2.m_iSlaveSAP )
           {
             case 53:
-              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_17;
+              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_SetPrmExt;
               data.m_sDataS2.m_sDataS7.m_byData = data.m_sDataS2.m_byData;
               break;
             case 55:
-              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_16;
+              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_SetSlaveAdd;
               data.m_sDataS2.m_sDataS7.m_byData = data.m_sDataS2.m_byData;
               break;
             case 56:
-              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_15;
+              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_RDInput;
               data.m_sDataS2.m_sDataS7.m_byData = new byte[0] { };
               break;
             case 57:
-              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_14;
+              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_RDOutput;
               data.m_sDataS2.m_sDataS7.m_byData = new byte[0] { };
               break;
             case 58:
-              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_13;
+              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_GlobalControl;
               data.m_sDataS2.m_sDataS7.m_byData = data.m_sDataS2.m_byData;
               break;
             case 59:
-              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_12;
+              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_GetCfg;
               data.m_sDataS2.m_sDataS7.m_byData = data.m_sDataS2.m_byData;
               break;
             case 60:
-              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_11;
+              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_SlaveDiag;
               data.m_sDataS2.m_sDataS7.m_byData = new byte[0] { };
               //remember ident number of the slave
               if ( m_mainDialog != null && m_bOnlineView && data.m_sDataS2.m_byData.Length >= 6 )
@@ -1023,21 +1023,21 @@ namespace velvaRix
               }
               break;
             case 61:
-              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_10;
+              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_SetPrm;
               data.m_sDataS2.m_sDataS7.m_byData = data.m_sDataS2.m_byData;
               break;
             case 62:
-              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.RD_9;
+              data.m_sDataS2.m_sDataS7.m_eService = jalreLin.eServiceS7.eDPV0_ChkCfg;
               data.m_sDataS2.m_sDataS7.m_byData = data.m_sDataS2.m_byData;
               break;
             default:
-              data.m_eDecodeError = jalreLin.eDecodeError.unknown_function;
+              data.m_eDecodeError = jalreLin.eDecodeError.eWrongDPService;
               data.m_sDataS2.m_sDataS7.m_bValid = false;
               return true;
           }
           break;
         default:
-          data.m_eDecodeError = jalreLin.eDecodeError.sap;
+          data.m_eDecodeError = jalreLin.eDecodeError.eWrongSAP;
           data.m_sDataS2.m_sDataS7.m_bValid = false;
           return true;
 
@@ -1053,7 +1053,7 @@ namespace velvaRix
     {
       // Decodes the application layer (layer 4) from the DP result. It runs the layer 3 decode
       // (and through it layer 2) first.
-      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.Profibus )
+      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.ePB )
         return false;
 
       ExtractLayerData( ref data, 3, busType, bFilterMode );
@@ -1064,7 +1064,7 @@ namespace velvaRix
       data.m_sDataS2.m_sDataS7.m_sDataS8.m_bDecoded = true;
       data.m_sDataS2.m_sDataS7.m_sDataS8.m_bValid = true;
 
-      data.m_eDecodeError = jalreLin.eDecodeError.ok;
+      data.m_eDecodeError = jalreLin.eDecodeError.eNoError;
 
       if ( data.m_sDataS2.m_sDataS7.m_bValid == false )
       {
@@ -1077,24 +1077,24 @@ namespace velvaRix
       {
         data.m_sDataS2.m_sDataS7.m_byData = new byte[0];
 
-        data.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+        data.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
         data.m_sDataS2.m_sDataS7.m_sDataS8.m_bValid = false;
         return true;
       }
 
-      // Data exchange and the two configuration services pass their DP payload through unchanged.
-      if ( ( jalreLin.eServiceS7.RD_8 == data.m_sDataS2.m_sDataS7.m_eService ) ||
-           ( jalreLin.eServiceS7.RD_15 == data.m_sDataS2.m_sDataS7.m_eService ) ||
-           ( jalreLin.eServiceS7.RD_14 == data.m_sDataS2.m_sDataS7.m_eService ) )
+      // Data exchange and the two read services (inputs, outputs) pass their DP payload through unchanged.
+      if ( ( jalreLin.eServiceS7.eDPV0_DataExchange == data.m_sDataS2.m_sDataS7.m_eService ) ||
+           ( jalreLin.eServiceS7.eDPV0_RDInput == data.m_sDataS2.m_sDataS7.m_eService ) ||
+           ( jalreLin.eServiceS7.eDPV0_RDOutput == data.m_sDataS2.m_sDataS7.m_eService ) )
       {
-        data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.req_local_ok;
+        data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.eProcess;
         data.m_sDataS2.m_sDataS7.m_sDataS8.m_byData = data.m_sDataS2.m_sDataS7.m_byData;
       }
-      else if ( ( jalreLin.eServiceS7.RD_24 == data.m_sDataS2.m_sDataS7.m_eService ) || ( jalreLin.eServiceS7.RD_33 == data.m_sDataS2.m_sDataS7.m_eService ) )
+      else if ( ( jalreLin.eServiceS7.eDPV1_Read == data.m_sDataS2.m_sDataS7.m_eService ) || ( jalreLin.eServiceS7.eDPV1_C2Read == data.m_sDataS2.m_sDataS7.m_eService ) )
       {
         // Read services. A response carries slot, index, a length byte and the data. A request
         // carries only slot and index.
-        if ( jalreLin.ePrmS2.res == data.m_sDataS2.m_ePRM )
+        if ( jalreLin.ePrmS2.eRes == data.m_sDataS2.m_ePRM )
         {
           // The negative flag is bit 7 of the raw function byte in the FDL data. It was masked off
           // in the DP function number.
@@ -1102,7 +1102,7 @@ namespace velvaRix
           {
             if ( data.m_sDataS2.m_sDataS7.m_byData.Length >= 3 )
             {
-              data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.read_challenge_ok;
+              data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.eParamRead;
               data.m_sDataS2.m_sDataS7.m_sDataS8.m_wSlot = data.m_sDataS2.m_sDataS7.m_byData[0];
               data.m_sDataS2.m_sDataS7.m_sDataS8.m_wIndex = data.m_sDataS2.m_sDataS7.m_byData[1];
 
@@ -1120,7 +1120,7 @@ namespace velvaRix
           {
             if ( data.m_sDataS2.m_sDataS7.m_byData.Length >= 3 )
             {
-              data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.negative_ack_ne;
+              data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.eError;
               data.m_sDataS2.m_sDataS7.m_sDataS8.m_byData = new byte[3];
               // A negative acknowledgement keeps its first three DP bytes, without reading them as
               // slot or index.
@@ -1132,25 +1132,25 @@ namespace velvaRix
         {
           if ( data.m_sDataS2.m_sDataS7.m_byData.Length >= 2 )
           {
-            data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.read_challenge_ok;
+            data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.eParamRead;
             data.m_sDataS2.m_sDataS7.m_sDataS8.m_wSlot = data.m_sDataS2.m_sDataS7.m_byData[0];
             data.m_sDataS2.m_sDataS7.m_sDataS8.m_wIndex = data.m_sDataS2.m_sDataS7.m_byData[1];
             data.m_sDataS2.m_sDataS7.m_sDataS8.m_byData = new byte[0] { };
           }
         }
       }
-      else if ( ( jalreLin.eServiceS7.RD_25 == data.m_sDataS2.m_sDataS7.m_eService ) ||
-           ( jalreLin.eServiceS7.RD_34 == data.m_sDataS2.m_sDataS7.m_eService ) )
+      else if ( ( jalreLin.eServiceS7.eDPV1_Write == data.m_sDataS2.m_sDataS7.m_eService ) ||
+           ( jalreLin.eServiceS7.eDPV1_C2Write == data.m_sDataS2.m_sDataS7.m_eService ) )
       {
         // Write services mirror the read services. Here the response carries slot and index, and
         // the request carries the data.
-        if ( jalreLin.ePrmS2.res == data.m_sDataS2.m_ePRM )
+        if ( jalreLin.ePrmS2.eRes == data.m_sDataS2.m_ePRM )
         {
           if ( ( data.m_sDataS2.m_byData[0] & Convert.ToByte( ( 0x80 ) ) ) == 0 ) //Write/Write local
           {
             if ( data.m_sDataS2.m_sDataS7.m_byData.Length >= 2 )
             {
-              data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.write_challenge_ok;
+              data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.eParamWrite;
               data.m_sDataS2.m_sDataS7.m_sDataS8.m_wSlot = data.m_sDataS2.m_sDataS7.m_byData[0];
               data.m_sDataS2.m_sDataS7.m_sDataS8.m_wIndex = data.m_sDataS2.m_sDataS7.m_byData[1];
             }
@@ -1159,7 +1159,7 @@ namespace velvaRix
           {
             if ( data.m_sDataS2.m_sDataS7.m_byData.Length >= 3 )
             {
-              data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.negative_ack_ne;
+              data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.eError;
               data.m_sDataS2.m_sDataS7.m_sDataS8.m_byData = new byte[3];
               Array.Copy( data.m_sDataS2.m_sDataS7.m_byData, data.m_sDataS2.m_sDataS7.m_sDataS8.m_byData, 3 );
             }
@@ -1169,7 +1169,7 @@ namespace velvaRix
         {
           if ( data.m_sDataS2.m_sDataS7.m_byData.Length >= 3 )
           {
-            data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.write_challenge_ok;
+            data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.eParamWrite;
             data.m_sDataS2.m_sDataS7.m_sDataS8.m_wSlot = data.m_sDataS2.m_sDataS7.m_byData[0];
             data.m_sDataS2.m_sDataS7.m_sDataS8.m_wIndex = data.m_sDataS2.m_sDataS7.m_byData[1];
 
@@ -1182,13 +1182,13 @@ namespace velvaRix
           }
         }
       }
-      else if ( jalreLin.eServiceS7.RD_27 == data.m_sDataS2.m_sDataS7.m_eService )
+      else if ( jalreLin.eServiceS7.eDPV1_DataTransport == data.m_sDataS2.m_sDataS7.m_eService )
       {
         // The diagnosis alarm uses the same slot, index, length layout as a read response, with
         // the same length clamp.
         if ( data.m_sDataS2.m_sDataS7.m_byData.Length >= 3 ) //Diag-Alarm
         {
-          data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.diag_alarm;
+          data.m_sDataS2.m_sDataS7.m_sDataS8.m_eService = jalreLin.eServiceS8.eParam;
           data.m_sDataS2.m_sDataS7.m_sDataS8.m_wSlot = data.m_sDataS2.m_sDataS7.m_byData[0];
           data.m_sDataS2.m_sDataS7.m_sDataS8.m_wIndex = data.m_sDataS2.m_sDataS7.m_byData[1];
 
@@ -1211,7 +1211,7 @@ namespace velvaRix
     {
       // Decodes the FF H1 data link layer from the raw telegram. It fills the class, addresses,
       // parameter block and payload, and updates the connection and address state of the handler.
-      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.FF_H1 )
+      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.eFF )
         return false;                         //wrong protocol
       if ( data.m_sDataDLL.m_bDecoded == true )
         return false;       //already decoded
@@ -1221,18 +1221,18 @@ namespace velvaRix
 
       data.m_sDataDLL.m_byConnFormat = 0;
 
-      data.m_sDataDLL.m_eDecodeError = jalreLin.eDecodeError.ok;
+      data.m_sDataDLL.m_eDecodeError = jalreLin.eDecodeError.eNoError;
 
       // A null parameter block means none was found. The payload defaults to empty.
       data.m_sDataDLL.m_byParam = null;                    //FMS PI
 
       data.m_sDataDLL.m_byData = new byte[0];         //no data
 
-      data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.none;
+      data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eUnknown;
 
       if ( data.m_byData == null )
       {
-        data.m_sDataDLL.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+        data.m_sDataDLL.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
         data.m_sDataDLL.m_bValid = false;
         return true;
       }
@@ -1272,21 +1272,21 @@ namespace velvaRix
         case 0:
           if ( lPri == 0x00 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_9Oct;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eCT;
             lDADDR_Start = 1;
             lAddrLen = 1;
             lPar_Len = 0;
           }
           else if ( lPri == 0x01 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_9Oct_Ack;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.ePR;
             lSADDR_Start = 1;
             lAddrLen = 1;
             lPar_Len = 0;
           }
           else if ( lPri == 0x02 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Bounce_9Oct;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eTL;
             lDADDR_Start = 1;
             lAddrLen = 1;
             lDataStart = 2;
@@ -1294,31 +1294,31 @@ namespace velvaRix
           }
           else
           {
-            data.m_sDataDLL.m_eDecodeError = jalreLin.eDecodeError.unknown_dll_sd_type;
+            data.m_sDataDLL.m_eDecodeError = jalreLin.eDecodeError.eFFWrongFrameControl;
             data.m_sDataDLL.m_bValid = false;
             return true;
           }
-          data.m_sDataDLL.m_ePriority = jalreLin.eFF_Priority.Normal;
+          data.m_sDataDLL.m_ePriority = jalreLin.eFF_Priority.eNL;
           break;
         case 1:
           if ( lPri == 0x01 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Stat;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eTD;
             lSADDR_Start = 1;
             lAddrLen = 1;
             lDataStart = 2;
-            // The LC_Stat class reserves 20 parameter bytes ahead of its data.
+            // The eTD class reserves 20 parameter bytes ahead of its data.
             lPar_Len = 20;
           }
           else if ( lPri == 0x02 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Stat_Lsap;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eRT;
             lDataStart = 1;
             lPar_Len = 0;
           }
           else if ( lPri == 0x03 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Stat_None;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eSR;
             lSADDR_Start = 1;
             lAddrLen = 1;
             lDataStart = 2;
@@ -1326,21 +1326,21 @@ namespace velvaRix
           }
           else
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Stat_Req;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eWK;
             lPar_Len = 0;
           }
-          data.m_sDataDLL.m_ePriority = jalreLin.eFF_Priority.Normal;
+          data.m_sDataDLL.m_ePriority = jalreLin.eFF_Priority.eNL;
           break;
         case 2:
           if ( lPri == 0x00 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_No_Stat;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eRI;
             lDataStart = 1;
             lPar_Len = 2;
           }
           else if ( lPri == 0x02 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Stat_Lsap_Resp;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.ePN;
             lDADDR_Start = 1;
             lAddrLen = 1;
             lDataStart = 2;
@@ -1348,27 +1348,27 @@ namespace velvaRix
           }
           else if ( lPri == 0x03 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_None_Stat;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eCL;
             lPar_Len = 0;
             lDataStart = 1;
           }
           else
           {
-            data.m_sDataDLL.m_eDecodeError = jalreLin.eDecodeError.unknown_dll_sd_type;
+            data.m_sDataDLL.m_eDecodeError = jalreLin.eDecodeError.eFFWrongFrameControl;
             data.m_sDataDLL.m_bValid = false;
             return true;
           }
-          data.m_sDataDLL.m_ePriority = jalreLin.eFF_Priority.Normal;
+          data.m_sDataDLL.m_ePriority = jalreLin.eFF_Priority.eNL;
           break;
         case 3:
           if ( lPri == 0x00 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Echo;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eIDLE;
             lPar_Len = 0;
           }
           else
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Stat_No_Stat;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.ePT;
             lDADDR_Start = 1;
             lAddrLen = 1;
             lDataStart = 2;
@@ -1378,12 +1378,12 @@ namespace velvaRix
         case 5:
           if ( lPri == 0x00 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Comp;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eDT5;
             lDataStart = 1;
           }
           else
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Userdat;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eDT3;
             if ( lFormat == 0x01 )
             {
               lSADDR_Start = 1;
@@ -1400,7 +1400,7 @@ namespace velvaRix
         case 6:
           if ( lPri == 0x00 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_User_Fix;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eDC2;
             if ( lFormat == 0x01 )
             {
               lSADDR_Start = 1;
@@ -1415,7 +1415,7 @@ namespace velvaRix
           }
           else
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_User_Req;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eRC2;
             if ( lFormat == 0x01 )
             {
               lSADDR_Start = 1;
@@ -1432,7 +1432,7 @@ namespace velvaRix
         case 7:
           if ( lPri == 0x00 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Req_Fix_Ack;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eDC1;
             if ( lFormat == 0x01 )
             {
               lDADDR_Start = 1;
@@ -1449,7 +1449,7 @@ namespace velvaRix
           }
           else
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Fix;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eRC1;
             if ( lFormat == 0x01 )
             {
               lDADDR_Start = 1;
@@ -1468,7 +1468,7 @@ namespace velvaRix
         case 8:
           if ( lPri == 0x00 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Resp_Opt_Opt;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eES;
             if ( lFormat == 0x01 )
             {
               lDADDR_Start = 1;
@@ -1483,7 +1483,7 @@ namespace velvaRix
           }
           else
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Req_Opt_Opt;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eCA2;
             if ( lFormat == 0x01 )
             {
               lDADDR_Start = 1;
@@ -1499,12 +1499,12 @@ namespace velvaRix
         case 9:
           if ( lPri == 0x00 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Fix_Ack;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eDT4;
             lDataStart = 1;
           }
           else
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Opt;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eDT2;
             if ( lFormat == 0x01 )
             {
               lDADDR_Start = 1;
@@ -1518,7 +1518,7 @@ namespace velvaRix
           }
           break;
         case 10:
-          data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Req_Opt;
+          data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eCD1;
           if ( lFormat == 0x01 )
           {
             lDADDR_Start = 1;
@@ -1532,7 +1532,7 @@ namespace velvaRix
 
           break;
         case 11:
-          data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Req_Ext_Opt;
+          data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eCD2;
           if ( lFormat == 0x01 )
           {
             lDADDR_Start = 1;
@@ -1547,16 +1547,16 @@ namespace velvaRix
         case 12:
           if ( lPri == 0x00 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_MS0;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eRQ;
             lDADDR_Start = 1;
             lSADDR_Start = 3;
-            // LC_MS0 uses the 2-byte address offsets whatever the format bit says.
+            // eRQ uses the 2-byte address offsets whatever the format bit says.
             lDataStart = 5;
             lPar_Len = 3;
           }
           else
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_MS0_Ack;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eCA1;
             if ( lFormat == 0x01 )
             {
               lDADDR_Start = 1;
@@ -1574,7 +1574,7 @@ namespace velvaRix
         case 13:
           if ( lPri == 0x00 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_MS0_Resp;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eRR;
             lDADDR_Start = 1;
             lSADDR_Start = 3;
             lDataStart = 5;
@@ -1582,7 +1582,7 @@ namespace velvaRix
           }
           else
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_MS0_Req;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eDT1;
             if ( lFormat == 0x01 )
             {
               lDADDR_Start = 1;
@@ -1600,7 +1600,7 @@ namespace velvaRix
         case 14:
           if ( lPri == 0x00 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_Remote_References;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eEC2;
             if ( lFormat == 0x01 )
             {
               lSADDR_Start = 1;
@@ -1617,7 +1617,7 @@ namespace velvaRix
           }
           else
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_MS0_Remote_Ack;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eED2;
             if ( lFormat == 0x01 )
             {
               lDADDR_Start = 1;
@@ -1635,7 +1635,7 @@ namespace velvaRix
         case 15:
           if ( lPri == 0x00 )
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_MS1;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eEC1;
             if ( lFormat == 0x01 )
             {
               lDADDR_Start = 1;
@@ -1654,7 +1654,7 @@ namespace velvaRix
           }
           else
           {
-            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.LC_MS1_Ack;
+            data.m_sDataDLL.m_eClass = jalreLin.eFF_DllClass.eED1;
             if ( lFormat == 0x01 )
             {
               lDADDR_Start = 1;
@@ -1671,7 +1671,7 @@ namespace velvaRix
           break;
         default:
           //no class match found
-          data.m_sDataDLL.m_eDecodeError = jalreLin.eDecodeError.unknown_dll_sd_type;
+          data.m_sDataDLL.m_eDecodeError = jalreLin.eDecodeError.eFFWrongFrameControl;
           data.m_sDataDLL.m_bValid = false;
           return true;
       }
@@ -1698,12 +1698,12 @@ namespace velvaRix
 
       // These classes carry both addresses, so they refresh the remembered addresses, or clear
       // them when an address is missing.
-      if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_MS0_Remote_Ack ||
-           data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Req_Opt ||
-           data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_MS1_Ack ||
-           data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Req_Ext_Opt ||
-           data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_MS0_Ack ||
-           data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Req_Opt_Opt
+      if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eED2 ||
+           data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eCD1 ||
+           data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eED1 ||
+           data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eCD2 ||
+           data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eCA1 ||
+           data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eCA2
          )
       {
         m_byLastFFDAddress = null;
@@ -1722,8 +1722,8 @@ namespace velvaRix
       }
 
       //zero address cases
-      if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Fix_Ack ||
-     data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Stat_None )
+      if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eDT4 ||
+     data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eSR )
       {
         data.m_sDataDLL.m_byDAddr = null;
         if ( m_byLastFFDAddress != null )
@@ -1733,7 +1733,7 @@ namespace velvaRix
         }
       }
 
-      if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Comp )
+      if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eDT5 )
       {
         data.m_sDataDLL.m_bySAddr1 = null;
         if ( m_byLastFFSAddress != null )
@@ -1761,14 +1761,14 @@ namespace velvaRix
       }
 
       //connection detection and parameter fetch
-      if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_MS0_Remote_Ack || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Req_Opt || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_MS1_Ack ||
-        data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Req_Ext_Opt || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_MS0_Ack || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Req_Opt_Opt ||
-        data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_MS0_Req || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Opt || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Userdat ||
-        data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Fix_Ack || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Comp )
+      if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eED2 || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eCD1 || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eED1 ||
+        data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eCD2 || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eCA1 || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eCA2 ||
+        data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eDT1 || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eDT2 || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eDT3 ||
+        data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eDT4 || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eDT5 )
       {
 
         // A SAP below 32 on either side, with no known connection for the key, is treated as a SAM
-        // telegram with a one-byte parameter block. MS0_Req, Fix_Ack and Comp get none.
+        // telegram with a one-byte parameter block. eDT1, eDT4 and eDT5 get none.
         lSAM = false;
         if ( ( sap_sd >= 0 ) && ( sap_da >= 0 ) && ( sap_sa >= 0 ) && ( sap_sa_2 >= 0 ) )
         {
@@ -1786,8 +1786,8 @@ namespace velvaRix
         if ( lSAM == true )
         {
           lPar_Len = 1;
-          if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_MS0_Req || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Fix_Ack ||
-          data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Comp )
+          if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eDT1 || data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eDT4 ||
+          data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eDT5 )
           {
             lPar_Len = 0;
           }
@@ -1804,7 +1804,7 @@ namespace velvaRix
 
           if ( data.m_sDataDLL.m_byConnFormat == 0 )
           {
-            if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_MS0_Req )
+            if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eDT1 )
             {
               lPar_Len = 0;
             }
@@ -1873,8 +1873,8 @@ namespace velvaRix
         Array.Copy( data.m_byData, lDataStart, data.m_sDataDLL.m_byParam, 0, lPar_Len );
       }
 
-      if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_MS1 ||
-           data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Remote_References
+      if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eEC1 ||
+           data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eEC2
          )
       {
         UInt32 lTmpAddressKey = data.m_sDataDLL.GetAddressKey();
@@ -1931,8 +1931,8 @@ namespace velvaRix
       if ( lRqService == false )
       {
         // With no SAPs to judge by, these two classes are assumed to carry a management service.
-        if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_None_Stat ||
-             data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.LC_Bounce_9Oct
+        if ( data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eCL ||
+             data.m_sDataDLL.m_eClass == jalreLin.eFF_DllClass.eTL
            )
         {
           lRqService = true;
@@ -1945,53 +1945,53 @@ namespace velvaRix
           // Ranges of eight codes differ only in the low three bits. The other services are single
           // fixed codes.
           if (data.m_sDataDLL.m_byData[0] >= 0x00 && data.m_sDataDLL.m_byData[0] <= 0x07) //FREEZE_OP
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_Freeze_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eProbeResponse;
         else if (data.m_sDataDLL.m_byData[0] >= 0x08 && data.m_sDataDLL.m_byData[0] <= 0x0f)  //PLAY_OP
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_Play_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eNodeActivation;
         else if (data.m_sDataDLL.m_byData[0] == 0xF0)   //FAULT_FREEZE
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultFreeze_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eLASDataBaseStatus;
         else if (data.m_sDataDLL.m_byData[0] == 0xF1)   //FAULT_PLAY
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultPlay_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eLiveListChange;
         else if (data.m_sDataDLL.m_byData[0] == 0xF2)   //FAULT_UNFREEZE
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultUnfreeze_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eLiveListRequest;
         else if (data.m_sDataDLL.m_byData[0] == 0xF3)   //FAULT_UNPLAY
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultUnplay_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eLiveListDetail;
         else if (data.m_sDataDLL.m_byData[0] == 0xEC)   //FAULT_STATE
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultState_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eDLConformanceQuery;
         else if (data.m_sDataDLL.m_byData[0] >= 0x20 && data.m_sDataDLL.m_byData[0] <= 0x27)    //WRITE_OP
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_Write_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eDLConformanceReply;
         else if (data.m_sDataDLL.m_byData[0] == 0xED)   //FAULT_WRITE
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultWrite_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eLinkBasicParametersRequest;
         else if (data.m_sDataDLL.m_byData[0] >= 0x28 && data.m_sDataDLL.m_byData[0] <= 0x2f)    //INFO
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_Info_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eLinkBasicParametersReply;
         else if (data.m_sDataDLL.m_byData[0] == 0xEE)    //FAULT_INFO
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultInfo_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eLinkMasterParametersRequest;
         else if (data.m_sDataDLL.m_byData[0] >= 0x30 && data.m_sDataDLL.m_byData[0] <= 0x37)   //INITIATE_P
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_InitiatePublisher_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eLinkMasterParametersReply;
         else if (data.m_sDataDLL.m_byData[0] == 0xEF)   //FAULT_INITIATE_P
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultInitiatePublisher_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eTokenHoldTimeRequest;
         else if (data.m_sDataDLL.m_byData[0] >= 0x38 && data.m_sDataDLL.m_byData[0] <= 0x3f)   //INITIATE_S
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_InitiateSubscriber_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eTokenHoldTimeArray;
         else if (data.m_sDataDLL.m_byData[0] == 0xF8)   //FAULT_INITIATE_S
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultInitiateSubscriber_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eFdcDleHasAwakened;
         else if (data.m_sDataDLL.m_byData[0] == 0xF9)   //TERMINATE_P_PULL
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_TerminatePublisherPull_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eFdcDleMayGoToSleepNotification;
         else if (data.m_sDataDLL.m_byData[0] == 0xFA)   //FAULT_TERMINATE_P_PULL
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultTerminatePublisherPull_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eFdcDleMayGoToSleepAcknowledge;
         else if (data.m_sDataDLL.m_byData[0] == 0xF4)   //TERMINATE_P
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_TerminatePublisher_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eRelinquishLASRoleRequest;
         else if (data.m_sDataDLL.m_byData[0] == 0xF5)   //TERMINATE_S
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_TerminateSubscriber_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eAcceptLASRoleRequest;
         else if (data.m_sDataDLL.m_byData[0] == 0xF6)   //FAULT_TERMINATE_P
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultTerminatePublisher_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eAcceptLASRoleReply;
         else if (data.m_sDataDLL.m_byData[0] >= 0x60 && data.m_sDataDLL.m_byData[0] <= 0x67)  //INDICATION_SUBSCRIBER
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_IndicationSubscriber_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eScheduleRequest;
         else if (data.m_sDataDLL.m_byData[0] >= 0x68 && data.m_sDataDLL.m_byData[0] <= 0x6F)  //INITIATE_P_D
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_InitiatePublisherDelayed_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eSchedulingCompleted;
         else if (data.m_sDataDLL.m_byData[0] == 0xFC)  //FAULT_INITIATE_P_D
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultInitiatePublisherDelayed_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eCancelSchedule;
         else if (data.m_sDataDLL.m_byData[0] == 0xFD)   //FAULT_DATA_PUB /SUB
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultDataPublisherSubscriber_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eScheduleCancelled;
         else if( data.m_sDataDLL.m_byData[0] == 0xFE )   //FAULT_ITEM_PUB / SUB
         {
           if( data.m_sDataDLL.m_byData.Length > 1 )
@@ -1999,9 +1999,9 @@ namespace velvaRix
             // For the fault item and fault LSAP codes, bit 3 of the second byte selects the
             // subscriber form. A one-byte payload leaves the service unset.
             if( ( data.m_sDataDLL.m_byData[1] & 0x08 ) == 0 )
-              data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultItemPublisher_v;
+              data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eScheduleSummary;
             else
-              data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultItemSubscriber_v;
+              data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eSequenceSubSchedule;
           }
         }
         else if( data.m_sDataDLL.m_byData[0] == 0xFF)  //FAULT_LSAP_PUB /SUB
@@ -2009,14 +2009,14 @@ namespace velvaRix
           if (data.m_sDataDLL.m_byData.Length > 1)
           {
             if((data.m_sDataDLL.m_byData[1] & 0x08) == 0)
-              data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultLsapPublisher_v;
+              data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eScheduleSummaryRequest;
             else
-              data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultLsapSubscriber_v;
+              data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eSubscheduleRequest;
           }
         }
         else if( data.m_sDataDLL.m_byData[0] >= 0x40 && data.m_sDataDLL.m_byData[0] <= 0x47)  //GET_OD
         {
-          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_GetOd_v;
+          data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eAddressQuery;
 
           if( data.m_sDataDLL.m_byData.Length > 5 )
           {
@@ -2047,20 +2047,20 @@ namespace velvaRix
 
             if (lValid == true)
             {
-                data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_GetOdR_v;
+                data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eAddressReport;
             }
             else
             {
-                data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultGetOd_v;
+                data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eAddressReportAdditional;
             }
         }
         else if ((data.m_sDataDLL.m_byData[0] >= 0x50) && (data.m_sDataDLL.m_byData[0] <= 0x57))  //DL_Connect_R
         {
-            data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_Connect_v;
+            data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eAddressListQuery;
         }
         else if ((data.m_sDataDLL.m_byData[0] >= 0x58) && (data.m_sDataDLL.m_byData[0] <= 0x5F))  //DL_DISCONNECT
         {
-            data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.stFMS_FaultConnect_v;
+            data.m_sDataDLL.m_eService = jalreLin.eFF_DllService.eAddressListReply;
         }
       }
       return true;
@@ -2073,7 +2073,7 @@ namespace velvaRix
     {
       // Decodes the FMS layer from the DLL payload. Only classes that can carry FMS are
       // considered, and only when no DLL management service was recognised.
-      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.FF_H1 )
+      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.eFF )
         return false;                         //wrong protocol
 
       ExtractLayerData( ref data, 2, busType, bFilterMode );
@@ -2084,12 +2084,12 @@ namespace velvaRix
       data.m_sDataDLL.m_sDataFMS.m_bDecoded = true;
       data.m_sDataDLL.m_sDataFMS.m_bValid = true;
 
-      data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.ok;
+      data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.eNoError;
       data.m_sDataDLL.m_sDataFMS.m_byData = new byte[0];    //no data
 
-      data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.none;
-      data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.none;
-      data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.none;
+      data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.eUnknown;
+      data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.eUnknown;
+      data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eUnknown;
 
       // Service, class and FAS fields are reset before the checks, so a rejected telegram never
       // keeps stale values.
@@ -2108,11 +2108,11 @@ namespace velvaRix
       }
 
       //FMS not included
-      if ( ( data.m_sDataDLL.m_eClass != jalreLin.eFF_DllClass.LC_MS0_Req ) &&
-           ( data.m_sDataDLL.m_eClass != jalreLin.eFF_DllClass.LC_Opt ) &&
-           ( data.m_sDataDLL.m_eClass != jalreLin.eFF_DllClass.LC_Userdat ) &&
-           ( data.m_sDataDLL.m_eClass != jalreLin.eFF_DllClass.LC_Fix_Ack ) &&
-           ( data.m_sDataDLL.m_eClass != jalreLin.eFF_DllClass.LC_Comp ) )
+      if ( ( data.m_sDataDLL.m_eClass != jalreLin.eFF_DllClass.eDT1 ) &&
+           ( data.m_sDataDLL.m_eClass != jalreLin.eFF_DllClass.eDT2 ) &&
+           ( data.m_sDataDLL.m_eClass != jalreLin.eFF_DllClass.eDT3 ) &&
+           ( data.m_sDataDLL.m_eClass != jalreLin.eFF_DllClass.eDT4 ) &&
+           ( data.m_sDataDLL.m_eClass != jalreLin.eFF_DllClass.eDT5 ) )
       {
         data.m_sDataDLL.m_sDataFMS.m_byData = new byte[0];
 
@@ -2121,7 +2121,7 @@ namespace velvaRix
       }
 
       //Not FMS
-      if ( data.m_sDataDLL.m_eService != jalreLin.eFF_DllService.none )
+      if ( data.m_sDataDLL.m_eService != jalreLin.eFF_DllService.eUnknown )
       {
         data.m_sDataDLL.m_sDataFMS.m_byData = new byte[0];
 
@@ -2136,30 +2136,30 @@ namespace velvaRix
       switch ( data.m_sDataDLL.m_byData[0] )
       {
         case ( 0 ):
-          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.U_CONFIRMED_SERVICE_REQUEST;
+          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.eASC_REQ;
           break;
         case ( 1 ):
-          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.U_CONFIRMED_SERVICE_RESPONSE;
+          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.eASC_RES;
           break;
         case ( 2 ):
-          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.U_CONFIRMED_SERVICE_RESPONSE_ERROR;
+          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.eASC_ERR;
           break;
         case ( 3 ):
-          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.U_UNCONFIRMED_SERVICE;
+          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.eABT;
           break;
         case ( 4 ):
-          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.U_STATUS_REQUEST;
+          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.eDTC_REQ;
           break;
         case ( 5 ):
-          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.U_STATUS_RESPONSE;
+          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.eDTC_RES;
           break;
         case ( 7 ):
-          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.U_CANCEL_REQ_PDU;
+          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.eDTU;
           break;
         // An initiate is only accepted when the layer 2 SAP pairs fit one of the listed connection
         // kinds. Otherwise the payload is treated as not FMS.
         case ( 130 ):
-          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.U_INITIATE;
+          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.eSMK;
           //check layer 2 SAPs
           Boolean lValid = false;
           if ( data.m_sDataDLL.m_byDAddr != null && data.m_sDataDLL.m_bySAddr1 != null && data.m_sDataDLL.m_byDAddr.Length > 1 && data.m_sDataDLL.m_bySAddr1.Length > 1 )
@@ -2177,34 +2177,34 @@ namespace velvaRix
           }
           if ( lValid == false )
           {
-            data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.none;
+            data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.eUnknown;
             data.m_sDataDLL.m_sDataFMS.m_bValid = false;
             return true;
           }
           break;
         default:
-          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.none;
+          data.m_sDataDLL.m_sDataFMS.m_eFasService = jalreLin.eFF_FASService.eUnknown;
           data.m_sDataDLL.m_sDataFMS.m_bValid = false;
           return true;
       }
 
       // The FMS header is 4 bytes (FAS, class, invoke id, tag/length) or 3 for an initiate, which
-      // has no class byte. Anything shorter is invalid. It is only flagged as bufferOvrflw when
+      // has no class byte. Anything shorter is invalid. It is only flagged as eWrongDataLength when
       // some data was there.
       lLen_FAS = 4;
-      if ( data.m_sDataDLL.m_sDataFMS.m_eFasService == jalreLin.eFF_FASService.U_INITIATE )
+      if ( data.m_sDataDLL.m_sDataFMS.m_eFasService == jalreLin.eFF_FASService.eSMK )
         lLen_FAS = 3;
 
       if ( data.m_sDataDLL.m_byData.Length < lLen_FAS )
       {
         if ( data.m_sDataDLL.m_byData.Length > 0 )
-          data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+          data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
         data.m_sDataDLL.m_sDataFMS.m_bValid = false;
         return true;
       }
-      if ( data.m_sDataDLL.m_sDataFMS.m_eFasService == jalreLin.eFF_FASService.U_INITIATE )
+      if ( data.m_sDataDLL.m_sDataFMS.m_eFasService == jalreLin.eFF_FASService.eSMK )
       {
-        data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.U_INITIATE;
+        data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.eSMK;
       }
       else
       {
@@ -2214,25 +2214,25 @@ namespace velvaRix
         switch ( lTmpOctet2 )
         {
           case ( 0x92 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.USERDATA_1;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.eCRQ;
             break;
           case ( 0xA2 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.USERDATA_2;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.eCRS;
             break;
           case ( 0xB2 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.USERDATA_3;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.eCER;
             break;
           case ( 0xC2 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.USERDATA_4;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.eUCF;
             break;
           case ( 0xD2 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.USERDATA_5;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.eINI;
             break;
           case ( 0xE2 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.USERDATA_6;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsClass = jalreLin.eFF_FMSClass.eRJT;
             break;
           default:
-            data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.FMS_CLASS_value;
+            data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.eFFWrongFmsClass;
             data.m_sDataDLL.m_sDataFMS.m_bValid = false;
             return true;
         }
@@ -2240,7 +2240,7 @@ namespace velvaRix
 
       //second byte is invoke ID
 
-      if ( data.m_sDataDLL.m_sDataFMS.m_eFasService == jalreLin.eFF_FASService.U_INITIATE )
+      if ( data.m_sDataDLL.m_sDataFMS.m_eFasService == jalreLin.eFF_FASService.eSMK )
       {
         data.m_sDataDLL.m_sDataFMS.m_byInvokeId = data.m_sDataDLL.m_byData[1];
       }
@@ -2252,7 +2252,7 @@ namespace velvaRix
       //extract Tag, Length and structured Data            
       int lTmpFMSPos = 4;
 
-      if ( data.m_sDataDLL.m_sDataFMS.m_eFasService == jalreLin.eFF_FASService.U_INITIATE )
+      if ( data.m_sDataDLL.m_sDataFMS.m_eFasService == jalreLin.eFF_FASService.eSMK )
         lTmpFMSPos = 3;
 
 
@@ -2276,7 +2276,7 @@ namespace velvaRix
         // than strictly needed.
         if ( data.m_sDataDLL.m_byData.Length < 6 )
         {
-          data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+          data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
           data.m_sDataDLL.m_sDataFMS.m_bValid = false;
           return true;
         }
@@ -2288,7 +2288,7 @@ namespace velvaRix
         lTmpFMSPos = lTmpFMSPos + 1;
         if ( data.m_sDataDLL.m_byData.Length < 5 )
         {
-          data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+          data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
           data.m_sDataDLL.m_sDataFMS.m_bValid = false;
           return true;
         }
@@ -2299,7 +2299,7 @@ namespace velvaRix
         lTmpFMSPos = lTmpFMSPos + 1;
         if ( data.m_sDataDLL.m_byData.Length < 5 )
         {
-          data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+          data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
           data.m_sDataDLL.m_sDataFMS.m_bValid = false;
           return true;
         }
@@ -2308,223 +2308,223 @@ namespace velvaRix
 
       // The tag is read as the service number within the group chosen by the class byte. Groups
       // not listed explicitly share the variable-access table at the end.
-      if ( data.m_sDataDLL.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.USERDATA_4 ) //Object Management Services
+      if ( data.m_sDataDLL.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eUCF ) //Unconfirmed Services
       {
         switch ( data.m_sDataDLL.m_sDataFMS.m_byTag )
         {
           case ( 0 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.oms_v1_object_description_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eInformationReport;
             break;
           case ( 1 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.oms_v1_getob_nameslist_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eUnsolicitedStatus;
             break;
           case ( 2 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.oms_v1_start_domain_download_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eEventNotification;
             break;
           case ( 3 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.oms_v1_start_upload_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eInformationReportWithType;
             break;
           case ( 4 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.oms_v1_is_complete_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eEventNotificationWithType;
             break;
           default:
-            data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.FMS_unknown_service;
+            data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.eFFWrongFmsService;
             data.m_sDataDLL.m_sDataFMS.m_bValid = false;
             return true;
         }
       }
-      else if ( data.m_sDataDLL.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.USERDATA_6 ) //Message Dispatcher
+      else if ( data.m_sDataDLL.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eRJT ) //Reject
       {
         if ( data.m_sDataDLL.m_sDataFMS.m_byTag == 0x00 )
         {
-          data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.mds_v1_unconfirm_service_req_v;
+          data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eReject;
         }
         else
         {
-          data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.FMS_unknown_service;
+          data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.eFFWrongFmsService;
           data.m_sDataDLL.m_sDataFMS.m_bValid = false;
           return true;
         }
       }
-      else if ( data.m_sDataDLL.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.USERDATA_5 ) //Context Management Services
+      else if ( data.m_sDataDLL.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eINI ) //Initiate
       {
         switch ( data.m_sDataDLL.m_sDataFMS.m_byTag )
         {
           case ( 0 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.cms_v1_initiate_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eInitiateRequest;
             break;
           case ( 1 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.cms_v1_abort_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eInitiateResponse;
             break;
           case ( 2 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.cms_v1_reject_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eInitiateError;
             break;
           default:
-            data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.FMS_unknown_service;
+            data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.eFFWrongFmsService;
             data.m_sDataDLL.m_sDataFMS.m_bValid = false;
             return true;
         }
       }
-      else if ( data.m_sDataDLL.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.U_INITIATE )
+      else if ( data.m_sDataDLL.m_sDataFMS.m_eFmsClass == jalreLin.eFF_FMSClass.eSMK )
       {
         switch ( data.m_sDataDLL.m_sDataFMS.m_byTag )
         {
           case ( 0 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.vfd1_v1_show_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eClockMessage;
             break;
           case ( 1 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.vfd1_v1_reject_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eTagQuery;
             break;
           case ( 2 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.vfd1_v1_accept_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eTagReply;
             break;
           case ( 3 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.vfd1_v1_close_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eIdentifySmk;
             break;
           case ( 4 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.vfd1_v1_point_control_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eIdent;
             break;
           case ( 5 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.vfd1_v1_setpoint_control_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eSetPdTag;
             break;
           case ( 6 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.vfd1_v1_activity_status_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eSetPdTagAck;
             break;
           case ( 7 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.vfd1_v1_activity_request_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eWhoHasTag;
             break;
           case ( 8 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.vfd1_v1_activity_status_acknowledge_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eSetAddr;
             break;
           case ( 9 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.vfd1_v1_download_segment_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eSetAddrAck;
             break;
           case ( 10 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.vfd1_v1_upload_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eEnableSmOp;
             break;
           case ( 11 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.vfd1_v1_updown_segment_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eEnableSmOpAck;
             break;
           case ( 12 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.vfd1_v1_terminate_download_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eClearAddress;
             break;
           case ( 13 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.vfd1_v1_terminate_upload_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eClearAddressAck;
             break;
           default:
-            data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.FMS_unknown_service;
+            data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.eFFWrongFmsService;
             data.m_sDataDLL.m_sDataFMS.m_bValid = false;
             return true;
         }
       }
-      else //OV,VAR,..
+      else //Confirmed Services
       {
         switch ( data.m_sDataDLL.m_sDataFMS.m_byTag )
         {
           case ( 0 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.ov_v1_get_od_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eStatus;
             break;
           case ( 1 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.var_v1_read_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eIdentify;
             break;
           case ( 2 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.var_v1_write_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eRead;
             break;
           case ( 3 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.var_v1_info_report_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eWrite;
             break;
           case ( 4 ):
-            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.load_v1_write_sequence_v;
+            data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eGetOD;
             break;
               case (5):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.load_v1_read_sequence_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eReadWithType;
                   break;
               case (6):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.event_v1_write_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eWriteWithType;
                   break;
               case (7):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.event_v1_read_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eDefineVariableList;
                   break;
               case (8):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.event_v1_report_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eDeleteVariableList;
                   break;
               case (9):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.event_v1_acknowledge_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eInitiateDownloadSequence;
                   break;
               case (10):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.prg_inv_v1_load_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eDownloadSegment;
                   break;
               case (11):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.prg_inv_v1_start_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eTerminateDownloadSequence;
                   break;
               case (12):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.prg_inv_v1_resume_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eInitiateUploadSequence;
                   break;
               case (13):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.prg_inv_v1_reset_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eUploadSegment;
                   break;
               case (14):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.prg_inv_v1_suspend_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eTerminateUploadSequence;
                   break;
               case (15):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.prg_inv_v1_stop_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eRequestDomainDownload;
                   break;
               case (16):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.prg_inv_v1_kill_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eRequestDomainUpload;
                   break;
               case (17):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.prg_inv_v1_get_attribut_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eCreateProgramInvocation;
                   break;
               case (18):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.prg_inv_v1_set_mode_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eDeleteProgramInvocation;
                   break;
               case (19):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.prg_inv_v1_create_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eStart;
                   break;
               case (20):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.prg_inv_v1_delete_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eStop;
                   break;
               case (21):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.domain_v1_download_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eResume;
                   break;
               case (22):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.domain_v1_upload_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eReset;
                   break;
               case (23):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.domain_v1_create_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eKill;
                   break;
               case (24):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.domain_v1_delete_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eAlterEventConditionMonitoring;
                   break;
               case (25):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.domain_v1_get_attrib_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eAcknowledgeEventNotification;
                   break;
               case (26):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.domain_v1_load_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.ePhysRead;
                   break;
               case (27):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.var_list_v1_define_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.ePhysWrite;
                   break;
               case (28):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.var_v1_delete_list_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eInitiatePutOD;
                   break;
               case (29):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.var_v1_information_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.ePutOD;
                   break;
               case (30):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.var_v1_get_info_list_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eTerminatePutOD;
                   break;
               case (31):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.file_v1_open_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eGenericInitiateDownloadSequence;
                   break;
               case (32):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.file_v1_read_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eGenericDownloadSegment;
                   break;
               case (33):
-                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.file_v1_write_v;
+                  data.m_sDataDLL.m_sDataFMS.m_eFmsService = jalreLin.eFF_FMSService.eGenericTerminateDownloadSequence;
                   break;
           default:
-            data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.FMS_unknown_service;
+            data.m_sDataDLL.m_sDataFMS.m_eDecodeError = jalreLin.eDecodeError.eFFWrongFmsService;
             data.m_sDataDLL.m_sDataFMS.m_bValid = false;
             return true;
         }
@@ -2546,7 +2546,7 @@ namespace velvaRix
       ExtractFmsDataStructure( ref jalreLin.TelegramData_FF_FMS data )
     {
       // Parses the FMS data into a tree of parts only for structured values, and only once: an
-      // existing part list is kept. A parse failure is reported as FMS_STRUCTURE, but the parts
+      // existing part list is kept. A parse failure is reported as eFFWrongFmsDataStructure, but the parts
       // decoded so far are kept.
       if ( data.m_bIsStructure == false )
         return;
@@ -2558,7 +2558,7 @@ namespace velvaRix
       Boolean lTmpOk = ExtractFmsDataParts( data.m_byData, ref lTmpIndex, data.m_byLength, ref data.m_lstDataParts );
 
       if ( lTmpOk == false )
-        data.m_eDecodeError = jalreLin.eDecodeError.FMS_STRUCTURE;
+        data.m_eDecodeError = jalreLin.eDecodeError.eFFWrongFmsDataStructure;
     }
 
     ///////////////////////////////////////////////////////////////////////////////////////////////
@@ -2652,7 +2652,7 @@ namespace velvaRix
     {
       // Runs the FMS decode first, then only marks this layer as decoded, valid only when the FMS
       // layer was valid. No payload is extracted here.
-      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.FF_H1 )
+      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.eFF )
         return false;                         //wrong protocol
 
       ExtractLayerData( ref data, 3, busType, bFilterMode );
@@ -2663,7 +2663,7 @@ namespace velvaRix
       data.m_sDataDLL.m_sDataFMS.m_sDataXXX.m_bDecoded = true;
       data.m_sDataDLL.m_sDataFMS.m_sDataXXX.m_bValid = true;
 
-      data.m_sDataDLL.m_sDataFMS.m_sDataXXX.m_eDecodeError = jalreLin.eDecodeError.ok;
+      data.m_sDataDLL.m_sDataFMS.m_sDataXXX.m_eDecodeError = jalreLin.eDecodeError.eNoError;
 
       data.m_sDataDLL.m_sDataFMS.m_sDataXXX.m_byData = new byte[0];    //no data
 
@@ -2677,7 +2677,7 @@ namespace velvaRix
       {
         data.m_sDataDLL.m_sDataFMS.m_byData = new byte[0];
 
-        data.m_sDataDLL.m_sDataFMS.m_sDataXXX.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+        data.m_sDataDLL.m_sDataFMS.m_sDataXXX.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
         data.m_sDataDLL.m_sDataFMS.m_sDataXXX.m_bValid = false;
         return true;
       }
@@ -2692,7 +2692,7 @@ namespace velvaRix
     {
       // Decodes the Ethernet header: 6-byte destination, 6-byte source and the 2-byte type. A
       // frame shorter than 14 bytes is left valid with zeroed addresses.
-      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.Profinet )
+      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.ePN )
         return false;                                //wrong protocol
       if ( data.m_sDataPnL2.m_bDecoded == true )
         return false;                                //already decoded
@@ -2700,7 +2700,7 @@ namespace velvaRix
       data.m_sDataPnL2.m_bDecoded = true;
       data.m_sDataPnL2.m_bValid = true;
 
-      data.m_sDataPnL2.m_eDecodeError = jalreLin.eDecodeError.ok;
+      data.m_sDataPnL2.m_eDecodeError = jalreLin.eDecodeError.eNoError;
 
       data.m_sDataPnL2.m_byData = new byte[0];
 
@@ -2711,7 +2711,7 @@ namespace velvaRix
       {
         // The null-buffer case writes its error to the DLL fields, not to the Profinet layer 2
         // fields.
-        data.m_sDataDLL.m_eDecodeError = jalreLin.eDecodeError.bufferOvrflw;
+        data.m_sDataDLL.m_eDecodeError = jalreLin.eDecodeError.eWrongDataLength;
         data.m_sDataDLL.m_bValid = false;
         return true;
       }
@@ -2748,19 +2748,19 @@ namespace velvaRix
       switch ( lTmpType )
       {
         case 0x0800:      //IP
-          data.m_sDataPnL2.m_eEtherType = jalreLin.ePN_EtherType.Ipv4;
+          data.m_sDataPnL2.m_eEtherType = jalreLin.ePN_EtherType.eIPv4;
           break;
         case 0x8892:      //PROFINET IO
-          data.m_sDataPnL2.m_eEtherType = jalreLin.ePN_EtherType.PronetIO;
+          data.m_sDataPnL2.m_eEtherType = jalreLin.ePN_EtherType.eProfinet;
           break;
         // Unknown EtherTypes also mark layer 3 as decoded and invalid. Because of that, the layer
         // 3 decoder returns at its already-decoded guard.
         default:
           data.m_sDataPnL2.m_bValid = false;
-          data.m_sDataPnL2.m_eDecodeError = jalreLin.eDecodeError.unknown_ethertype;
+          data.m_sDataPnL2.m_eDecodeError = jalreLin.eDecodeError.ePNUnknownEthertype;
           data.m_sDataPnL2.m_sDataL3.m_bDecoded = true;
           data.m_sDataPnL2.m_sDataL3.m_bValid = false;
-          data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.unknown_ethertype;
+          data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.ePNUnknownEthertype;
           break;
       }
 
@@ -2781,7 +2781,7 @@ namespace velvaRix
     {
       // Decodes Profinet layer 3: it unwraps IPv4/UDP if present, tries a DCE RPC header, and
       // otherwise reads the 2-byte frame id.
-      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.Profinet )
+      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.ePN )
         return false;                                //wrong protocol
 
       ExtractLayerData( ref data, 2, busType, bFilterMode );
@@ -2792,7 +2792,7 @@ namespace velvaRix
       data.m_sDataPnL2.m_sDataL3.m_bDecoded = true;
       data.m_sDataPnL2.m_sDataL3.m_bValid = true;
 
-      data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.ok;
+      data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.eNoError;
 
       data.m_sDataPnL2.m_sDataL3.m_byData = new byte[0];   //no data
 
@@ -2813,7 +2813,7 @@ namespace velvaRix
       int lLen = data.m_sDataPnL2.m_byData.Length;
       int lPos = 0;
 
-      if ( data.m_sDataPnL2.m_eEtherType == jalreLin.ePN_EtherType.Ipv4 )
+      if ( data.m_sDataPnL2.m_eEtherType == jalreLin.ePN_EtherType.eIPv4 )
       {
         if ( lLen - lPos < 20 ) //not enough data to fill ip header
         {
@@ -2823,7 +2823,7 @@ namespace velvaRix
 
         if ( ( data.m_sDataPnL2.m_byData[lPos] & 0xF0 ) != 0x40 ) //wrong version
         {
-          data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.pnL3_length;
+          data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.ePNWrongIpInformation;
           data.m_sDataPnL2.m_sDataL3.m_bValid = false;
           return true;
         }
@@ -2834,7 +2834,7 @@ namespace velvaRix
 
         if ( lLen - lPos < lHeaderLen ) //not enough data to fill ip header
         {
-          data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.pnL3_length;
+          data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.ePNWrongIpInformation;
           data.m_sDataPnL2.m_sDataL3.m_bValid = false;
           return true;
         }
@@ -2844,7 +2844,7 @@ namespace velvaRix
         Int32 lTotalLen = ( data.m_sDataPnL2.m_byData[lPos + 2] << 8 ) + data.m_sDataPnL2.m_byData[lPos + 3];
         if ( lTotalLen > lLen )
         {
-          data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.pnL3_length;
+          data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.ePNWrongIpInformation;
           data.m_sDataPnL2.m_sDataL3.m_bValid = false;
           return true;
         }
@@ -2852,7 +2852,7 @@ namespace velvaRix
         // Protocol byte 0x11 is UDP, the only IP protocol decoded here.
         if ( data.m_sDataPnL2.m_byData[lPos + 9] != 0x11 ) //not UDP
         {
-          data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.pnL3_udp;
+          data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.ePNNoUdpProtocol;
           data.m_sDataPnL2.m_sDataL3.m_bValid = false;
           return true;
         }
@@ -2863,7 +2863,7 @@ namespace velvaRix
         Int32 lUdpLen = ( data.m_sDataPnL2.m_byData[lPos + 4] << 8 ) + data.m_sDataPnL2.m_byData[lPos + 5];
         if ( lUdpLen > lLen - lPos )
         {
-          data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.pnL3_udp;
+          data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.ePNNoUdpProtocol;
           data.m_sDataPnL2.m_sDataL3.m_bValid = false;
           return true;
         }
@@ -2874,7 +2874,7 @@ namespace velvaRix
 
       // An RPC version 4 header is only considered with at least 100 bytes after UDP, and only
       // over IPv4. Raw Profinet frames never reach this branch.
-      if ( data.m_sDataPnL2.m_eEtherType == jalreLin.ePN_EtherType.Ipv4 && lLen - lPos >= ( 100 ) && // 100 because of RPC Memory & UUID do not match PN-IO RPC Header
+      if ( data.m_sDataPnL2.m_eEtherType == jalreLin.ePN_EtherType.eIPv4 && lLen - lPos >= ( 100 ) && // 100 because of RPC Memory & UUID do not match PN-IO RPC Header
            data.m_sDataPnL2.m_byData[lPos] == 0x04 ) //RPC Header Version Major
       {
         //length Check
@@ -2941,50 +2941,50 @@ namespace velvaRix
         return true;
       }
 
-      // The frame id is big-endian. Example: C0 01 gives 0xC001, which falls in the RT_CLASS_3
+      // The frame id is big-endian. Example: C0 01 gives 0xC001, which falls in the RT_CLASS_1
       // range.
       int lFrameID = 256 * data.m_sDataPnL2.m_byData[lPos] + data.m_sDataPnL2.m_byData[lPos + 1];
 
       data.m_sDataPnL2.m_sDataL3.m_wFrameId = Convert.ToUInt16( lFrameID );
-      data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.unknown;
+      data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.eUnknown;
 
       if ( lFrameID == 0x0020 || lFrameID == 0x0021 || lFrameID == 0x0080 || lFrameID == 0x0081 )    //Fragmenting
       {
-        data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.fragment;
+        data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.eRTSyn;
       }
-      else if ( lFrameID >= 0x0100 && lFrameID <= 0x0fff ) //RT_CLASS_UDP
+      else if ( lFrameID >= 0x0100 && lFrameID <= 0x0fff ) //RT_CLASS_3
       {
-        data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.rt_c_udp;
+        data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.eRTC_C3;
       }
       else if ( lFrameID >= 0x8000 && lFrameID <= 0xbfff ) //RT_CLASS_2
       {
-        data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.rt_c2;
+        data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.eRTC_C2;
       }
-      else if ( lFrameID >= 0xc000 && lFrameID <= 0xfbff ) //RT_CLASS_3
+      else if ( lFrameID >= 0xc000 && lFrameID <= 0xfbff ) //RT_CLASS_1
       {
-        data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.rt_c3;
+        data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.eRTC_C1;
       }
       else
       {
         switch ( lFrameID )
         {
           case ( 0xfc01 ):
-            data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.alarm_high;
+            data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.eAlarmHigh;
             break;
           case ( 0xfe01 ):
-            data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.alarm_low;
+            data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.eAlarmLow;
             break;
           case ( 0xfefc ):
-            data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.resolve_req;
+            data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.eDcpHelloReq;
             break;
           case ( 0xfefd ):
-            data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.resolve_resp;
+            data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.eDcpGetSet;
             break;
           case ( 0xfefe ):
-            data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.approve;
+            data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.eDcpIdentReq;
             break;
           case ( 0xfeff ):
-            data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.t10;
+            data.m_sDataPnL2.m_sDataL3.m_eFrameId = jalreLin.ePN_FrameId.eDcpIdentResp;
             break;
           default:
             break;
@@ -2992,9 +2992,9 @@ namespace velvaRix
       }
 
       // A frame id outside every known range and value is rejected, and no payload is extracted.
-      if ( data.m_sDataPnL2.m_sDataL3.m_eFrameId == jalreLin.ePN_FrameId.unknown )
+      if ( data.m_sDataPnL2.m_sDataL3.m_eFrameId == jalreLin.ePN_FrameId.eUnknown )
       {
-        data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.pnL3_frameId;
+        data.m_sDataPnL2.m_sDataL3.m_eDecodeError = jalreLin.eDecodeError.ePNUnknownFrameId;
         data.m_sDataPnL2.m_sDataL3.m_bValid = false;
         return true;
       }
@@ -3023,7 +3023,7 @@ namespace velvaRix
     private Boolean
      ExtractData_PN_L4( ref jalreLin.TelegramData_S1 data, MainDialog.eFieldbusType busType, Boolean bFilterMode )
     {
-      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.Profinet )
+      if ( data.m_eDataProtocol != jalreLin.eDataProtocol.ePN )
         return false;                                //wrong protocol
 
       // Decodes layer 3 first. This layer only sets its flags and an empty payload.
@@ -3035,7 +3035,7 @@ namespace velvaRix
       data.m_sDataPnL2.m_sDataL3.m_sDataL4.m_bDecoded = true;
       data.m_sDataPnL2.m_sDataL3.m_sDataL4.m_bValid = true;
 
-      data.m_sDataPnL2.m_sDataL3.m_sDataL4.m_eDecodeError = jalreLin.eDecodeError.ok;
+      data.m_sDataPnL2.m_sDataL3.m_sDataL4.m_eDecodeError = jalreLin.eDecodeError.eNoError;
 
       data.m_sDataPnL2.m_sDataL3.m_sDataL4.m_byData = new byte[0];   //no data
 

@@ -81,14 +81,14 @@ namespace velvaRix
                     TelegramData_S1 tmpData = m_TelHandler.m_lstData_S1[i];
                     switch (tmpData.m_eDataProtocol)
                     {
-                        case eDataProtocol.Hart:
+                        case eDataProtocol.ePB:
                             {
                                 tmpData.m_sDataS2.m_bDecoded = false;
                                 tmpData.m_sDataS2.m_sDataS7.m_bDecoded = false;
                                 tmpData.m_sDataS2.m_sDataS7.m_sDataS8.m_bDecoded = false;
                                 break;
                             }
-                        case eDataProtocol.FoundationFieldbus:
+                        case eDataProtocol.eFF:
                             {
                                 tmpData.m_sDataDLL.m_bDecoded = false;
                                 tmpData.m_sDataDLL.m_sDataFMS.m_bDecoded = false;

@@ -20,6 +20,7 @@ namespace velvaRix
             /// </summary>
             [Description("NO_ERROR")]
             PBMON_NO_ERROR = 0,
+            PBMON_OK = PBMON_NO_ERROR,
             [Description("INVALID_HANDLE")]
             PBMON_INVALID_HANDLE,
             [Description("INVALID_PARAMETER")]

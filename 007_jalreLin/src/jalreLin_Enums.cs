@@ -537,4 +537,14 @@ namespace jalreLin
         [Description("Management Delete")]
         eMgmtDelete = 13,
     }
+
+    /// <summary>
+    /// Index of a layer's column set in the telegram view: layer 1 to 4 are 0 to 3.
+    /// </summary>
+    public enum eDataLayer : uint { Layer_Info = 0, Layer_AL = 1, Layer_FMS1 = 2, Layer_PHY1 = 3 }
+
+    /// <summary>
+    /// Layer numbers as ExtractLayerData and m_lLayer count them.
+    /// </summary>
+    public enum eLayerNumber : uint { eLayer1 = 1, eLayer2 = 2, eLayer3 = 3, eLayer4 = 4 }
 }
