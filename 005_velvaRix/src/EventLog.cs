@@ -295,7 +295,7 @@ namespace velvaRix
               {
                 ushort wEventType = m_eventLog.m_eventLogHeader.m_dicEventMappings[wEventNumber].m_wEventType;
                 if (m_eventLog.m_eventLogHeader.m_dicEventTypes.ContainsKey(wEventType) &&
-                    m_lLayer == m_eventLog.m_eventLogHeader.m_dicEventTypes[wEventType].m_parameter.m_parameterNumber.m_parameterType.m_eLayerId)
+                    m_lLayer == (int)m_eventLog.m_eventLogHeader.m_dicEventTypes[wEventType].m_parameter.m_parameterNumber.m_parameterType.m_eLayerId)
                   bShow = true;
               }
             }
