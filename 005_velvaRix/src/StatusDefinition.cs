@@ -219,9 +219,9 @@ namespace velvaRix
             // trackBar1
             //
             this.trackBar1.AutoSize = false;
-            this.trackBar1.Location = new System.Drawing.Point(16, 19);
+            this.trackBar1.Location = new System.Drawing.Point(70, 19);
             this.trackBar1.Name = "trackBar1";
-            this.trackBar1.Size = new System.Drawing.Size(200, 32);
+            this.trackBar1.Size = new System.Drawing.Size(440, 32);
             this.trackBar1.TabIndex = 0;
             this.trackBar1.Scroll += new System.EventHandler(this.trackBar1_Scroll);
             //

@@ -206,7 +206,7 @@ namespace velvaRix
             this.axisFdtStatusBar2Ctrl1.Enabled = true;
             this.axisFdtStatusBar2Ctrl1.Location = new System.Drawing.Point(0, 576);
             this.axisFdtStatusBar2Ctrl1.Name = "axisFdtStatusBar2Ctrl1";
-            this.axisFdtStatusBar2Ctrl1.Size = new System.Drawing.Size(800, 24);
+            this.axisFdtStatusBar2Ctrl1.Size = new System.Drawing.Size(900, 24);
             this.axisFdtStatusBar2Ctrl1.TabIndex = 20;
             //
             // dataGridView1
@@ -216,7 +216,7 @@ namespace velvaRix
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.dataGridView1.Location = new System.Drawing.Point(0, 140);
             this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.Size = new System.Drawing.Size(800, 434);
+            this.dataGridView1.Size = new System.Drawing.Size(900, 434);
             this.dataGridView1.TabIndex = 19;
             this.dataGridView1.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.dataGridView1_CellValueNeeded);
             this.dataGridView1.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridView1_CellMouseDown);
@@ -234,7 +234,7 @@ namespace velvaRix
             this.trackBar1.LargeChange = 0;
             this.trackBar1.Location = new System.Drawing.Point(12, 59);
             this.trackBar1.Name = "trackBar1";
-            this.trackBar1.Size = new System.Drawing.Size(181, 32);
+            this.trackBar1.Size = new System.Drawing.Size(280, 32);
             this.trackBar1.SmallChange = 0;
             this.trackBar1.TabIndex = 0;
             this.trackBar1.Scroll += new System.EventHandler(this.trackBar1_Scroll);
@@ -277,7 +277,7 @@ namespace velvaRix
             //
             this.checkPause.Appearance = System.Windows.Forms.Appearance.Button;
             this.checkPause.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
-            this.checkPause.Location = new System.Drawing.Point(199, 59);
+            this.checkPause.Location = new System.Drawing.Point(298, 59);
             this.checkPause.Name = "checkPause";
             this.checkPause.Size = new System.Drawing.Size(39, 39);
             this.checkPause.TabIndex = 1;
@@ -290,7 +290,7 @@ namespace velvaRix
             this.checkHex.Checked = true;
             this.checkHex.CheckState = System.Windows.Forms.CheckState.Checked;
             this.checkHex.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
-            this.checkHex.Location = new System.Drawing.Point(244, 59);
+            this.checkHex.Location = new System.Drawing.Point(343, 59);
             this.checkHex.Name = "checkHex";
             this.checkHex.Size = new System.Drawing.Size(39, 39);
             this.checkHex.TabIndex = 2;
@@ -301,7 +301,7 @@ namespace velvaRix
             //
             this.buttonClear.Image = global::velvaRix.Properties.Resources.BtnReload;
             this.buttonClear.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
-            this.buttonClear.Location = new System.Drawing.Point(289, 59);
+            this.buttonClear.Location = new System.Drawing.Point(388, 59);
             this.buttonClear.Name = "buttonClear";
             this.buttonClear.Size = new System.Drawing.Size(39, 39);
             this.buttonClear.TabIndex = 3;
@@ -312,7 +312,7 @@ namespace velvaRix
             //
             this.buttonSave.Image = global::velvaRix.Properties.Resources.BtnSave;
             this.buttonSave.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
-            this.buttonSave.Location = new System.Drawing.Point(334, 59);
+            this.buttonSave.Location = new System.Drawing.Point(433, 59);
             this.buttonSave.Name = "buttonSave";
             this.buttonSave.Size = new System.Drawing.Size(39, 39);
             this.buttonSave.TabIndex = 4;
@@ -323,7 +323,7 @@ namespace velvaRix
             //
             this.buttonStopSave.Image = global::velvaRix.Properties.Resources.BtnStopSave;
             this.buttonStopSave.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
-            this.buttonStopSave.Location = new System.Drawing.Point(379, 59);
+            this.buttonStopSave.Location = new System.Drawing.Point(478, 59);
             this.buttonStopSave.Name = "buttonStopSave";
             this.buttonStopSave.Size = new System.Drawing.Size(39, 39);
             this.buttonStopSave.TabIndex = 5;
@@ -334,7 +334,7 @@ namespace velvaRix
             //
             this.buttonAutoScroll.Image = global::velvaRix.Properties.Resources.BtnAutoScroll;
             this.buttonAutoScroll.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
-            this.buttonAutoScroll.Location = new System.Drawing.Point(424, 59);
+            this.buttonAutoScroll.Location = new System.Drawing.Point(523, 59);
             this.buttonAutoScroll.Name = "buttonAutoScroll";
             this.buttonAutoScroll.Size = new System.Drawing.Size(39, 39);
             this.buttonAutoScroll.TabIndex = 6;
@@ -345,7 +345,7 @@ namespace velvaRix
             //
             this.buttonExport.Image = global::velvaRix.Properties.Resources.BtnSnapshot;
             this.buttonExport.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
-            this.buttonExport.Location = new System.Drawing.Point(469, 59);
+            this.buttonExport.Location = new System.Drawing.Point(568, 59);
             this.buttonExport.Name = "buttonExport";
             this.buttonExport.Size = new System.Drawing.Size(39, 39);
             this.buttonExport.TabIndex = 7;
@@ -356,7 +356,7 @@ namespace velvaRix
             //
             this.checkFilterMode.Appearance = System.Windows.Forms.Appearance.Button;
             this.checkFilterMode.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
-            this.checkFilterMode.Location = new System.Drawing.Point(514, 59);
+            this.checkFilterMode.Location = new System.Drawing.Point(613, 59);
             this.checkFilterMode.Name = "checkFilterMode";
             this.checkFilterMode.Size = new System.Drawing.Size(39, 39);
             this.checkFilterMode.TabIndex = 8;
@@ -367,7 +367,7 @@ namespace velvaRix
             //
             this.buttonFilter.Image = global::velvaRix.Properties.Resources.BtnFilter;
             this.buttonFilter.ImageAlign = System.Drawing.ContentAlignment.BottomRight;
-            this.buttonFilter.Location = new System.Drawing.Point(559, 59);
+            this.buttonFilter.Location = new System.Drawing.Point(658, 59);
             this.buttonFilter.Name = "buttonFilter";
             this.buttonFilter.Size = new System.Drawing.Size(39, 39);
             this.buttonFilter.TabIndex = 9;
@@ -377,7 +377,7 @@ namespace velvaRix
             // labelTimeStamp
             //
             this.labelTimeStamp.AutoSize = true;
-            this.labelTimeStamp.Location = new System.Drawing.Point(604, 59);
+            this.labelTimeStamp.Location = new System.Drawing.Point(703, 59);
             this.labelTimeStamp.Name = "labelTimeStamp";
             this.labelTimeStamp.Size = new System.Drawing.Size(0, 13);
             this.labelTimeStamp.TabIndex = 25;
@@ -385,7 +385,7 @@ namespace velvaRix
             // comboTimeStamp
             //
             this.comboTimeStamp.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboTimeStamp.Location = new System.Drawing.Point(604, 77);
+            this.comboTimeStamp.Location = new System.Drawing.Point(703, 77);
             this.comboTimeStamp.Name = "comboTimeStamp";
             this.comboTimeStamp.Size = new System.Drawing.Size(120, 21);
             this.comboTimeStamp.TabIndex = 10;
@@ -394,7 +394,7 @@ namespace velvaRix
             // labelNoMoreTelegrams
             //
             this.labelNoMoreTelegrams.AutoSize = true;
-            this.labelNoMoreTelegrams.Location = new System.Drawing.Point(604, 104);
+            this.labelNoMoreTelegrams.Location = new System.Drawing.Point(703, 104);
             this.labelNoMoreTelegrams.Name = "labelNoMoreTelegrams";
             this.labelNoMoreTelegrams.Size = new System.Drawing.Size(0, 13);
             this.labelNoMoreTelegrams.TabIndex = 26;
@@ -407,7 +407,7 @@ namespace velvaRix
             this.textRecordFile.Location = new System.Drawing.Point(12, 114);
             this.textRecordFile.Name = "textRecordFile";
             this.textRecordFile.ReadOnly = true;
-            this.textRecordFile.Size = new System.Drawing.Size(776, 20);
+            this.textRecordFile.Size = new System.Drawing.Size(876, 20);
             this.textRecordFile.TabIndex = 11;
             //
             // progressBar
@@ -416,7 +416,7 @@ namespace velvaRix
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.progressBar.Location = new System.Drawing.Point(12, 114);
             this.progressBar.Name = "progressBar";
-            this.progressBar.Size = new System.Drawing.Size(776, 20);
+            this.progressBar.Size = new System.Drawing.Size(876, 20);
             this.progressBar.TabIndex = 27;
             this.progressBar.Visible = false;
             //
@@ -427,7 +427,7 @@ namespace velvaRix
             this.labelIdent2.BackColor = System.Drawing.SystemColors.Window;
             this.labelIdent2.Location = new System.Drawing.Point(146, 0);
             this.labelIdent2.Name = "labelIdent2";
-            this.labelIdent2.Size = new System.Drawing.Size(558, 45);
+            this.labelIdent2.Size = new System.Drawing.Size(658, 45);
             this.labelIdent2.TabIndex = 13;
             this.labelIdent2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             //
@@ -443,7 +443,7 @@ namespace velvaRix
             // pictureRight
             //
             this.pictureRight.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.pictureRight.Location = new System.Drawing.Point(710, 0);
+            this.pictureRight.Location = new System.Drawing.Point(810, 0);
             this.pictureRight.Name = "pictureRight";
             this.pictureRight.Size = new System.Drawing.Size(90, 45);
             this.pictureRight.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
@@ -467,7 +467,7 @@ namespace velvaRix
             this.identControl.BackColor = System.Drawing.SystemColors.Window;
             this.identControl.Location = new System.Drawing.Point(0, 0);
             this.identControl.Name = "identControl";
-            this.identControl.Size = new System.Drawing.Size(800, 45);
+            this.identControl.Size = new System.Drawing.Size(900, 45);
             this.identControl.TabIndex = 16;
             this.identControl.TabStop = false;
             //
@@ -475,7 +475,7 @@ namespace velvaRix
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(800, 600);
+            this.ClientSize = new System.Drawing.Size(900, 600);
             this.Controls.Add(this.labelIdent2);
             this.Controls.Add(this.labelIdent1);
             this.Controls.Add(this.pictureRight);
