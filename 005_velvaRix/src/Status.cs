@@ -1898,7 +1898,7 @@ public class Status : DialogTranslationBase
         }
         
 		rows = dataGridView2.Rows;
-		rows.Add(strItems);
+		rows.Add(strItems[0]);
 
         rowHeaderStyle = dataGridView2.ColumnHeadersDefaultCellStyle;
 
