@@ -66,7 +66,7 @@ namespace isOsziControl
 
             mLineColorPen = new Pen(Color.White, 1);
 
-            mLineColorPen.Brush = new SolidBrush(Color.White);
+            mLineColorPen.Brush = Brushes.White;
             mTextColorBursh = new SolidBrush(Color.White);
 
             this.DoubleBuffered = true;
