@@ -300,7 +300,7 @@ namespace velvaRix
         SearchDialog m_dlgSearch = null;
 
         /// <summary>
-        /// Number of open windows that need the module; it is connected while this is above 0.
+        /// Number of open windows that need the module.
         /// </summary>
         int m_lOnlineAppl = 0;
         bool m_bOnline = false;
@@ -366,6 +366,7 @@ namespace velvaRix
             m_threadComm = new Thread(new ThreadStart(CommThreadProc));
             m_threadComm.IsBackground = true;
             m_threadComm.Start();
+            SendCommRequest(new CommRequest(eCommRequestType.PBMonConnect));
         }
 
         private void MainDialog_FormClosing(object sender, FormClosingEventArgs e)
@@ -502,6 +503,7 @@ namespace velvaRix
             dlg.m_mainDialog = this;
             dlg.m_bFlashFileMode = true;
             dlg.m_sRecordFile = sFileName;
+            dlg.m_iBaudRate = m_iBaudRate;
             m_lstRecordTelegramDialogs.Add(dlg);
             dlg.AdjustStartPosition(this);
             dlg.Show();
@@ -648,15 +650,15 @@ namespace velvaRix
         }
 
         /// <summary>
-        /// A window that needs the module counts itself in with true and out with false; the
-        /// module is connected while any window is counted.
+        /// A window that needs the module counts itself in with true and out with false; the first
+        /// one connects the module again if it is not connected.
         /// </summary>
         public void CountOnlineAppl(bool bOnline)
         {
             if (bOnline)
             {
                 m_lOnlineAppl++;
-                if (m_lOnlineAppl == 1)
+                if (m_lOnlineAppl == 1 && !m_bOnline)
                 {
                     SendCommRequest(new CommRequest(eCommRequestType.PBMonConnect));
                 }
@@ -664,10 +666,6 @@ namespace velvaRix
             else if (m_lOnlineAppl > 0)
             {
                 m_lOnlineAppl--;
-                if (m_lOnlineAppl == 0)
-                {
-                    SendCommRequest(new CommRequest(eCommRequestType.PBMonDisconnect));
-                }
             }
         }
 
@@ -1168,9 +1166,10 @@ namespace velvaRix
         void ReadStreams()
         {
             uint dwResult = 0;
-            byte[] byBlock;
-            while (m_hTelegramStream != IntPtr.Zero && (byBlock = ReadBlock(m_hTelegramStream, ref dwResult)) != null)
+            while (m_hTelegramStream != IntPtr.Zero)
             {
+                byte[] byBlock = ReadBlock(m_hTelegramStream, ref dwResult);
+                if (byBlock == null) break;
                 Post(delegate
                 {
                     Telegram dlg = (m_dlgStatus != null && !m_dlgStatus.IsDisposed) ? m_dlgStatus.m_telegram : null;
@@ -1182,8 +1181,10 @@ namespace velvaRix
                 CloseStream(ref m_hTelegramStream);
             }
 
-            while (m_hAnalogStream != IntPtr.Zero && (byBlock = ReadBlock(m_hAnalogStream, ref dwResult)) != null)
+            while (m_hAnalogStream != IntPtr.Zero)
             {
+                byte[] byBlock = ReadBlock(m_hAnalogStream, ref dwResult);
+                if (byBlock == null) break;
                 m_dwOsciDataCount++;
                 Post(delegate { if (m_dlgStatus != null && m_dlgStatus.m_oscilloscope != null && !m_dlgStatus.m_oscilloscope.IsDisposed) m_dlgStatus.m_oscilloscope.AddOsciData(byBlock); });
             }
@@ -1193,8 +1194,10 @@ namespace velvaRix
                 Post(delegate { if (m_dlgStatus != null && m_dlgStatus.m_oscilloscope != null && !m_dlgStatus.m_oscilloscope.IsDisposed) m_dlgStatus.m_oscilloscope.AddOsciData(null); });
             }
 
-            while (m_hFlashStream != IntPtr.Zero && (byBlock = ReadBlock(m_hFlashStream, ref dwResult)) != null)
+            while (m_hFlashStream != IntPtr.Zero)
             {
+                byte[] byBlock = ReadBlock(m_hFlashStream, ref dwResult);
+                if (byBlock == null) break;
                 if (m_streamDownload != null)
                 {
                     m_streamDownload.Write(byBlock, 0, byBlock.Length);
