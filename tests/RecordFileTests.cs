@@ -17,7 +17,7 @@ namespace velvaRix.Tests
                 0x03, 0xC8, 0x00, 0xDC, 0x01, 0x02 });
             using (Ui ui = new Ui())
             {
-                ui.Do(() => ui.Main.ShowLocalFileTelegrams(sFile));
+                ui.Do(() => { ui.Main.m_eFieldbusType = MainDialog.eFieldbusType.Profibus_DP; Status.m_lLayer = 2; ui.Main.ShowLocalFileTelegrams(sFile); });
                 Telegram dlg = ui.WaitForForm<Telegram>();
                 DataGridView grid = Ui.Get<DataGridView>(dlg, "dataGridView1");
                 Assert.True(ui.WaitFor(() => grid.RowCount == 3));
