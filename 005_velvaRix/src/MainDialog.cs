@@ -1374,6 +1374,11 @@ namespace velvaRix
             try
             {
                 RegistryKey key = Registry.LocalMachine.CreateSubKey(m_sRegistryKey);
+                // Status reads its update rate from this key and takes a missing value as 0.
+                if (key.GetValue("StatusUpdateRate") == null)
+                {
+                    key.SetValue("StatusUpdateRate", 5000);
+                }
                 key.SetValue("Language", m_currentCulture.Name);
                 key.SetValue("NetCubeIP", (int)m_NetCube.dwIP);
                 key.SetValue("NetCubeName", m_NetCube.name ?? "");
