@@ -42,9 +42,11 @@
 #ifdef ISFF
 #define API(n) isFFMON_##n
 #define ADDRESSES 256
+#define LOWER_OK 0
 #else
 #define API(n) isPBMON_##n
 #define ADDRESSES 127
+#define LOWER_OK 1
 #endif
 
 enum { NO_ERROR, INVALID_HANDLE, INVALID_PARAMETER, ALREADY_INITIALIZED, DRIVER_ERROR, NO_FREE_RESOURCE,
@@ -74,7 +76,7 @@ typedef struct {
     struct timespec t0; uint64_t k;
     uint32_t cnt[128][4][9], cyc[128]; uint8_t lvmin[128], lvmax[128], role[ADDRESSES]; uint64_t lastdx[128];
     filt_t filt[4]; uint32_t trig[4];
-    FILE *rf; char rname[13]; int rwait; uint64_t rlast;
+    FILE *rf; char rname[13]; int rwait; uint64_t rlast; uint8_t rbase[14]; int rbaselen;
     uint8_t sdiv, depth, level, src; uint32_t sidx, tpos; int armed; uint64_t arm_t; int64_t trig_k;
 } module_t;
 
@@ -409,6 +411,7 @@ static void process(module_t *d, uint64_t k)
         if (!d->rwait) {
             if (match(&d->filt[1], x)) {
                 out_t o = { 0 };
+                put(&o, d->rbase, d->rbaselen); d->rbaselen = 0;
                 put_tel(&o, d, k, &d->rlast);
                 fwrite(o.p, 1, o.n, d->rf); free(o.p);
             }
@@ -599,7 +602,8 @@ uint32_t API(EnumFlashFiles)(void *h, uint32_t ix, tFlashFileInfo *p)
 }
 
 /* The replayed stream goes into the named file on the card, filtered by instance 1, from the start
-   trigger (instance 2) to the stop trigger (instance 3) or StopRecording. Names are 8.3, upper case. */
+   trigger (instance 2) to the stop trigger (instance 3) or StopRecording; the file stays empty until its
+   first telegram. Names are 8.3; the FF library takes upper case letters only (isFFmonAPI.cs). */
 uint32_t API(StartRecording)(void *h, const char *name, uint8_t bReserved, void *pContext, uint32_t dwContext)
 {
     char buf[4096], path[8200]; struct stat st; int base = 0, ext = -1, i = 0;
@@ -608,7 +612,7 @@ uint32_t API(StartRecording)(void *h, const char *name, uint8_t bReserved, void 
     if (!name) RET(INVALID_PARAMETER);
     for (; name[i]; i++) {
         if (name[i] == '.' && ext < 0) { ext = 0; continue; }
-        if (!((name[i] >= 'A' && name[i] <= 'Z') || (name[i] >= '0' && name[i] <= '9') || name[i] == '_')) break;
+        if (!((name[i] >= 'A' && name[i] <= 'Z') || (LOWER_OK && name[i] >= 'a' && name[i] <= 'z') || (name[i] >= '0' && name[i] <= '9') || name[i] == '_')) break;
         if (ext < 0) base++; else ext++;
     }
     if (name[i] || base < 1 || base > 8 || ext > 3 || ext == 0) RET(FILENAME_CONFLICT);
@@ -620,7 +624,7 @@ uint32_t API(StartRecording)(void *h, const char *name, uint8_t bReserved, void 
     if (!(d->rf = fopen(path, "wb"))) RET(MEMORYCARD_ERROR);
     out_t o = { 0 };
     d->rlast = put_base(&o, d);
-    fwrite(o.p, 1, o.n, d->rf); free(o.p);
+    memcpy(d->rbase, o.p, o.n); d->rbaselen = o.n; free(o.p);
     snprintf(d->rname, 13, "%s", name);
     d->rwait = 1;
     RET(NO_ERROR);
