@@ -588,6 +588,7 @@ namespace velvaRix
                 }
             }
             labelOnline.Text = Translate(m_bOnline ? "Id_Online" : "Id_Offline");
+            if (m_dlgSearch != null && !m_dlgSearch.IsDisposed) m_dlgSearch.Text = Translate("Id_Search");
 
             if (m_dlgStatus != null && !m_dlgStatus.IsDisposed) m_dlgStatus.OnLanguageChanged();
             if (m_dlgLongTimeRecord != null && !m_dlgLongTimeRecord.IsDisposed) m_dlgLongTimeRecord.OnLanguageChanged();
