@@ -12,7 +12,7 @@ namespace velvaRix.Tests
     /// The module's memory card (the stand-in's ISMON_CARD folder) through LongTimeRecord and
     /// DataRecords.
     /// </summary>
-    public class CardTests
+    public class CardTests : IDisposable
     {
         // time base escape, then FDL status request, short acknowledgement, token
         static readonly byte[] m_byRecording = { 0x00, 0x07, 0x04, 0xA0, 0x9A, 0x0E, 0x6B, 0x00, 0x07, 0x00,
@@ -174,6 +174,11 @@ namespace velvaRix.Tests
                 Assert.True(ui.Do(() => Ui.Get<Button>(dlg, "buttonStart").Enabled));
                 ui.Do(() => ui.Main.m_eFieldbusType = eKept);
             }
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("ISMON_CARD", null);
         }
 
         /// <summary>A fresh folder (or, without bCreate, a missing one) as the module's card.</summary>
