@@ -755,7 +755,7 @@ namespace velvaRix
         }
 
         /// <summary>
-        /// Rebuilds the grid's row count from the telegram list on the UI thread. The refresh timer
+        /// Rebuilds the grid's row count from the telegram list shown on the UI thread. The refresh timer
         /// is disposed and cleared, so each scheduled refresh runs once.
         /// </summary>
         public void RefreshDataGridView(object state)
@@ -779,7 +779,7 @@ namespace velvaRix
 
             // fill the grid view
             dataGridView1.Rows.Clear();
-            dataGridView1.RowCount = m_TelHandler.m_lstData_S1.Count;
+            dataGridView1.RowCount = m_bFilterMode ? m_TelHandler.m_lstFilterData_S1.Count : m_TelHandler.m_lstData_S1.Count;
 
             dataGridView1.Invalidate();
 
