@@ -327,6 +327,7 @@ namespace velvaRix
             if (m_bOnlineFilter)
             {
                 dwFilterTabs = Convert.ToUInt32(eFilterTabs.eTabDLL);
+                tabDllServices.SelectedTab = tabDLL;
                 groupDllService.Visible = false;
                 groupPriority.Visible = false;
             }
