@@ -470,7 +470,10 @@ void *API(Connect2Hardware)(const char *sHardware, uint32_t *dwError)
         analyse(d);
         clock_gettime(CLOCK_MONOTONIC, &d->t0);
         d->depth = 1; d->level = 128; d->trig_k = -1;
-        while (d->sdiv < 15 && 96e6 / ((1 << (d->sdiv + 1)) * (double)d->baud) >= 8) d->sdiv++;
+        /* power-up sample rate 750 kHz (divider 7, the oscilloscope control's default), or about
+           8 samples per bit where that gives fewer than 4 */
+        d->sdiv = 96e6 / (128.0 * d->baud) >= 4 ? 7 : 0;
+        while (d->sdiv < 7 && 96e6 / ((1 << (d->sdiv + 1)) * (double)d->baud) >= 8) d->sdiv++;
         devs[slot] = d;
     }
     if (dwError) *dwError = err;
