@@ -387,6 +387,14 @@ namespace velvaRix
                     dlg.Close();
                 }
             }
+            // Status defers its close until its polling thread has ended and then closes through
+            // this window's message loop, so this window closes after it.
+            if (m_dlgStatus != null && !m_dlgStatus.IsDisposed)
+            {
+                m_dlgStatus.FormClosed += delegate { BeginInvoke(new MethodInvoker(Close)); };
+                e.Cancel = true;
+                return;
+            }
             SaveSettings();
             SendCommRequest(new CommRequest(eCommRequestType.StopThread));
             if (m_threadComm != null)
