@@ -69,10 +69,14 @@ namespace velvaRix.Tests
                     CheckBox filterMode = Ui.Get<CheckBox>(recorded, "checkFilterMode");
                     Assert.Equal(0, ui.Do(() => { filterMode.Checked = true; return recordGrid.RowCount; }));
                     Assert.Equal(lSaved, ui.Do(() => { filterMode.Checked = false; return recordGrid.RowCount; }));
-                    OptionsTests.CloseStatus(ui, ui.WaitForForm<Status>());
                 }
                 finally
                 {
+                    Status status = ui.Do(() => Application.OpenForms.OfType<Status>().FirstOrDefault());
+                    if (status != null)
+                    {
+                        OptionsTests.CloseStatus(ui, status);
+                    }
                     ui.Main.m_eventLog = eventLog;
                     File.Delete(sFile);
                 }

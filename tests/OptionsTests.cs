@@ -29,9 +29,9 @@ namespace velvaRix.Tests
                 finally
                 {
                     ui.Do(() => Ui.Get<RadioButton>(general, "radioEnglish").Checked = true);
+                    Assert.Equal("Bus Status", ui.Do(() => status.Text));
+                    CloseStatus(ui, status);
                 }
-                Assert.Equal("Bus Status", ui.Do(() => status.Text));
-                CloseStatus(ui, status);
             }
         }
 
@@ -101,7 +101,7 @@ namespace velvaRix.Tests
                     ui.Do(() => events.Rows[0].Selected = true);
                     ui.Post(() => Ui.Get<Button>(function, "buttonRight").PerformClick());
                     EventFrequency frequency = ui.WaitForForm<EventFrequency>();
-                    Assert.True(ui.WaitFor(() => frequency.Visible));
+                    Assert.True(ui.WaitFor(() => frequency.Visible && Ui.Get<Label>(frequency, "labelEventName").Text == "CEC>0"));
                     ui.Do(() =>
                     {
                         Ui.Get<TextBox>(frequency, "textFrequency").Text = "4";
