@@ -8,26 +8,47 @@ using System.Windows.Forms;
 namespace velvaRix.Tests
 {
     /// <summary>
-    /// Runs the program's main window on a UI thread of its own, as Program.Main does, with the
-    /// monitor stand-in under it.
+    /// Shows the program's main window, with the monitor stand-in under it, on the one UI thread
+    /// that all tests share (Mono's Windows Forms driver takes one message loop at a time).
     /// </summary>
     public sealed class Ui : IDisposable
     {
         public MainDialog Main;
-        private readonly Thread m_thread;
+        private static Form s_pump;
+        private static readonly object s_lock = new object();
+
+        private static Form Pump()
+        {
+            lock (s_lock)
+            {
+                if (s_pump == null)
+                {
+                    ManualResetEvent ready = new ManualResetEvent(false);
+                    Thread thread = new Thread(() =>
+                    {
+                        s_pump = new Form();
+                        IntPtr hWnd = s_pump.Handle;
+                        ready.Set();
+                        Application.Run();
+                    });
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.IsBackground = true;
+                    thread.Start();
+                    ready.WaitOne();
+                }
+                return s_pump;
+            }
+        }
 
         public Ui()
         {
             ManualResetEvent shown = new ManualResetEvent(false);
-            m_thread = new Thread(() =>
+            Pump().Invoke((Action)(() =>
             {
                 Main = new MainDialog();
                 Main.Shown += (s, e) => shown.Set();
-                Application.Run(Main);
-            });
-            m_thread.SetApartmentState(ApartmentState.STA);
-            m_thread.IsBackground = true;
-            m_thread.Start();
+                Main.Show();
+            }));
             if (!shown.WaitOne(30000))
                 throw new TimeoutException("main window not shown");
         }
@@ -87,12 +108,17 @@ namespace velvaRix.Tests
         {
             try
             {
-                Do(() => Main.Close());
+                Do(() =>
+                {
+                    Main.Close();
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                        if (form != s_pump)
+                            form.Close();
+                });
             }
             catch (Exception)
             {
             }
-            m_thread.Join(10000);
         }
     }
 }
