@@ -277,7 +277,8 @@ namespace velvaRix.Tests
                     ContextMenuStrip menu = Grid(dlg).ContextMenuStrip;
                     Assert.Equal(MainDialog.Translate("Id_ContextMenu_AddConnection"), menu.Items[0].Text);
                     ui.Post(() => Ui.Call(dlg, "dataGridView1_ContextMenuStrip_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items[0])));
-                    AddConnectionInfo info = ui.WaitForForm<AddConnectionInfo>();
+                    AddConnectionInfo info = null;
+                    ui.WaitFor(() => (info = Application.OpenForms.OfType<AddConnectionInfo>().LastOrDefault(f => f.Visible)) != null);
                     ui.Do(() => Ui.Get<ComboBox>(info, "comboParameter").SelectedIndex = 2);
                     Click(ui, info, bOk ? "buttonOk" : "buttonCancel");
                     ui.WaitFor(() => !info.Visible);

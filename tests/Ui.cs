@@ -55,18 +55,18 @@ namespace velvaRix.Tests
 
         public T Do<T>(Func<T> func)
         {
-            return (T)Main.Invoke(func);
+            return (T)s_pump.Invoke(func);
         }
 
         public void Do(Action action)
         {
-            Main.Invoke(action);
+            s_pump.Invoke(action);
         }
 
         /// <summary>Starts an action that may open a modal dialog, without waiting for it.</summary>
         public void Post(Action action)
         {
-            Main.BeginInvoke(action);
+            s_pump.BeginInvoke(action);
         }
 
         public bool WaitFor(Func<bool> condition, int lMilliseconds = 20000)
@@ -115,6 +115,7 @@ namespace velvaRix.Tests
                         if (form != s_pump)
                             form.Close();
                 });
+                WaitFor(() => Main.IsDisposed, 10000);
             }
             catch (Exception)
             {
