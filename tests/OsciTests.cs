@@ -11,7 +11,8 @@ namespace velvaRix.Tests
 {
     /// <summary>
     /// The oscilloscope opened from Status over the monitor stand-in's samples of the replayed DP
-    /// capture (187.5 kbit/s: 4 samples per bit at the control's default 750 kHz).
+    /// capture, replayed at the default 93.75 kbit/s (8 samples per bit at the control's default
+    /// 750 kHz).
     /// </summary>
     public class OsciTests
     {
@@ -157,8 +158,7 @@ namespace velvaRix.Tests
         }
 
         /// <summary>
-        /// Status, then its oscilloscope, on a DP bus at the capture's rate (which the live
-        /// stream's time base would give) and with the control's default settings.
+        /// Status, then its oscilloscope, on a DP bus with the control's default settings.
         /// </summary>
         static OsciDialog Open(Ui ui)
         {
@@ -166,7 +166,6 @@ namespace velvaRix.Tests
             {
                 ui.Main.m_eFieldbusType = MainDialog.eFieldbusType.Profibus_DP;
                 ui.Main.m_eApiType = MainDialog.eApiType.PB;
-                ui.Main.m_iBaudRate = 187500;
                 ui.Main.m_sOsciConfigDP = "";
                 Ui.Call(ui.Main, "buttonStatus_Click", null, EventArgs.Empty);
                 Ui.Call(Ui.Get<Status>(ui.Main, "m_dlgStatus"), "buttonOsci_Click", null, EventArgs.Empty);
@@ -189,7 +188,7 @@ namespace velvaRix.Tests
         static byte[] TriggeredTelegram(Ui ui, OsziControl osz)
         {
             byte[] bySamples = Ui.Get<GraphControl2>(osz, "mOverview").PointArray;
-            return ui.Do(() => DecodeTelegram.Decode(bySamples, TriggerSample - 2, 2000, eFieldbusType.Profibus_DP, 4, 1)[0].GetBytes());
+            return ui.Do(() => DecodeTelegram.Decode(bySamples, TriggerSample - 2, 2000, eFieldbusType.Profibus_DP, 8, 1)[0].GetBytes());
         }
 
         /// <summary>Types the name into the open or save file dialog and accepts it.</summary>

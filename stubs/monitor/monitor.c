@@ -3,8 +3,8 @@
  * isFFmonAPI.cs). Built twice: libisPBmon.so exports the isPBMON_ functions, libisFFmon.so (with
  * -DISFF) the isFFMON_ functions. The module replays a capture file in the program's record format
  * (0x00 len ident payload for an escape, else len, UInt16 bit-time delta, telegram bytes) in a loop
- * at the capture's baud rate, starting at connect; every answer is computed from the replayed
- * telegrams. Environment:
+ * at the capture's baud rate, or at the one SetBaud sets (a DP module), starting at connect;
+ * every answer is computed from the replayed telegrams. Environment:
  *   ISMON_CAPTURE  capture file (default monitor_capture.TLG beside the library)
  *   ISMON_CARD     folder that is the memory card (default $TMPDIR or /tmp, then isMonCard, created
  *                  on demand; a named folder that does not exist means no card)
@@ -439,6 +439,14 @@ static const char *card(char *buf, int create)
     return buf;
 }
 
+/* power-up sample rate 750 kHz (divider 7, the oscilloscope control's default), or about 8 samples
+   per bit where that gives fewer than 4 */
+static void sample_rate(module_t *d)
+{
+    d->sdiv = 96e6 / (128.0 * d->baud) >= 4 ? 7 : 0;
+    while (d->sdiv < 7 && 96e6 / ((1 << (d->sdiv + 1)) * (double)d->baud) >= 8) d->sdiv++;
+}
+
 static void *lib_anchor(void) { return (void *)&lib_anchor; }
 
 /* ---- exported functions ---- */
@@ -470,10 +478,7 @@ void *API(Connect2Hardware)(const char *sHardware, uint32_t *dwError)
         analyse(d);
         clock_gettime(CLOCK_MONOTONIC, &d->t0);
         d->depth = 1; d->level = 128; d->trig_k = -1;
-        /* power-up sample rate 750 kHz (divider 7, the oscilloscope control's default), or about
-           8 samples per bit where that gives fewer than 4 */
-        d->sdiv = 96e6 / (128.0 * d->baud) >= 4 ? 7 : 0;
-        while (d->sdiv < 7 && 96e6 / ((1 << (d->sdiv + 1)) * (double)d->baud) >= 8) d->sdiv++;
+        sample_rate(d);
         devs[slot] = d;
     }
     if (dwError) *dwError = err;
@@ -505,8 +510,25 @@ uint32_t API(Disconnect)(void *h)
 #define RET(r) do { uint32_t r_ = (r); pthread_mutex_unlock(&mx); return r_; } while (0)
 
 #ifndef ISFF
-/* The module follows the baud rate of the bus it listens to (the capture's). */
-uint32_t API(SetBaud)(void *h, uint8_t baudrate) { (void)baudrate; DEV(h); RET(NO_ERROR); }
+/* A DP module listens at the rate it is set to (0 = 9.6 kbit/s .. 9 = 12 Mbit/s), so the bus of the
+   capture goes on at that rate from the bit time it has reached; a PA module keeps 31.25 kbit/s. */
+uint32_t API(SetBaud)(void *h, uint8_t baudrate)
+{
+    static const uint32_t rate[] = { 9600, 19200, 45450, 93750, 187500, 500000, 1500000, 3000000, 6000000, 12000000 };
+    struct timespec ts;
+    DEV(h);
+    if (baudrate >= sizeof rate / sizeof *rate) RET(INVALID_PARAMETER);
+    if (!d->mbp) {
+        uint64_t now = now_bits(d);
+        d->div = 12000000 / rate[baudrate] - 1;
+        d->baud = 12000000 / (d->div + 1);
+        clock_gettime(CLOCK_MONOTONIC, &ts);
+        d->t0.tv_sec = ts.tv_sec - now / d->baud;
+        d->t0.tv_nsec = ts.tv_nsec - (long)((now % d->baud) * 1e9 / d->baud);
+        sample_rate(d);
+    }
+    RET(NO_ERROR);
+}
 /* A single monitor module, no repeater: there are no channels to list. */
 uint32_t API(GetChannelList)(void *h, uint8_t *ptr) { (void)ptr; DEV(h); RET(NOT_SUPPORTED); }
 #else
