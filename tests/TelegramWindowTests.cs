@@ -283,7 +283,9 @@ namespace velvaRix.Tests
                     Click(ui, info, bOk ? "buttonOk" : "buttonCancel");
                     ui.WaitFor(() => !info.Visible);
                 }
-                Assert.Equal("0|DT1|UR|16.32|48.64|04 92 01|A1 02 10 00", Rows(ui, dlg)[0]);
+                const string sDecoded = "0|DT1|UR|16.32|48.64|04 92 01|A1 02 10 00";
+                ui.WaitFor(() => Rows(ui, dlg)[0] == sDecoded);
+                Assert.Equal(sDecoded, Rows(ui, dlg)[0]);
             }
         }
 
