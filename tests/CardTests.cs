@@ -144,26 +144,28 @@ namespace velvaRix.Tests
         }
 
         [Fact]
-        public void AnEmptyFileNameSendsNoRecording()
+        public void AFileNameThatIsOnTheCardOrEmptySendsNoRecording()
         {
-            NewCard(true);
+            File.WriteAllBytes(Path.Combine(NewCard(true), "SHORT.TLG"), m_byRecording);
             using (Ui ui = new Ui())
             {
                 MainDialog.eFieldbusType eKept = Dp(ui);
                 LongTimeRecord dlg = Open<LongTimeRecord>(ui, ui.Main, "buttonLongTimeRecord");
                 Label total = Ui.Get<Label>(dlg, "labelTotalSizeValue");
-                Assert.True(ui.WaitFor(() => total.Text.EndsWith(" KB")));
+                ListView list = Ui.Get<ListView>(dlg, "listViewFiles");
+                Assert.True(ui.WaitFor(() => total.Text.EndsWith(" KB") && list.Enabled && list.Items.Count == 1));
                 ui.Post(() => Ui.Get<Button>(dlg, "buttonStart").PerformClick());
                 FileName name = Wait<FileName>(ui, f => true);
-                string sHint = ui.Do(() =>
+                string[] sHints = ui.Do(() =>
                 {
                     TextBox text = Ui.Get<TextBox>(name, "textName");
-                    text.Text = "A";
+                    text.Text = "short.tlg";
+                    string sExists = Ui.Get<Label>(name, "labelHint2").Text;
                     text.Text = "";
                     Ui.Get<Button>(name, "buttonOk").PerformClick();
-                    return Ui.Get<Label>(name, "labelHint2").Text;
+                    return new[] { sExists, Ui.Get<Label>(name, "labelHint2").Text };
                 });
-                Assert.Equal(MainDialog.Translate("Id_TT_LTR_textFileName_missingDot"), sHint);
+                Assert.Equal(new[] { MainDialog.Translate("Id_TT_LTR_textFileName_alreadyExists"), MainDialog.Translate("Id_TT_LTR_textFileName_missingDot") }, sHints);
                 Assert.True(ui.WaitFor(() => !name.Visible));
                 Assert.False(name.m_bAcceptFileName);
                 // A card query queued now is answered after anything the Start button has sent.

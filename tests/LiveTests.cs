@@ -49,10 +49,10 @@ namespace velvaRix.Tests
         [Fact]
         public void StatusListsTheMastersAndSlavesOfAWrittenCapture()
         {
-            // DP at 1.5 Mbit/s: master 3 polls slaves 10 and 20, station 30 never answers, token 3 <-> 4
+            // DP at 1.5 Mbit/s: master 3 polls slaves 10 and 123, station 30 never answers, token 3 <-> 4
             List<byte> file = new List<byte> { 0x00, 0x07, 0x04, 0x00, 0xF1, 0x53, 0x65, 0x00, 0x07, 0x00 };
             foreach (string sTelegram in new[] { "68 04 04 68 0A 03 7D 00 8A 16", "68 04 04 68 03 0A 08 11 26 16",
-                "68 04 04 68 14 03 7D 01 95 16", "68 04 04 68 03 14 08 22 41 16", "10 1E 03 49 6A 16", "DC 04 03", "DC 03 04" })
+                "68 04 04 68 7B 03 7D 01 FC 16", "68 04 04 68 03 7B 08 22 A8 16", "10 1E 03 49 6A 16", "DC 04 03", "DC 03 04" })
             {
                 byte[] by = sTelegram.Split(' ').Select(s => Convert.ToByte(s, 16)).ToArray();
                 file.AddRange(new byte[] { (byte)by.Length, 200, 0 });
@@ -68,11 +68,13 @@ namespace velvaRix.Tests
                     Status status = OpenStatus(ui);
                     // low byte 1 a master, 2 a slave, 0 absent
                     int[] lRoles = null;
-                    Assert.True(ui.WaitFor(() => (lRoles = Ui.Get<uint[]>(status, "m_dwStatusList").Select(dw => (int)(dw & 0xff)).ToArray())[20] != 0));
-                    Assert.Equal(new[] { 3, 4, 10, 20 }, Enumerable.Range(0, lRoles.Length).Where(i => lRoles[i] != 0).ToArray());
-                    Assert.Equal(new[] { 1, 1, 2, 2 }, new[] { lRoles[3], lRoles[4], lRoles[10], lRoles[20] });
+                    Assert.True(ui.WaitFor(() => (lRoles = Ui.Get<uint[]>(status, "m_dwStatusList").Select(dw => (int)(dw & 0xff)).ToArray())[123] != 0));
+                    Assert.Equal(new[] { 3, 4, 10, 123 }, Enumerable.Range(0, lRoles.Length).Where(i => lRoles[i] != 0).ToArray());
+                    Assert.Equal(new[] { 1, 1, 2, 2 }, new[] { lRoles[3], lRoles[4], lRoles[10], lRoles[123] });
                     DataGridView grid = Ui.Get<DataGridView>(status, "dataGridView1");
                     Assert.True(ui.WaitFor(() => "M3" == "" + grid.Rows[0].Cells[3].Value && "M4" == "" + grid.Rows[0].Cells[4].Value));
+                    // the last row, 120 to 126, is a row of the grid like the others
+                    Assert.True(ui.Do(() => grid.Rows.Count == 13 && !grid.Rows[12].IsNewRow && "123" == "" + grid.Rows[12].Cells[3].Value));
                     OptionsTests.CloseStatus(ui, status);
                 }
             }

@@ -98,6 +98,7 @@ namespace velvaRix.Tests
                     StatusFunction function = ui.WaitForForm<StatusFunction>();
                     DataGridView events = Ui.Get<DataGridView>(function, "dataGridView1");
                     Assert.True(ui.WaitFor(() => events.Visible && events.RowCount == 1));
+                    Assert.True(ui.Do(() => events.Columns[0].Width > TextRenderer.MeasureText("" + events.Rows[0].Cells[0].Value, events.Font).Width));
                     ui.Do(() => events.Rows[0].Selected = true);
                     ui.Post(() => Ui.Get<Button>(function, "buttonRight").PerformClick());
                     EventFrequency frequency = ui.WaitForForm<EventFrequency>();
@@ -108,6 +109,9 @@ namespace velvaRix.Tests
                         Ui.Get<Button>(frequency, "buttonOk").PerformClick();
                     });
                     Assert.True(ui.WaitFor(() => frequency.IsDisposed || !frequency.Visible));
+                    DataGridView chosen = Ui.Get<DataGridView>(function, "dataGridView2");
+                    Assert.True(ui.WaitFor(() => chosen.RowCount == 1));
+                    Assert.True(ui.Do(() => chosen.Columns[1].Width > TextRenderer.MeasureText("" + chosen.Rows[0].Cells[1].Value, chosen.Font).Width));
                     ui.Do(() =>
                     {
                         Ui.Get<TextBox>(function, "textSumFreq").Text = "9";

@@ -25,11 +25,11 @@ namespace velvaRix.Tests
             {
                 OsciDialog dlg = Open(ui);
                 OsziControl osz = Record(ui, dlg);
-                DecodeTelegram tel = ui.Do(() => Ui.Get<GraphControl2>(osz, "mDecode").Points.First(t => t.DPData.Length > 6 && t.GetError() == eDPDecodeError.None));
+                DecodeTelegram tel = ui.Do(() => Ui.Get<GraphControl2>(osz, "mDecode").Points.First(t => t.DPData.Length > 6 && t.GetError() == eDPDecodeError.None && (t.GetBytes()[6] & 0xDF) == 0x5D));
                 ui.Do(() => Ui.Call(osz, "mDecode_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, (tel.StartIndex + tel.EndIndex) / 2, 10, 0)));
                 string sInfo = ui.Do(() => Ui.Get<Label>(osz, "mLabelInfo").Text);
                 Assert.StartsWith(BitConverter.ToString(tel.GetBytes()).Replace("-", " "), sInfo);
-                Assert.Contains(string.Format("DA {0}  SA {1}", tel.GetBytes()[4] & 0x7F, tel.GetBytes()[5] & 0x7F), sInfo);
+                Assert.EndsWith(string.Format("DA {0}  SA {1}  SRD high", tel.GetBytes()[4] & 0x7F, tel.GetBytes()[5] & 0x7F), sInfo);
                 CloseStatus(ui);
             }
         }
@@ -66,21 +66,15 @@ namespace velvaRix.Tests
             using (Ui ui = new Ui())
             {
                 OsciDialog dlg = Open(ui);
-                OsziControl osz = Ui.Get<OsziControl>(dlg, "osziControl1");
-                ui.Post(() => Ui.Get<Button>(osz, "mBtnFilterDialog").PerformClick());
-                FilterSelection filter = ui.WaitForForm<FilterSelection>();
-                ui.WaitFor(() => filter.Visible);
-                ui.Do(() =>
-                {
-                    Ui.Get<CheckBox>(filter, "checkGroupAddress").Checked = false;
-                    ((CheckBox)Control.FromHandle(Ui.Get<IntPtr[]>(filter, "m_hCheckAddress")[6])).Checked = true;
-                    Ui.Get<Button>(filter, "buttonOk").PerformClick();
-                });
-                Assert.Contains("& SA=6 #", ui.Do(() => ui.Main.m_filterOsciDP.GetFilterString()));
-                ui.Do(() => Ui.Get<Button>(osz, "mBtnTelegram").PerformClick());
+                OsziControl osz = TelegramTrigger(ui, dlg, 6);
                 Record(ui, dlg);
                 byte[] by = TriggeredTelegram(ui, osz);
                 Assert.True((by[4] & 0x7F) == 6 || (by[5] & 0x7F) == 6, BitConverter.ToString(by));
+
+                // an address that is not on the bus never triggers; No trigger records at once
+                TelegramTrigger(ui, dlg, 50);
+                ui.Do(() => Ui.Get<Button>(osz, "mBtnNoTrigger").PerformClick());
+                Record(ui, dlg);
                 CloseStatus(ui);
             }
         }
@@ -173,6 +167,24 @@ namespace velvaRix.Tests
             OsciDialog dlg = ui.WaitForForm<OsciDialog>();
             ui.WaitFor(() => Ui.Get<bool>(dlg, "m_bIsShown"));
             return dlg;
+        }
+
+        /// <summary>The telegram trigger on the filter dialog's filter of one address.</summary>
+        static OsziControl TelegramTrigger(Ui ui, OsciDialog dlg, int lAddress)
+        {
+            OsziControl osz = Ui.Get<OsziControl>(dlg, "osziControl1");
+            ui.Post(() => Ui.Get<Button>(osz, "mBtnFilterDialog").PerformClick());
+            FilterSelection filter = ui.WaitForForm<FilterSelection>();
+            ui.WaitFor(() => filter.Visible);
+            ui.Do(() =>
+            {
+                Ui.Get<CheckBox>(filter, "checkGroupAddress").Checked = false;
+                ((CheckBox)Control.FromHandle(Ui.Get<IntPtr[]>(filter, "m_hCheckAddress")[lAddress])).Checked = true;
+                Ui.Get<Button>(filter, "buttonOk").PerformClick();
+            });
+            Assert.Contains("& SA=" + lAddress + " #", ui.Do(() => ui.Main.m_filterOsciDP.GetFilterString()));
+            ui.Do(() => Ui.Get<Button>(osz, "mBtnTelegram").PerformClick());
+            return osz;
         }
 
         /// <summary>Start, then wait until the record is in and its telegrams are decoded.</summary>

@@ -939,6 +939,7 @@ namespace velvaRix
                                 listViewFiles.Items.Add(new ListViewItem(new string[] { m_lstFileNames[i], m_lstFileSizes[i] }));
                             }
 
+                            m_sFileArray = m_lstFileNames.ToArray();
                             m_lstFileNames.Clear();
                             m_lstFileSizes.Clear();
 

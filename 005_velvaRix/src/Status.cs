@@ -1776,6 +1776,7 @@ public class Status : DialogTranslationBase
     	dataGridView1.SelectionMode = DataGridViewSelectionMode.CellSelect;
     	dataGridView1.MultiSelect = false;
     	dataGridView1.ReadOnly = true;
+    	dataGridView1.AllowUserToAddRows = false;
 
     	dataGridView1.BackgroundColor = SystemColors.ButtonFace;
     	
@@ -1806,6 +1807,7 @@ public class Status : DialogTranslationBase
     	dataGridView2.SelectionMode = DataGridViewSelectionMode.CellSelect;
     	dataGridView2.MultiSelect = false;
     	dataGridView2.ReadOnly = true;
+    	dataGridView2.AllowUserToAddRows = false;
 
     	dataGridView2.BackgroundColor = SystemColors.ButtonFace;
     	
@@ -1868,7 +1870,7 @@ public class Status : DialogTranslationBase
 	{
 		string[] strItems = {"", "", "", "", "", "", "", "", "", ""};
 		DataGridViewRowCollection rows = dataGridView1.Rows;
-		for (Int32 i = 0; i < m_lRowCount; i++)
+		for (Int32 i = 0; i < m_lRowCount + m_lAddRow; i++)
 		{
 			rows.Add(strItems);
 		}

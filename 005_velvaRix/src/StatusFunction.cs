@@ -196,6 +196,7 @@ namespace velvaRix
          m_lstStatusEventFrequency.Add(eventFrequency.m_dwFrequency);
          dataGridView1.Rows.RemoveAt(index);
          m_lstListEventNumber.RemoveAt(index);
+         dataGridView2.AutoResizeColumn(1, DataGridViewAutoSizeColumnMode.DisplayedCells);
          }
 
       private void buttonLeft_Click(object sender, EventArgs e)
@@ -210,6 +211,7 @@ namespace velvaRix
          string temp = m_dicAllEvents[m_lstStatusEventNumber[index]];
          dataGridView1.Rows.Add(temp);
          m_lstListEventNumber.Add(m_lstStatusEventNumber[index]);
+         dataGridView1.AutoResizeColumn(0, DataGridViewAutoSizeColumnMode.DisplayedCells);
          // remove event name from list
          dataGridView2.Rows.RemoveAt(index);
          m_lstStatusEventNumber.RemoveAt(index);
@@ -244,6 +246,7 @@ namespace velvaRix
             return;
          dataGridView2.Rows[index].Cells[1].Value = String.Format("{0}({1})", eventFrequency.m_dwFrequency, m_dicAllEvents[m_lstStatusEventNumber[index]]); ;
          m_lstStatusEventFrequency[index] = eventFrequency.m_dwFrequency;
+         dataGridView2.AutoResizeColumn(1, DataGridViewAutoSizeColumnMode.DisplayedCells);
          }
 
       private void dataGridView1_KeyDown(object sender, KeyEventArgs e)
@@ -322,6 +325,8 @@ namespace velvaRix
          // copy the flags from the status function
          if (m_statusFunction.m_bSumFreq)
             textSumFreq.Text = m_statusFunction.m_dwSumFreq.ToString();
+         dataGridView1.AutoResizeColumn(0, DataGridViewAutoSizeColumnMode.DisplayedCells);
+         dataGridView2.AutoResizeColumn(1, DataGridViewAutoSizeColumnMode.DisplayedCells);
          }
 
       protected override void Dispose(bool disposing)

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Controls;
 using jalreLin;
+using velvaRix;
 
 namespace isOsziControl
 {
@@ -391,7 +392,7 @@ namespace isOsziControl
                     TelegramData_S2 s2 = result as TelegramData_S2;
                     TelegramData_FF_DLL dll = result as TelegramData_FF_DLL;
                     mLabelInfo.Text = BitConverter.ToString(data).Replace("-", " ") + "    " +
-                        (s2 != null ? string.Format("DA {0}  SA {1}  {2}", s2.m_iDADR, s2.m_iSADR, s2.m_eService) : dll != null ? dll.m_eClass + "  " + dll.m_eService : "");
+                        (s2 != null ? string.Format("DA {0}  SA {1}  {2}", s2.m_iDADR, s2.m_iSADR, EnumDescrConverter.GetEnumDescr(s2.m_eService)) : dll != null ? EnumDescrConverter.GetEnumDescr(dll.m_eClass) + "  " + EnumDescrConverter.GetEnumDescr(dll.m_eService) : "");
                 }
         }
         #endregion
