@@ -73,6 +73,7 @@ namespace velvaRix.Tests
 
                 // an address that is not on the bus never triggers; No trigger records at once
                 TelegramTrigger(ui, dlg, 50);
+                ui.Do(() => Ui.Get<Button>(osz, "mBtnRun").PerformClick());
                 ui.Do(() => Ui.Get<Button>(osz, "mBtnNoTrigger").PerformClick());
                 Record(ui, dlg);
                 CloseStatus(ui);

@@ -26,8 +26,8 @@
  *    telegrams flagged LvlL/LvlH.
  * Instances of SetFilter/SelectTrigger: 0 oscilloscope trigger, 1 recording filter, 2 start
  * trigger, 3 stop trigger. Trigger masks use the TriggerSelection.eTrigger bits.
- * ScopeControl 0 arms the oscilloscope on its trigger source, 1 resets the trigger (the next
- * record runs without trigger).
+ * ScopeControl 0 arms the oscilloscope on its trigger source, 1 resets the trigger (a record
+ * waiting for its trigger, or the next one, runs without trigger).
  */
 #define _GNU_SOURCE
 #include <dirent.h>
@@ -583,12 +583,12 @@ uint32_t API(ScopeSetup)(void *h, uint8_t property, uint8_t *p)
 }
 
 /* 0 arms the scope (it triggers on the next telegram meeting the trigger source), 1 resets the
-   trigger: the scope is disarmed and its source cleared, so the next record runs without trigger. */
+   trigger: the source is cleared and the scope armed, so the record runs without trigger. */
 uint32_t API(ScopeControl)(void *h, uint8_t action)
 {
     DEV(h);
     if (action > 1) RET(INVALID_PARAMETER);
-    d->armed = !action; d->arm_t = now_bits(d); d->trig_k = -1;
+    d->armed = 1; d->arm_t = now_bits(d); d->trig_k = -1;
     if (action) d->src = 0;
     RET(NO_ERROR);
 }
