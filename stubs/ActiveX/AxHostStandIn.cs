@@ -39,12 +39,20 @@ namespace Stubs
         }
 
         /// <summary>
-        /// The managed controls by CLSID; both status bar controls have the same item interface.
+        /// The managed controls by CLSID; both status bar controls have the same item interface, so
+        /// have both bar displays and the three grids.
         /// </summary>
         private static readonly Dictionary<Guid, Func<Control>> s_standIns = new Dictionary<Guid, Func<Control>>
         {
             { new Guid("0b53a1fa-a4f0-41e2-87ca-d310c439f236"), () => new StatusBarStandIn() },
             { new Guid("613be07a-a26b-454e-ae49-ba67a251210c"), () => new StatusBarStandIn() },
+            { new Guid("d4c497e7-9c18-4bb3-bf9d-de38bee27ecd"), () => new BarDisplayStandIn() },
+            { new Guid("110e1fbb-33c6-494d-881f-110dcb7f3b37"), () => new BarDisplayStandIn() },
+            { new Guid("5cdaa4bb-07c5-44e9-bb78-843540a59878"), () => new DisplayPanelStandIn() },
+            { new Guid("ed1a48bc-bd06-4811-91fe-e3186a27a10c"), () => new DisplayPanelStandIn() },
+            { new Guid("27770b59-ea48-4195-b1a2-e5024fc7d86d"), () => new DisplayPanelStandIn() },
+            { new Guid("1ff09799-c0b2-40e8-8447-5337caf5aca4"), () => new DisplayPanelStandIn() },
+            { new Guid("bdc6d161-9ca1-4610-9b8d-44c13ccd92db"), () => new ParamPropGridStandIn() },
         };
 
         private readonly Control m_ocx;
@@ -132,7 +140,7 @@ namespace Stubs
         /// <summary>
         /// A font or picture as the controls take it.
         /// </summary>
-        private class OleObject : stdole.IFontDisp, stdole.IPictureDisp
+        internal class OleObject : stdole.IFontDisp, stdole.IPictureDisp
         {
             public readonly object m_value;
 

@@ -1,5 +1,5 @@
 // Stand-in for the vendor COM type library isFdtDisplay4lib (display ActiveX controls): the
-// interfaces the 001 wrappers call. No control is made for them (see AxHostStandIn).
+// interfaces the 001 wrappers call, implemented by the controls of ActiveX/DisplayStandIn.cs.
 namespace isFdtDisplay4lib
 {
     public interface IBarDisplay
