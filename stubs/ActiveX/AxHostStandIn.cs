@@ -40,7 +40,7 @@ namespace Stubs
 
         /// <summary>
         /// The managed controls by CLSID; both status bar controls have the same item interface, so
-        /// have both bar displays and the three grids.
+        /// have both bar displays; the three grids and the list view are one plain panel.
         /// </summary>
         private static readonly Dictionary<Guid, Func<Control>> s_standIns = new Dictionary<Guid, Func<Control>>
         {

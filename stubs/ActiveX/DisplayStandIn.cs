@@ -15,8 +15,8 @@ namespace Stubs
         private bool m_bEnabled = true;
 
         /// <summary>
-        /// The colours and font are the control's own, so they are never taken from the host, which
-        /// asks this control for them.
+        /// The colours, font and enabled state are the control's own, so they are never taken from
+        /// the host, which asks this control for them.
         /// </summary>
         public BarDisplayStandIn()
         {
