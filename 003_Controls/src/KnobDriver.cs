@@ -293,10 +293,25 @@ namespace Controls
 
                     // Screen y grows downward, so atan2 is negated to get a counterclockwise
                     // angle. Points below the centre get 2*pi added to stay positive.
+                    double angle;
                     if (y > 0)
-                        mOldAngle = (2.0 * Math.PI) - Math.Atan2(y, x);
+                        angle = (2.0 * Math.PI) - Math.Atan2(y, x);
                     else
-                        mOldAngle = -Math.Atan2(y, x);
+                        angle = -Math.Atan2(y, x);
+
+                    double diff = Math.IEEERemainder(angle - mOldAngle, 2.0 * Math.PI);
+                    if (diff > 0)
+                    {
+                        if (ValueIncrement != null)
+                            ValueIncrement(this, new ValueChangedEventArg(mSmallChanged));
+                    }
+                    else if (diff < 0)
+                    {
+                        if (ValueDecrement != null)
+                            ValueDecrement(this, new ValueChangedEventArg(mSmallChanged));
+                    }
+                    mOldAngle = angle;
+                    Invalidate();
                 }
             }
             base.OnMouseClick(e);
@@ -318,14 +333,15 @@ namespace Controls
                     angle = -Math.Atan2(y, x);
 
                 // Each move event reports one SmallChanged step, however far the mouse travelled.
-                if (angle > mOldAngle)
+                double diff = Math.IEEERemainder(angle - mOldAngle, 2.0 * Math.PI);
+                if (diff > 0)
                 {
                     if (ValueIncrement != null)
                     {
                         ValueIncrement(this, new ValueChangedEventArg(mSmallChanged));
                     }
                 }
-                else if (angle < mOldAngle)
+                else if (diff < 0)
                 {
                     if (ValueDecrement != null)
                         ValueDecrement(this, new ValueChangedEventArg(mSmallChanged)); ;
