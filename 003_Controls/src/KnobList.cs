@@ -129,9 +129,9 @@ namespace Controls
         if (value != null)
         {
         mValueList = value;
-        // A list of 5 values gives MaxValue 5 and Ticks 4, so 5 labels with 4 equal steps between
+        // A list of 5 values gives MaxValue 4 and Ticks 4, so 5 labels with 4 equal steps between
         // them.
-        MaxValue = value.Length; 
+        MaxValue = Math.Max(value.Length - 1, 0); 
         Ticks = value.Length-1;
         }
       }
@@ -272,7 +272,7 @@ namespace Controls
       double maxa, mina;
       int k;
       double arc;
-      if (mTicks != 0)
+      if (mTicks != 0 && ValueList.Length > 0)
       {
         maxa = mMaxAngle > minAngle ? mMaxAngle : minAngle;
         mina = mMaxAngle > minAngle ? minAngle : mMaxAngle;
@@ -291,9 +291,9 @@ namespace Controls
             this.Font, brdd, new PointF(x,y));
 
           k++;
-          arc += (maxa - minAngle) / mTicks;
+          arc += (mMaxAngle - minAngle) / mTicks;
         }
-        while(arc <= (maxa+0.0001));
+        while(arc <= (maxa+0.0001) && arc >= (mina-0.0001));
 
       }
       // Marker
