@@ -27,7 +27,7 @@ namespace velvaRix
                     Thread.Sleep(1000);
 
                 // Pausing only suspends copying outside simulation mode.
-                if (!bPause || parent.m_mainDialog.m_bSimulationMode)
+                if (!bPause || ((parent.m_mainDialog != null) && parent.m_mainDialog.m_bSimulationMode))
                 {
                     if (parent.m_Statistics[parent.m_lLayer].Count > 0)
                     {
