@@ -427,7 +427,7 @@ namespace velvaRix
                     }
                     // The milliseconds are appended after a dot, because the default DateTime text
                     // shows whole seconds only.
-                    textValue.Text = String.Format("{0}.{1}",dt0.ToString(),dt0.Millisecond);
+                    textValue.Text = String.Format("{0}.{1:D3}",dt0.ToString(),dt0.Millisecond);
                     break;
             }
         }
