@@ -169,16 +169,9 @@ namespace velvaRix
         /// </summary>
         private void EventFilter_Shown(object sender, EventArgs e)
         {
-            // Any negative address means no own address, and all saved address choices are shown.
-            if (-1 < m_lAddress)
+            // Any address outside 0 to 126 means no own address, and all saved address choices are shown.
+            if (-1 < m_lAddress && 127 > m_lAddress)
             {
-                // An address of 127 or more returns here, before the event lists are filled and
-                // before the last tab is selected.
-                if (127 <= m_lAddress)
-                {
-                    return;
-                }
-
                 // Temporarily show only filter for own address
                 m_bAutomatedCheckAll = true;
                 // The guard flag is set so that each box change below does not force the "all" box
