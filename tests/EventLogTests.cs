@@ -69,6 +69,19 @@ namespace velvaRix.Tests
                     CheckBox filterMode = Ui.Get<CheckBox>(recorded, "checkFilterMode");
                     Assert.Equal(0, ui.Do(() => { filterMode.Checked = true; return recordGrid.RowCount; }));
                     Assert.Equal(lSaved, ui.Do(() => { filterMode.Checked = false; return recordGrid.RowCount; }));
+
+                    // a record cut off inside its last event opens without that event
+                    ui.Do(() => recorded.Close());
+                    using (FileStream stream = new FileStream(sFile, FileMode.Open))
+                    {
+                        stream.SetLength(stream.Length - 1);
+                    }
+                    ui.Do(() => Ui.Get<Button>(ui.Main, "buttonDataRecords").PerformClick());
+                    records = ui.WaitForForm<DataRecords>();
+                    ui.Post(() => Ui.Get<Button>(records, "buttonOpenLocal").PerformClick());
+                    OptionsTests.AcceptFileDialog(ui, sFile);
+                    Assert.True(ui.WaitFor(() => (recorded = Application.OpenForms.OfType<EventLog>().FirstOrDefault(f => f.m_bRecordMode && f.Visible)) != null));
+                    Assert.True(ui.WaitFor(() => Ui.Get<DataGridView>(recorded, "dataGridView1").RowCount == lSaved - 1));
                 }
                 finally
                 {

@@ -1290,6 +1290,7 @@ namespace velvaRix
       while (m_streamRecord.PeekChar() != -1)
       {
         EventDefinitions.EventObjectInstance obj = new EventDefinitions.EventObjectInstance();
+        long lStreamPos = m_streamRecord.BaseStream.Position;
 
         try
         {
@@ -1300,7 +1301,11 @@ namespace velvaRix
           if (MainDialog.m_bLogging)
           {
             System.Diagnostics.Trace.WriteLine(String.Format("isFieldDiag:    Error when loading event log: {0}", e.Message));
-            obj = null;
+          }
+          obj = null;
+          if (m_streamRecord.BaseStream.Position == lStreamPos)
+          {
+            break;
           }
         }
 
