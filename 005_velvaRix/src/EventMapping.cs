@@ -1268,10 +1268,10 @@ namespace velvaRix
                     {
                         if (mapping.Value.m_wEventType == item.Value.m_wNumber)
                         {
-                            // A mapping at 127 covers every station, so it collides with any
-                            // selection. A single mapping collides only when its address is
+                            // A group mapping (127, 128 or 255) covers every station, so it collides
+                            // with any selection. A single mapping collides only when its address is
                             // selected here.
-                            if (mapping.Value.m_bySlaveAddress == 127 || lstAddresses.Contains(mapping.Value.m_bySlaveAddress))
+                            if (mapping.Value.m_bySlaveAddress > 126 || lstAddresses.Contains(mapping.Value.m_bySlaveAddress))
                             {
                                 EventDefinitions.EventMapping temp = new EventDefinitions.EventMapping(mapping.Value);
                                 retList.Add(temp);
