@@ -209,9 +209,9 @@ namespace velvaRix
                                 m_mainDialog.m_eventLog.m_lstEvents.Add(newEvent);
                                 if (m_mainDialog.m_eventLog.m_eventLogHeader.m_dicEventCounts.ContainsKey(mapping.Key))
                                 {
-                                    // The count row is indexed by the address from the parameter,
-                                    // so it must lie inside the row.
-                                    m_mainDialog.m_eventLog.m_eventLogHeader.m_dicEventCounts[mapping.Key][newEvent.m_byAddress]++;
+                                    // The count row is indexed by the address from the parameter;
+                                    // broadcast 128 uses the 127 counter, as in HandleNewEvent.
+                                    m_mainDialog.m_eventLog.m_eventLogHeader.m_dicEventCounts[mapping.Key][newEvent.m_byAddress == 128 ? 127 : newEvent.m_byAddress]++;
                                 }
                             }
 
