@@ -196,6 +196,7 @@ namespace velvaRix
                 m_dicFilterAddress[eaAddrKeyArray[i]] = reader.ReadBoolean();
                 m_dicFilterAddressString[eaAddrKeyArray[i]] = reader.ReadString();
                 iCount = reader.ReadInt32();
+                m_dicFilterAddressRanges[eaAddrKeyArray[i]].Clear();
                 for (int j = 0; j < iCount; j++)
                 {
                     int[] range = new int[2];
