@@ -1044,7 +1044,9 @@ namespace velvaRix
                         break;
                     }
                 }
+                m_bSingleDllCheck = true;
                 iterService.Checked = fAllChecked;
+                m_bSingleDllCheck = false;
             }
 
 
@@ -1105,7 +1107,9 @@ namespace velvaRix
                         break;
                     }
                 }
+                m_bSingleFmsCheck = true;
                 iterService.Checked = fAllChecked;
+                m_bSingleFmsCheck = false;
             }
         }
 
