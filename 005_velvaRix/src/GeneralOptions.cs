@@ -771,8 +771,8 @@ namespace velvaRix
                 case eGeneralMessageType.NetCubeList:
                     comboIP.Items.Clear();
                     comboIP.Refresh();
-                    // An empty cube list still re-enables the controls. The return skips the
-                    // refresh phase, so a refresh with no cubes keeps Refresh locked.
+                    // An empty cube list still re-enables the controls. A refresh with no cubes
+                    // goes on to the second phase, which ends it and unlocks Refresh and fixed info.
                     if (message.parameters.Count > 0)
                     {
                         foreach (object param in message.parameters)
@@ -804,7 +804,6 @@ namespace velvaRix
                         listModules.BackColor = SystemColors.Window;
                         listChannels.BackColor = SystemColors.Window;
                         comboBaudrate.BackColor = SystemColors.Window;
-                        return;
                     }
                     break;
                 case eGeneralMessageType.NetCubeModuleList:
