@@ -36,9 +36,9 @@ namespace velvaRix
             strFormat.LineAlignment = StringAlignment.Center;
 
             RectangleF mSize;
-            // The square is anchored at the clip origin, not the control origin, so a partial
-            // repaint moves it to wherever the invalidated area starts.
-            mSize = new RectangleF(g.ClipBounds.X, g.ClipBounds.Y, 16, 16);
+            // The square is anchored at the control origin, so a partial
+            // repaint leaves it in place.
+            mSize = new RectangleF(0, 0, 16, 16);
             g.FillRectangle(backgroundbrush, mSize);
             if (Checked)
             {
