@@ -539,7 +539,6 @@ namespace velvaRix
                 byte reset = 1;
 
                 CommRequest comScopeControl = new CommRequest(eCommRequestType.PBMonScopeControl);
-                this.m_mainDialog.SendCommRequest(comScopeControl);
                
                 comScopeControl.parameters.Add(reset);
                 this.m_mainDialog.SendCommRequest(comScopeControl);
