@@ -41,6 +41,11 @@ namespace velvaRix.Tests
             string sText = new ParamDecoder_FF { m_data = dll, m_TelHandler = th }.DecodeFmsData();
             Assert.Contains("Read Request", sText);
             Assert.Contains("Index:\\tab 4096", sText);
+
+            // a Get OD request with a one-byte index
+            dll = Decode(th, eDataProtocol.eFF, MainDialog.eFieldbusType.FoundationFieldbus_1, "D1 10 20 30 40 04 92 01 C2 01 00 11 05 00 00").m_sDataDLL;
+            Assert.Equal(eFF_FMSService.eGetOD, dll.m_sDataFMS.m_eFmsService);
+            Assert.Contains("Index:\\tab 5\\par", new ParamDecoder_FF { m_data = dll, m_TelHandler = th }.DecodeFmsData());
         }
 
         [Fact]

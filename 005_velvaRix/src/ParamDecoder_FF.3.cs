@@ -59,12 +59,11 @@ namespace velvaRix {
                                     ret += "Index:\\tab ";
                                 else
                                     ret += "Start Index:\\tab ";
-                                // Here the first byte is always treated as the high byte, unlike
-                                // the tail-aligned index loops in the other decoders. A one-byte
-                                // index {0x05} prints 1280, not 5, and an empty array throws.
-                                index = 256 * m_data.m_sDataFMS.m_lstDataParts[1].m_byData[0];
+                                // The first byte is the high byte only when a second byte follows,
+                                // so a one-byte index {0x05} prints 5. An empty array throws.
+                                index = m_data.m_sDataFMS.m_lstDataParts[1].m_byData[0];
                                 if (m_data.m_sDataFMS.m_lstDataParts[1].m_byData.Length > 1)
-                                    index += m_data.m_sDataFMS.m_lstDataParts[1].m_byData[1];
+                                    index = 256 * index + m_data.m_sDataFMS.m_lstDataParts[1].m_byData[1];
                                 ret += index.ToString();
                                 ret += "\\par ";
                             } else {
@@ -755,10 +754,9 @@ namespace velvaRix {
                     foreach (FmsDataStructure xSubstructure in m_data.m_sDataFMS.m_lstDataParts) {
                         if (xSubstructure.m_byTag == 0) {
                             ret += "Load Data:\\tab ";
-                            // The load data is printed from the last byte to the first, so the hex
-                            // dump reads in reverse wire order. The other data dumps print in
-                            // forward order.
-                            for (int i = xSubstructure.m_byData.Length - 1; i >= 0; i--) {
+                            // The load data is printed from the first byte to the last, in wire
+                            // order like the other data dumps.
+                            for (int i = 0; i < xSubstructure.m_byData.Length; i++) {
                                 ret += string.Format("{0:X2} ", xSubstructure.m_byData[i]);
                             }
                             ret += "\\par ";
