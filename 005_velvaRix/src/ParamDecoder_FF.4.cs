@@ -189,9 +189,9 @@ namespace velvaRix
                     if (sData.m_byTag == 0)
                     {
                         sString += "Load Data:\\tab ";
-                        // The payload is printed from the last byte to the first, so {0x12, 0x34}
-                        // appears as "34 12".
-                        for (int i = sData.m_byData.Length - 1; i >= 0; i--)
+                        // The payload is printed in stored order, so {0x12, 0x34}
+                        // appears as "12 34".
+                        for (int i = 0; i < sData.m_byData.Length; i++)
                         {
                             sString += string.Format("{0:X2} ", sData.m_byData[i]);
                         }
