@@ -329,9 +329,9 @@ namespace velvaRix
 								j += 5;
 							}
 
-							// Only j grows by 3 here although the long address and capacity fields
-							// read up to j+6; the next test runs on the byte at the new j.
-							if ((m_data.m_byData[j] & 0xF8) == 0x80)
+							// Each ES branch advances j past its address and capacity fields; the
+							// next test runs on the byte at the new j.
+							if (m_data.m_byData.Length > j && (m_data.m_byData[j] & 0xF8) == 0x80)
 							{
 								// Low three bits select the position of this ES within its
 								// sequence; values without a label are printed as the raw number.
@@ -371,9 +371,9 @@ namespace velvaRix
 									strPar += " (octets)\\par ";
 								}
 								strPar += "\\par ";
-								j += 3;
+								j += 5;
 							}
-							if ((m_data.m_byData[j] & 0xF8) == 0x88)
+							if (m_data.m_byData.Length > j && (m_data.m_byData[j] & 0xF8) == 0x88)
 							{
 								i = (int)(m_data.m_byData[j] & 0x07);
 								switch(i)
@@ -415,13 +415,12 @@ namespace velvaRix
 									strPar += " (octets)\\par ";
 								}
 								strPar += "\\par ";
-								j += 3;
+								j += 7;
 							}
 
 							// This test reads m_byData[j] after earlier branches moved j forward,
-							// so a branch that advanced j to the array length leads to an index
-							// past the end.
-							if (m_data.m_byData[j] == 0x00)
+							// so it runs only while j is still inside the array.
+							if (m_data.m_byData.Length > j && m_data.m_byData[j] == 0x00)
 							{
 								strPar += "\\tab Type: WK-request";
 								strPar += "\\par ";
