@@ -732,9 +732,9 @@ namespace velvaRix
         // field "bConnectionLessParam" indicates the existence of connectionless parameters
         private string DecodeCA(string sHeader, bool bConnectionLessParam)
         {
-            // Only null is checked. Byte 0 and the later format bytes are read without a length
-            // check, so an empty array throws.
-            if (m_data.m_byParam == null)
+            // A null or empty array returns "". The later format bytes are read without a length
+            // check.
+            if (m_data.m_byParam == null || m_data.m_byParam.Length == 0)
             {
                 return "";
             }
@@ -1020,11 +1020,15 @@ namespace velvaRix
 
                     // Timestamp bytes follow the format-dependent header, starting at iStartIndex.
                     // Format J (0) carries no timestamp, so nothing is appended. K reads 2 bytes,
-                    // L reads 3 and M reads 6. No length check is made against m_byParam here, so
-                    // a short telegram can throw IndexOutOfRangeException.
+                    // L reads 3 and M reads 6. If m_byParam is too short to hold the timestamp,
+                    // the timestamp is left out.
                     switch (iTimestampFormat)
                     {
                         case 1:
+                            if (m_data.m_byParam.Length < iStartIndex + 2)
+                            {
+                                break;
+                            }
                             iDecodedValue = 0x0100 * m_data.m_byParam[iStartIndex] + m_data.m_byParam[iStartIndex + 1];
                             // The 16-bit value is divided by 32 and then by 1000, so it is shown
                             // as seconds with three decimals. For example, bytes 0x7D 0x00 give
@@ -1035,6 +1039,10 @@ namespace velvaRix
                             sDecodedParam += String.Format("{0:F3} s\\par ", dblValue);
                             break;
                         case 2:
+                            if (m_data.m_byParam.Length < iStartIndex + 3)
+                            {
+                                break;
+                            }
                             iDecodedValue = ((System.Convert.ToInt32(m_data.m_byParam[iStartIndex])) << 16)
                                 + ((System.Convert.ToInt32(m_data.m_byParam[iStartIndex + 1])) << 8)
                                 + (System.Convert.ToInt32(m_data.m_byParam[iStartIndex + 2]));
@@ -1051,6 +1059,10 @@ namespace velvaRix
                             sDecodedParam += String.Format("{0:D2}:{1:D2}.{2:D3} (min:sec)\\par ", iDecodedValue, iSecs, iMillis);
                             break;
                         case 3:
+                            if (m_data.m_byParam.Length < iStartIndex + 6)
+                            {
+                                break;
+                            }
                             // A 48-bit big-endian value is built in Int64 so the shifts by 40 and
                             // 32 do not overflow as they would in Int32.
                             Int64 lTimestamp = (System.Convert.ToInt64(m_data.m_byParam[iStartIndex]) << 40)
