@@ -2570,7 +2570,7 @@ public class Status : DialogTranslationBase
 
 		if (m_mainDialog.m_bGenerateEventsFromStatistics || m_statistic != null)
 		{
-			for (int i = 0; i < m_lAddressCount; i++)
+			for (int i = 0; i <= m_lAddressCount; i++)
 			{
 				// On Foundation Fieldbus, addresses below 0x10 have no cells and are not polled.
 				// Only addresses with a role byte, meaning a device is present, get statistics
