@@ -740,7 +740,7 @@ namespace velvaRix
 						{
 							case 1:
 								string sData = "";
-								for (int i = 0; i < data.m_byData.Length; i++)
+								for (int i = 0; data.m_byData != null && i < data.m_byData.Length; i++)
 								{
 									// Hex output separates bytes with a trailing space. Decimal
 									// output separates them with ", " and has no trailing
