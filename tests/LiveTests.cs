@@ -57,6 +57,11 @@ namespace velvaRix.Tests
                 byte[] by = sTelegram.Split(' ').Select(s => Convert.ToByte(s, 16)).ToArray();
                 file.AddRange(new byte[] { (byte)by.Length, 200, 0 });
                 file.AddRange(by);
+                if (by.Length > 5 && by[5] == 0x7B)
+                {
+                    // slave 123's answer comes with a noise flag
+                    file.AddRange(new byte[] { 0x00, 0x04, 0x02, 0x20, 0x00, 0x00, 0x00 });
+                }
             }
             string sFile = Ui.TempFile(".TLG");
             File.WriteAllBytes(sFile, file.ToArray());
@@ -75,6 +80,12 @@ namespace velvaRix.Tests
                     Assert.True(ui.WaitFor(() => "M3" == "" + grid.Rows[0].Cells[3].Value && "M4" == "" + grid.Rows[0].Cells[4].Value));
                     // the last row, 120 to 126, is a row of the grid like the others
                     Assert.True(ui.Do(() => grid.Rows.Count == 13 && !grid.Rows[12].IsNewRow && "123" == "" + grid.Rows[12].Cells[3].Value));
+
+                    // the telegrams of slave 10 keep no flag of slave 123's answer
+                    Menu(ui, status, "m_contextMenuStrip", 10, 0);
+                    Telegram dlg = ui.WaitForForm<Telegram>();
+                    Assert.True(ui.WaitFor(() => dlg.m_TelHandler.m_lstData_S1.Count > 8));
+                    Assert.Equal(new uint[] { 0 }, ui.Do(() => dlg.m_TelHandler.m_lstData_S1.Select(d => d.m_dwFlag).Distinct().ToArray()));
                     OptionsTests.CloseStatus(ui, status);
                 }
             }

@@ -298,6 +298,8 @@ namespace velvaRix
 			return "";
 		}
 		
+		private Boolean m_bLastTelegramFiltered = false;
+
 		public void AddTelegram(Byte[] byData, Byte byErrorInfo, ushort wTimeDiff, int lTelNo)
 		{
 			// Adding stops only once the count exceeds the maximum, so the count may still equal
@@ -523,6 +525,7 @@ namespace velvaRix
 						}
 					}
 				}
+				m_bLastTelegramFiltered = !bAdd;
 				if (bAdd)
 				{
 					// Numbered telegrams go to m_lstInsertData, and unnumbered ones go straight to
@@ -581,14 +584,14 @@ namespace velvaRix
 			dwNewFlag = Convert.ToUInt32(dwNewFlag & ~0xC0L);
 			if (lTelNo >= 0)
 			{
-				// The flag goes to the last entry in the list. If the latest telegram was filtered
-				// out, that entry is the previously added telegram.
-				if (m_lstInsertData.Count > 0)
+				// The flag goes to the last entry in the list, unless the latest telegram was
+				// filtered out.
+				if (m_lstInsertData.Count > 0 && !m_bLastTelegramFiltered)
 					m_lstInsertData[m_lstInsertData.Count - 1].m_dwFlag = dwNewFlag;
 			}
 			else
 			{
-				if (m_TelHandler.m_lstData_S1.Count > 0)
+				if (m_TelHandler.m_lstData_S1.Count > 0 && !m_bLastTelegramFiltered)
 					m_TelHandler.m_lstData_S1[m_TelHandler.m_lstData_S1.Count - 1].m_dwFlag = dwNewFlag;
 			}
 		}
@@ -597,7 +600,7 @@ namespace velvaRix
 		{
 			if (lTelNo >= 0)
 			{
-				if (m_lstInsertData.Count > 0)
+				if (m_lstInsertData.Count > 0 && !m_bLastTelegramFiltered)
 				{
 					int i = m_lstInsertData.Count - 1;
 
@@ -608,7 +611,7 @@ namespace velvaRix
 			}
 			else
 			{
-				if (m_TelHandler.m_lstData_S1.Count > 0)
+				if (m_TelHandler.m_lstData_S1.Count > 0 && !m_bLastTelegramFiltered)
 				{
 					int i = m_TelHandler.m_lstData_S1.Count - 1;
 					
@@ -622,7 +625,7 @@ namespace velvaRix
 		{
 			if (lTelNo >= 0)
 			{
-				if (m_lstInsertData.Count > 0)
+				if (m_lstInsertData.Count > 0 && !m_bLastTelegramFiltered)
 				{
 					int i = m_lstInsertData.Count - 1;
 
@@ -636,7 +639,7 @@ namespace velvaRix
 			}
 			else
 			{
-				if (m_TelHandler.m_lstData_S1.Count > 0)
+				if (m_TelHandler.m_lstData_S1.Count > 0 && !m_bLastTelegramFiltered)
 				{
 					int i = m_TelHandler.m_lstData_S1.Count - 1;
 
