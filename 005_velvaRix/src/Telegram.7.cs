@@ -974,11 +974,11 @@ namespace velvaRix
             UInt64 ulBitTimeNow = 0;
             if (m_eFieldbusType == MainDialog.eFieldbusType.Profinet)
             {
-                ulBitTimeNow = Convert.ToUInt64(timeNow.TotalSeconds) * 1000000;
+                ulBitTimeNow = Convert.ToUInt64(Math.Truncate(timeNow.TotalSeconds)) * 1000000;
             }
             else
             {
-                ulBitTimeNow = Convert.ToUInt64(timeNow.TotalSeconds) * Convert.ToUInt64(m_iBaudRate);
+                ulBitTimeNow = Convert.ToUInt64(Math.Truncate(timeNow.TotalSeconds)) * Convert.ToUInt64(m_iBaudRate);
             }
             UInt64 ulRelBitTime = ulBitTime - ulBitTimeNow;
             
