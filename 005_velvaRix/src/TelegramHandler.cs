@@ -2878,7 +2878,7 @@ namespace velvaRix
            data.m_sDataPnL2.m_byData[lPos] == 0x04 ) //RPC Header Version Major
       {
         //length Check
-        Int32 lFragLen = data.m_sDataPnL2.m_byData[lPos + 4] & 0x0F; //First 4 bit -> 0=BigEndian | 1=LittleEndian
+        Int32 lFragLen = ( data.m_sDataPnL2.m_byData[lPos + 4] >> 4 ) & 0x0F; //First 4 bit -> 0=BigEndian | 1=LittleEndian
         Boolean lIsBigEndian = false;
         if ( lFragLen == 0 || lFragLen == 1 ) //Big Endian = 0 or little = 1
         {
