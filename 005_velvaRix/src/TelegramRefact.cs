@@ -122,9 +122,8 @@ namespace velvaRix
                 if (lRemovedCount > 0)
                 {
                     // With m_bRemoveLastTels the newest telegrams beyond the buffer size are
-                    // dropped; otherwise the oldest ones are. Filtered entries at or past the same
-                    // telegram number are dropped first, so the filter list still matches the main
-                    // list.
+                    // dropped; otherwise the oldest ones are. The filtered entries of the dropped
+                    // telegrams are dropped first, so the filter list still matches the main list.
                     if (m_bRemoveLastTels)
                     {
                         if (m_bFilterMode)
@@ -132,7 +131,7 @@ namespace velvaRix
                             // The main list is still untrimmed here, so index m_lBufferSize - 1 is
                             // the last telegram that is kept.
                             while (m_TelHandler.m_lstFilterData_S1.Count > lFilteredRemove &&
-                                   m_TelHandler.m_lstFilterData_S1[m_TelHandler.m_lstFilterData_S1.Count - 1 - lFilteredRemove].m_lTelNo >=
+                                   m_TelHandler.m_lstFilterData_S1[m_TelHandler.m_lstFilterData_S1.Count - 1 - lFilteredRemove].m_lTelNo >
                                    m_TelHandler.m_lstData_S1[m_lBufferSize - 1].m_lTelNo)
                             {
                                 lFilteredRemove++;
@@ -329,7 +328,7 @@ namespace velvaRix
                         if (bCurrInEditmode)
                             lCol = dataGridView1.Columns.Count - 1;
 
-                        int lFrom = 0;
+                        int lFrom = -1;
                         if (lstSelectedRows.Count > 0)
                         {
                             lFrom = lstSelectedRows.Count - 1;
@@ -534,6 +533,7 @@ namespace velvaRix
                         m_streamTelegram.Close();
                         m_streamTelegram = null;
                     }
+                    string sOpenTelFileName = m_sNewTelFileName;
                     try
                     {
                         if (File.Exists(m_sNewTelFileName))
@@ -541,10 +541,10 @@ namespace velvaRix
 
                         File.Move(m_sTelFileName, m_sNewTelFileName);
                     }
-                    catch { }
-                    // The writer is reopened on the new name and positioned at its end so
-                    // recording continues by appending.
-                    FileStream TelStream = new FileStream(m_sNewTelFileName, FileMode.Open, FileAccess.Write, FileShare.Write);
+                    catch { sOpenTelFileName = m_sTelFileName; }
+                    // The writer is reopened on the new name, or on the old name when the move
+                    // failed, and positioned at its end so recording continues by appending.
+                    FileStream TelStream = new FileStream(sOpenTelFileName, FileMode.Open, FileAccess.Write, FileShare.Write);
                     m_streamTelegram = new BinaryWriter(TelStream);
                     m_streamTelegram.Seek(0, SeekOrigin.End);
                 }
