@@ -519,9 +519,9 @@ namespace isOsziControl
 
         private void DrawZoomView(PaintEventArgs e)
         {
-            // Integer division: with fewer samples than pixels this is 0, and a line is drawn for
-            // every sample.
-            float scaleFactor = PointArrayCount / Width;
+            // With fewer samples than pixels this is below 1, and a line is drawn for every
+            // sample.
+            float scaleFactor = (float)PointArrayCount / Width;
             float counter = 0;
 
             Byte minValue = 255;
