@@ -252,10 +252,10 @@ namespace jalreLin
 		[Description("DPV1 C2 Resource Manager")]
 		eDPV1_C2ResourceManager = 0x1Fu,
 		/// <summary>
-		/// This label matches other members' labels in form, so a lookup by label that expects each
-		/// one to be unique would see two entries.
+		/// This label matches the other C2 members' labels in form, so a lookup by label that
+		/// expects each one to be unique sees one entry.
 		/// </summary>
-		[Description("DPV1 Poll")]
+		[Description("DPV1 C2 Poll")]
 		eDPV1_C2Poll = 0x20u,
 		[Description("DPV1 C2 Read")]
 		eDPV1_C2Read = 0x21u,
