@@ -197,8 +197,8 @@ namespace velvaRix
 					if(sData.m_byTag == 1)
 					{
 						sText = sText + "Data:\\tab ";
-						// The written data is dumped in transmission order, unlike Load Data in
-						// the download segment, which is printed reversed.
+						// The written data is dumped in transmission order, like Load Data in
+						// the download segment.
 						for(k=0; k<sData.m_byData.Length; k++)
 							sText = sText + string.Format("{0:X2} ", sData.m_byData[k]);
 
@@ -559,10 +559,9 @@ namespace velvaRix
 					if(sData.m_byTag == 2)
 					{
 						sText = sText + "Load Data:\\tab ";
-						// Load Data is printed from last byte to first, so the hex line shows the
-						// bytes in reverse transmission order. For example, {0x01, 0x02} becomes
-						// "02 01 ".
-						for(k=sData.m_byData.Length-1; k>=0; k--)
+						// Load Data is printed in transmission order. For example, {0x01, 0x02}
+						// becomes "01 02 ".
+						for(k=0; k<sData.m_byData.Length; k++)
 							sText = sText + string.Format("{0:X2} ", sData.m_byData[k]);
 
 						sText = sText + "\\par ";
@@ -901,7 +900,7 @@ namespace velvaRix
 				{
 					sText = sText + "Local Detail:\\tab ";
 					// Local Detail is printed from last byte to first, in reverse transmission
-					// order, like the download Load Data.
+					// order.
 					for(int i=sData.m_byData.Length-1; i>=0; i--)
 						sText = sText + string.Format("{0:X2} ", sData.m_byData[i]);
 
