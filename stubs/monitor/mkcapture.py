@@ -1,4 +1,4 @@
-# Writes monitor_capture.TLG, the default capture of monitor.c: one second of PROFIBUS DP at 187.5 kbit/s in the record format of Telegram.7.cs
+# Writes monitor_capture.TLG, the default capture of monitor.c: one second of PROFIBUS DP at 187.5 kbit/s in the record format of Telegram.FileBlocks.cs
 import struct, datetime
 BAUD_DIV = 63                      # 12 MHz / (63 + 1) = 187500 bit/s
 CYCLE = 3750                       # constant bus cycle of 20 ms in bit times
