@@ -160,7 +160,7 @@ namespace velvaRix
 			iCounter += 2;
 
 			// Data representation
-			bool bLittleEndian = true;
+			bool bBigEndian = true;
 			if (m_PN_L3_Data.m_byRPC.Length >= iCounter + 3)
 			{
 				sDecodeResult += "Data Representation:\\par ";
@@ -186,7 +186,7 @@ namespace velvaRix
 						sDecodeResult += "Big endian";
 						break;
 					case 1:
-						bLittleEndian = false;
+						bBigEndian = false;
 						sDecodeResult += "Little endian";
 						break;
 				}
@@ -322,7 +322,7 @@ namespace velvaRix
 			if (m_PN_L3_Data.m_byRPC.Length >= iCounter + 4)
 			{
 				sDecodeResult += "Server boot time:\\tab ";
-				if (bLittleEndian == true)
+				if (bBigEndian == true)
 				{
 					lTemp = 16777216 * (long)m_PN_L3_Data.m_byRPC[iCounter] +
 										 65536 * (long)m_PN_L3_Data.m_byRPC[iCounter + 1] +
@@ -346,7 +346,7 @@ namespace velvaRix
 			if (m_PN_L3_Data.m_byRPC.Length >= iCounter + 4)
 			{
 				sDecodeResult += "Interface version:\\tab ";
-				if (bLittleEndian == true)
+				if (bBigEndian == true)
 				{
 					iTempMajor = 256 * m_PN_L3_Data.m_byRPC[iCounter] + m_PN_L3_Data.m_byRPC[iCounter + 1];
 					iTempMinor = 256 * m_PN_L3_Data.m_byRPC[iCounter + 2] + m_PN_L3_Data.m_byRPC[iCounter + 3];
@@ -366,7 +366,7 @@ namespace velvaRix
 			if (m_PN_L3_Data.m_byRPC.Length >= iCounter + 4)
 			{
 				sDecodeResult += "Sequence number:\\tab ";
-				if (bLittleEndian == true)
+				if (bBigEndian == true)
 				{
 					lTemp = 16777216 * (long)m_PN_L3_Data.m_byRPC[iCounter] +
 										 65536 * (long)m_PN_L3_Data.m_byRPC[iCounter + 1] +
@@ -389,7 +389,7 @@ namespace velvaRix
 			if (m_PN_L3_Data.m_byRPC.Length >= iCounter + 2)
 			{
 				sDecodeResult += "Operation number:\\tab ";
-				if (bLittleEndian == true)
+				if (bBigEndian == true)
 				{
 					iTemp = (int)(256 * m_PN_L3_Data.m_byRPC[iCounter] + m_PN_L3_Data.m_byRPC[iCounter + 1]);
 				}
@@ -480,7 +480,7 @@ namespace velvaRix
 			if (m_PN_L3_Data.m_byRPC.Length >= iCounter + 2)
 			{
 				sDecodeResult += "Interface hint:\\tab ";
-				if (bLittleEndian == true)
+				if (bBigEndian == true)
 				{
 					iTemp = (int)(256 * m_PN_L3_Data.m_byRPC[iCounter] + m_PN_L3_Data.m_byRPC[iCounter + 1]);
 				}
@@ -500,7 +500,7 @@ namespace velvaRix
 			if (m_PN_L3_Data.m_byRPC.Length >= iCounter + 2)
 			{
 				sDecodeResult += "Activity hint:\\tab ";
-				if (bLittleEndian == true)
+				if (bBigEndian == true)
 				{
 					iTemp = (int)(256 * m_PN_L3_Data.m_byRPC[iCounter] + m_PN_L3_Data.m_byRPC[iCounter + 1]);
 				}
@@ -520,7 +520,7 @@ namespace velvaRix
 			if (m_PN_L3_Data.m_byRPC.Length >= iCounter + 2)
 			{
 				sDecodeResult += "Fragment length:\\tab ";
-				if (bLittleEndian == true)
+				if (bBigEndian == true)
 				{
 					iTemp = (int)(256 * m_PN_L3_Data.m_byRPC[iCounter] + m_PN_L3_Data.m_byRPC[iCounter + 1]);
 				}
@@ -537,7 +537,7 @@ namespace velvaRix
 			if (m_PN_L3_Data.m_byRPC.Length >= iCounter + 2)
 			{
 				sDecodeResult += "Current fragment number:\\tab ";
-				if (bLittleEndian == true)
+				if (bBigEndian == true)
 				{
 					iTemp = (int)(256 * m_PN_L3_Data.m_byRPC[iCounter] + m_PN_L3_Data.m_byRPC[iCounter + 1]);
 				}
