@@ -103,7 +103,7 @@ namespace isOsziControl
         /// </summary>
         public byte MemoryDepth
         {
-            get { return (byte)(1 << Math.Min(mKnobMemoryDepth.SelectedIndex, mKnobMemoryDepth.ValueList.Length - 1)); }
+            get { return (byte)(1 << mKnobMemoryDepth.SelectedIndex); }
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace isOsziControl
 
         private int Zoom
         {
-            get { return (int)mKnobZoom.ValueList[Math.Min(mKnobZoom.SelectedIndex, mKnobZoom.ValueList.Length - 1)]; }
+            get { return (int)mKnobZoom.ValueList[mKnobZoom.SelectedIndex]; }
         }
 
         public byte TriggerPegel
