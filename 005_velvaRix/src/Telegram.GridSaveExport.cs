@@ -218,10 +218,9 @@ namespace velvaRix
                         }
                     }
                 }
-                // If the telegram that was found carries a different number, the original one is
-                // gone and the click is dropped. When nothing is found, data stays null and the
-                // column handlers below run anyway.
-                if ((null != data) && (data.m_lTelNo != m_lContextMenuTelNo))
+                // If no telegram is found, or the one found carries a different number, the
+                // original one is gone and the click is dropped.
+                if ((null == data) || (data.m_lTelNo != m_lContextMenuTelNo))
                 {
                     return;
                 }
@@ -385,15 +384,14 @@ namespace velvaRix
                                         }
                                     case 3:
                                         {
-                                            // Any service other than eUnknown goes straight into
-                                            // the DP service filter. The switch below is reached
-                                            // only when the service is eUnknown.
+                                            // Any service other than eUnknown goes into the DP
+                                            // service filter, and its message types into the
+                                            // MSAC2 filter below.
                                             if (data.m_sDataS2.m_sDataS7.m_eService != jalreLin.eServiceS7.eUnknown)
                                             {
                                                 m_filterTelegram.m_dicFilterL7DPService[data.m_sDataS2.m_sDataS7.m_eService] = false;
                                                 bFilterSet = true;
                                             }
-                                            else
                                             {
                                                 switch (data.m_sDataS2.m_sDataS7.m_eService)
                                                 {
@@ -797,10 +795,11 @@ namespace velvaRix
                             m_streamTelegram.Close();
                             m_streamTelegram = null;
                         }
+                        string sOpenTelFileName = SaveTelFileDialog.FileName;
                         try
                         {
-                            // An existing target file is replaced. A failed delete or move is
-                            // swallowed, and the target is opened anyway.
+                            // An existing target file is replaced. If the delete or move fails,
+                            // recording goes on in the temp file.
                             if (File.Exists(SaveTelFileDialog.FileName))
                             {
                                 File.Delete(SaveTelFileDialog.FileName);
@@ -809,9 +808,9 @@ namespace velvaRix
                         }
                         catch
                         {
-
+                            sOpenTelFileName = m_sTelFileName;
                         }
-                        FileStream fs = new FileStream(SaveTelFileDialog.FileName, FileMode.Open, FileAccess.Write, FileShare.Write);
+                        FileStream fs = new FileStream(sOpenTelFileName, FileMode.Open, FileAccess.Write, FileShare.Write);
                         m_streamTelegram = new BinaryWriter(fs);
                         // The writer is placed at the end so new telegrams are appended to what
                         // was already recorded.
