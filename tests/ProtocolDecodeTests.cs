@@ -46,6 +46,13 @@ namespace velvaRix.Tests
             dll = Decode(th, eDataProtocol.eFF, MainDialog.eFieldbusType.FoundationFieldbus_1, "D1 10 20 30 40 04 92 01 C2 01 00 11 05 00 00").m_sDataDLL;
             Assert.Equal(eFF_FMSService.eGetOD, dll.m_sDataFMS.m_eFmsService);
             Assert.Contains("Index:\\tab 5\\par", new ParamDecoder_FF { m_data = dll, m_TelHandler = th }.DecodeFmsData());
+
+            // Initiate Put OD, Put OD and Terminate Put OD requests are titled as requests
+            foreach (string sTag in new[] { "71 1C 02 00 00", "F1 1D 02 AB CD 00 00", "71 1E 00 00 00" })
+            {
+                dll = Decode(th, eDataProtocol.eFF, MainDialog.eFieldbusType.FoundationFieldbus_1, "D1 10 20 30 40 04 92 01 " + sTag).m_sDataDLL;
+                Assert.Contains("Put OD Request", new ParamDecoder_FF { m_data = dll, m_TelHandler = th }.DecodeFmsData());
+            }
         }
 
         [Fact]
@@ -59,6 +66,11 @@ namespace velvaRix.Tests
                 new object[] { l2.m_eEtherType, l3.m_eFrameId, l2.m_eDecodeError, l3.m_eDecodeError });
             Assert.Equal("Identify Request, Xid=0x00000001, All Selector", l3.m_sInfo);
             Assert.Contains("Identify Request", new ParamDecoder_Profinet { m_PN_L3_Data = l3 }.DecodePN_L3());
+
+            // a name of station of odd length is followed by a padding byte, then the device ID block
+            l3 = Decode(th, eDataProtocol.ePN, MainDialog.eFieldbusType.Profinet,
+                "01 0E CF 00 00 00 00 11 22 33 44 55 88 92 FE FE 05 00 00 00 00 02 00 01 00 10 02 02 00 03 61 62 63 00 02 03 00 04 00 2A 01 02").m_sDataPnL2.m_sDataL3;
+            Assert.Contains("Device ID:\\tab 0x0102", new ParamDecoder_Profinet { m_PN_L3_Data = l3 }.DecodePN_L3());
         }
     }
 }

@@ -237,7 +237,7 @@ namespace velvaRix
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
-				sText = sText + "{\\b \\ul Initiate Put OD Response\\par}\\line ";
+				sText = sText + "{\\b \\ul Initiate Put OD Request\\par}\\line ";
 
 				if(m_data.m_sDataFMS.m_byData.Length == 0)
 				{
@@ -271,7 +271,7 @@ namespace velvaRix
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
-				sText = sText + "{\\b \\ul Initiate Put OD Request\\par}\\line ";
+				sText = sText + "{\\b \\ul Initiate Put OD Response\\par}\\line ";
 				sText = sText + "}";
 			}
 			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
@@ -297,7 +297,7 @@ namespace velvaRix
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
-				sText = sText + "{\\b \\ul Put OD Response\\par}\\line ";
+				sText = sText + "{\\b \\ul Put OD Request\\par}\\line ";
 
 				if(m_data.m_sDataFMS.m_bIsStructure == false)
 				{
@@ -342,7 +342,7 @@ namespace velvaRix
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
-				sText = sText + "{\\b \\ul Put OD Request\\par}\\line ";
+				sText = sText + "{\\b \\ul Put OD Response\\par}\\line ";
 				sText = sText + "}";
 			}
 			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)
@@ -369,14 +369,14 @@ namespace velvaRix
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
-				sText = sText + "{\\b \\ul Terminate Put OD Response\\par}\\line ";
+				sText = sText + "{\\b \\ul Terminate Put OD Request\\par}\\line ";
 				sText = sText + "}";
 			}
 			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCRS)
 			{
 				sText = sText + "{\\rtf1";
 				sText = sText + "\\tx2000 ";
-				sText = sText + "{\\b \\ul Terminate Put OD Request\\par}\\line ";
+				sText = sText + "{\\b \\ul Terminate Put OD Response\\par}\\line ";
 				sText = sText + "}";
 			}
 			else if(m_data.m_sDataFMS.m_eFmsClass == eFF_FMSClass.eCER)

@@ -2091,7 +2091,7 @@ namespace velvaRix
 										sDecodeResult += "\\tab PNIO Supervisor\\par ";
 								}
 							}
-							m_iOffset++;
+							m_iOffset += 2;
 
 							if (m_sInfoString.Length > 0)
 								m_sInfoString += ", ";
@@ -2614,6 +2614,10 @@ namespace velvaRix
 					m_sInfoString += ", ";
 				m_sInfoString += "Manufacturer Specific Option";
 			}
+
+			// A block of odd length is followed by a padding byte
+			if ((iBlockLength & 1) != 0)
+				m_iOffset++;
 			return sDecodeResult;
 		}
 
