@@ -109,6 +109,9 @@ namespace velvaRix.Tests
             using (Ui ui = new Ui())
             {
                 OsciDialog dlg = Open(ui);
+                // Right on the last sample rate turns the knob on to the first
+                KnobOszi1 knob = Ui.Get<KnobOszi1>(Ui.Get<OsziControl>(dlg, "osziControl1"), "mKnobSampleRate");
+                Assert.Equal(0, ui.Do(() => { knob.SelectedIndex = 11; Ui.Call(knob, "OnKeyDown", new KeyEventArgs(Keys.Right)); return knob.SelectedIndex; }));
                 ui.Do(() => Ui.Get<KnobList>(Ui.Get<OsziControl>(dlg, "osziControl1"), "mKnobMemoryDepth").SelectedIndex = 1);
                 ui.Do(() => dlg.Close());
                 sConfig = ui.Do(() => ui.Main.m_sOsciConfigDP);

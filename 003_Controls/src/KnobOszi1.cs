@@ -111,8 +111,8 @@ namespace Controls
 
         /// <summary>
         /// Wraps by one turn only, then snaps down to the start of a sector. Eight entries and 100
-        /// degrees give index 2 and 90 degrees. Exactly 360 gives index 8, which the clamp turns
-        /// into 7. SelectedIndexChanged fires on every set, even when the index is unchanged.
+        /// degrees give index 2 and 90 degrees. Exactly 360 wraps to 0 and gives index 0.
+        /// SelectedIndexChanged fires on every set, even when the index is unchanged.
         /// </summary>
         float Value
         {
@@ -124,7 +124,7 @@ namespace Controls
             {
                 int selInd = 0;
 
-                if (value > 360)
+                if (value >= 360)
                     value -= 360;
                 if (value < 0)
                     value += 360;
