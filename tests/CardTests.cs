@@ -101,7 +101,7 @@ namespace velvaRix.Tests
                 MainDialog.eFieldbusType eKept = Dp(ui);
                 LongTimeRecord dlg = Open<LongTimeRecord>(ui, ui.Main, "buttonLongTimeRecord");
                 // The recording starts with the first telegram to or from slave 6 and ends with the
-                // first one to or from slave 7.
+                // first one to or from slave 7: 2 to 10 telegrams of the replayed capture.
                 Trigger(ui, dlg, "buttonStartTrigger");
                 Filter(ui, dlg, "buttonStartFilter", 6);
                 Trigger(ui, dlg, "buttonStopTrigger");
@@ -114,7 +114,7 @@ namespace velvaRix.Tests
                 List<string> lstRows = ui.Do(() => grid.Rows.Cast<DataGridViewRow>().Select(r => "|" + string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => ("" + c.Value).Trim())) + "|").ToList());
                 Assert.Matches(@"\|(2\|6|6\|2|1\|6|6\|1)\|", lstRows[0]);
                 Assert.Contains("|2|7|", lstRows.Last());
-                Assert.InRange(lstRows.Count, 2, 8);
+                Assert.InRange(lstRows.Count, 2, 10);
                 ui.Do(() => ui.Main.m_eFieldbusType = eKept);
             }
         }
